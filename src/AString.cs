@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct AString
+{
+    private long lyo;
+    /// <summary>
+    /// Release goes through Module1.koi on the eight-byte value.
+    /// </summary>
+    public unsafe static void ReleaseAString(AString* A_0)
+    {
+        Module1.koi(A_0);
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit
+{
+	/// <summary>
+	/// Weak, non-owning link to a native object; only the link itself is freed.
+	/// </summary>
+	internal class ConnectionTypeChangedServiceDataHandle : IDisposable
+	{
+		private unsafe ConnectionTypeChangedServiceDataWeakRef* m_weakPtr;
+
+		private void DestroyInstance()
+		{
+			deleteWeakPointer();
+		}
+
+		private void FinalizeInstance()
+		{
+			deleteWeakPointer();
+		}
+
+		/// <summary>
+		/// The link is validated before use, and then the object it resolves to. KeepAlive holds
+		/// off finalization until both checks are done.
+		/// </summary>
+		internal unsafe ConnectionTypeChangedServiceData* getValidPtr()
+		{
+			Module1.validateManagedInstance((void*)m_weakPtr);
+			ConnectionTypeChangedServiceData* ptr = (ConnectionTypeChangedServiceData*)Module1.kmk((ProxyLink*)m_weakPtr);
+			Module1.validateNativeInstance((void*)ptr);
+			GC.KeepAlive(this);
+			return ptr;
+		}
+
+		/// <summary>
+		/// The field is nulled in a finally block, so a throwing delete can never cause a double
+		/// free.
+		/// </summary>
+		private unsafe void deleteWeakPointer()
+		{
+			try
+			{
+				ConnectionTypeChangedServiceDataWeakRef* weakRef = m_weakPtr;
+				if (weakRef != null)
+				{
+					void* ptr = Module1.jrx(weakRef, 1u);
+				}
+			}
+			finally
+			{
+				m_weakPtr = null;
+			}
+		}
+
+		/// <summary>
+		/// Both paths free the link, because the finalizer must reclaim it too.
+		/// </summary>
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				deleteWeakPointer();
+				return;
+			}
+			deleteWeakPointer();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+	}
+}

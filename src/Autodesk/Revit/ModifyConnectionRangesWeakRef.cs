@@ -1,0 +1,87 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit
+{
+    /// <summary>
+    /// Holds a native weak pointer to a ModifyConnectionRangesServiceData; deleting it leaves the
+    /// target object alone.
+    /// </summary>
+    internal unsafe class ModifyConnectionRangesWeakRef : IDisposable
+    {
+
+		//-------------------------------------------------------------------------
+		private unsafe ModifyConnectionRangesNativeWeakPointer* m_weakPtr;
+
+		//-------------------------------------------------------------------------
+		private void deleteOnDispose()
+		{
+			this.deleteWeakPointer();
+		}
+
+		//-------------------------------------------------------------------------
+		private void deleteOnFinalize()
+		{
+			this.deleteWeakPointer();
+		}
+
+		//-------------------------------------------------------------------------
+		internal unsafe ModifyConnectionRangesServiceData* getValidPtr()
+		{
+			// Checks the weak pointer before locking it and checks the result after, so a dead
+			// target is caught here rather than used.
+			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
+			ModifyConnectionRangesServiceData* ptr1;
+			ptr1 = ((ModifyConnectionRangesServiceData*)global::Module1.lockWeakPtrWrapper2((ProxyLink*)this.m_weakPtr));
+			global::Module1.validateNativeInstance((void*)ptr1);
+			GC.KeepAlive(this);
+			return ptr1;
+		}
+
+		//-------------------------------------------------------------------------
+		private unsafe void deleteWeakPointer()
+		{
+			try
+			{
+				// A null weak pointer is skipped, so deleting twice is harmless.
+				ModifyConnectionRangesNativeWeakPointer* ptr1 = this.m_weakPtr;
+				if (ptr1 != null)
+				{
+					void* ptr2;
+					ptr2 = global::Module1.deleteModifyConnectionRangesWeakPtr(ptr1, 1);
+				}
+			}
+			finally
+			{
+				// Cleared in finally so a failed delete cannot leave a dangling pointer to be
+				// deleted again.
+				this.m_weakPtr = ((ModifyConnectionRangesNativeWeakPointer*)0);
+			}
+		}
+
+		//-------------------------------------------------------------------------
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
+		{
+			// Dispose and finalize do the same thing, since only the weak pointer, not the target,
+			// is released.
+			if (A_0)
+			{
+				this.deleteWeakPointer();
+			}
+			else
+			{
+				this.deleteWeakPointer();
+			}
+		}
+
+		//-------------------------------------------------------------------------
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+
+		}
+    }
+
+}

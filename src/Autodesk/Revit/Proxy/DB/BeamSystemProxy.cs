@@ -1,0 +1,69 @@
+using System;
+using System.Runtime.InteropServices;
+using Autodesk.Revit.GeneratedProxyUtilities;
+using Autodesk.Revit.Proxy;
+using Autodesk.Revit.Proxy.Exceptions;
+using Autodesk.Revit.Proxy.DB.Structure;
+using Autodesk.Revit.Proxy.DB.Structure.Enums;
+using Autodesk.Revit.Proxy.DB;
+using Autodesk.Revit.Proxy.Basic;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.Utility;
+
+namespace Autodesk.Revit.Proxy.DB
+{
+	/// <summary>
+	/// Holds no native state beyond ElementProxy; the release hooks are empty, so subclasses can
+	/// override them.
+	/// </summary>
+	internal class BeamSystemProxy : ElementProxy
+	{
+		//-------------------------------------------------------------------------
+		private void releaseOnDispose()
+		{
+			this.ReleaseUnmanagedResources(true);
+			GC.SuppressFinalize(this);
+		}
+
+		//-------------------------------------------------------------------------
+		private void releaseOnFinalize()
+		{
+			this.ReleaseUnmanagedResources(false);
+		}
+
+		//-------------------------------------------------------------------------
+		internal virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
+		{
+		}
+
+		//-------------------------------------------------------------------------
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
+		{
+			// Base disposal runs in finally so ElementProxy cleans up even if a subclass release
+			// throws.
+			if (A_0)
+			{
+				try
+				{
+					this.releaseOnDispose();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					this.releaseOnFinalize();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+    }
+
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.InteropServices;
+using Autodesk.Revit.GeneratedProxyUtilities;
+using Autodesk.Revit.Proxy;
+using Autodesk.Revit.Proxy.Exceptions;
+using Autodesk.Revit.Proxy.DB;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.Utility;
+
+namespace Autodesk.Revit.Proxy.DB
+{
+	/// <summary>
+	/// Holds no native state beyond IndependentTagProxy; the release hooks exist only so subclasses
+	/// can override them.
+	/// </summary>
+	internal class SpanDirectionSymbolProxy : IndependentTagProxy
+	{
+		//-------------------------------------------------------------------------
+		private void releaseOnDispose()
+		{
+			this.ReleaseUnmanagedResources(true);
+			GC.SuppressFinalize(this);
+		}
+
+		//-------------------------------------------------------------------------
+		private void releaseOnFinalize()
+		{
+			this.ReleaseUnmanagedResources(false);
+		}
+
+		//-------------------------------------------------------------------------
+		internal virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
+		{
+		}
+
+		//-------------------------------------------------------------------------
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
+		{
+			// Base disposal is always reached through finally, whichever path is taken.
+			if (A_0)
+			{
+				try
+				{
+					this.releaseOnDispose();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					this.releaseOnFinalize();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,242 @@
+using System;
+using Autodesk.Revit;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.Proxy.Exceptions;
+using IntPtr = System.IntPtr;
+
+using Autodesk.Revit.Proxy.DB;
+using Autodesk.Revit.Proxy.DB.Mechanical;
+namespace Autodesk.Revit.Proxy.DB.Steel
+{
+	/// <summary>
+	/// Wraps a native SteelElementCell, either owned through m_pOwnedObject or reached through the
+	/// weak reference m_wpRefObject; the owned pointer takes precedence whenever it is non-null.
+	/// </summary>
+	internal class SteelElementPropertiesProxy : APIObjectProxy
+	{
+		protected readonly DeletableWeakPointerHolder m_wpRefObject;
+		unsafe protected SteelElementCell* m_pOwnedObject;
+
+		/// <summary>
+		/// On explicit disposal the native object is freed first, then the base class, then the
+		/// weak reference; each later step sits in a finally so a throw from an earlier one still
+		/// runs it.
+		/// </summary>
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					ReleaseUnmanagedResources(true);
+					GC.SuppressFinalize(this);
+				}
+				finally
+				{
+					try
+					{
+						base.Dispose(true);
+					}
+					finally
+					{
+						((IDisposable)m_wpRefObject).Dispose();
+					}
+				}
+			}
+			else
+				try
+				{
+					// The finalizer path leaves the weak reference alone, since it may already
+					// have been finalized itself.
+					ReleaseUnmanagedResources(false);
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+		}
+		/// <summary>
+		/// Frees the owned native object at most once; m_pOwnedObject is cleared at the end so a
+		/// second call does nothing. A proxy holding only a weak reference owns nothing here.
+		/// </summary>
+		internal virtual unsafe void ReleaseUnmanagedResources(bool disposing)
+		{
+			SteelElementCell* local_0;
+			SteelElementCell* local_1;
+			SteelElementCell* local_2;
+			local_0 = m_pOwnedObject;
+			if (local_0 != null)
+			{
+				if (disposing)
+				{
+					local_1 = (SteelElementCell*)local_0;
+					Module1.SteelElementCell_destroy(local_1);
+					Module1.delete((void*)local_1);
+				}
+				else
+				{
+					// During finalization, a thread hospice, when one exists, takes ownership so
+					// the object is destroyed later rather than on the finalizer thread.
+					if (Module1.getThreadDiscardedObjectsHospice() != null)
+					{
+						DiscardedObjectsHospice* local_3;
+						local_3 = Module1.getThreadHospice(Module1.getThreadDiscardedObjectsHospice());
+						local_2 = m_pOwnedObject;
+						Module1.DiscardedObjectsHospice_takeOwnership(local_3, local_2);
+					}
+					else if (Module1.m_ThreadIsShuttingDown())
+					{
+						local_2 = m_pOwnedObject;
+						if (local_2 != null)
+						{
+							SteelElementCell* steelElementCell;
+							steelElementCell = (SteelElementCell*)local_2;
+							Module1.SteelElementCell_destroy(steelElementCell);
+							Module1.delete((void*)steelElementCell);
+						}
+					}
+				}
+				// Cleared in every branch so later accesses see a disposed object and throw
+				// instead of using a dangling pointer.
+				m_pOwnedObject = null;
+			}
+		}
+		public unsafe bool IsValidObject
+		{
+			get
+			{
+				bool ret;
+				if (m_pOwnedObject != null)
+				{
+					ret = true;
+				}
+				else
+				{
+					// With no owned object, validity is decided by whether the weakly referenced
+					// native object still exists.
+					ret = m_wpRefObject.isValid();
+				}
+				// Keeps the proxy reachable until the check is done, so the finalizer cannot free
+				// the native object while it is being read.
+				GC.KeepAlive(this);
+				return ret;
+			}
+		}
+		unsafe protected SteelElementCell* getValidObject()
+		{
+			SteelElementCell* ret;
+			if (m_pOwnedObject != null)
+			{
+				ret = m_pOwnedObject;
+			}
+			else
+			{
+				ret = m_wpRefObject.getValidPtr();
+			}
+			// A null result means the object was disposed or the native target is gone; callers
+			// never receive a null pointer.
+			if (ret == null)
+				throw new InvalidObjectExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APISteelElementCellProxy.cpp", 715, "Autodesk::Revit::Proxy::DB::Steel::SteelElementPropertiesProxy::getValidObject"), "Cannot access disposed object of type SteelElementCell.");
+			GC.KeepAlive(this);
+			return ret;
+		}
+
+		internal unsafe SteelElementCell* getNativeObjectAsSteelElementCell()
+		{
+			SteelElementCell* ret;
+			ret = getValidObject();
+			return ret;
+		}
+
+	}
+
+	/// <summary>
+	/// Owns no native memory of its own; the release hook is empty and the base class does the
+	/// cleanup.
+	/// </summary>
+	internal class SteelProxyElementProxy : ElementProxy
+	{
+
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					ReleaseUnmanagedResources(true);
+					GC.SuppressFinalize(this);
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+				try
+				{
+					ReleaseUnmanagedResources(false);
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+		}
+		internal virtual void ReleaseUnmanagedResources(bool disposing)
+		{
+
+		}
+	}
+}
+namespace Autodesk.Revit
+{
+	internal class NativeWeakHandle : IDisposable
+	{
+		/// <summary>
+		/// Dispose(true) and the finalizer both end in deleteWeakPointer, so the weak pointer is
+		/// released exactly once either way.
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+		 unsafe NativeWeakPointer* m_weakPtr;
+		~NativeWeakHandle()
+		{
+			deleteWeakPointer();
+		}
+		
+		protected virtual void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				deleteWeakPointer();
+			}
+			else
+			{
+				deleteWeakPointer();
+			}
+		}
+		/// <summary>
+		/// m_weakPtr is reset in a finally, so a repeated call or a throwing delete never frees the
+		/// same pointer twice.
+		/// </summary>
+		unsafe private void deleteWeakPointer()
+		{
+			try
+			{
+				{
+					NativeWeakPointer* local_0;
+					local_0 = m_weakPtr;
+					if (local_0 != null)
+						Module1.NativeWeakPointer_delete(local_0, 1u);
+				}
+			}
+			finally
+			{
+				m_weakPtr = null;
+			}
+		}
+	}
+}

@@ -1,0 +1,227 @@
+using Autodesk.Revit.Proxy.Exceptions;
+using Autodesk.Revit.Proxy;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Autodesk.Revit.Proxy.DB;
+using Autodesk.Revit.Proxy.DB.Structure.Enums;
+
+namespace Autodesk.Revit.Proxy.DB.Structure
+{
+	internal unsafe partial class IStructuralConnectionsProviderNativeWrapper : IStructuralConnectionsProviderBase, IDisposable
+	{
+		private readonly Autodesk.Revit.StructuralConnectionsProviderWeakRef m_wpRefObject;
+
+		private unsafe global::IStructuralConnectionsProvider* m_pOwnedObject;
+
+		//-------------------------------------------------------------------------
+		private void releaseOnDispose()
+		{
+			this.ReleaseUnmanagedResources(true);
+			GC.SuppressFinalize(this);
+		}
+
+		//-------------------------------------------------------------------------
+		private void releaseOnFinalize()
+		{
+			this.ReleaseUnmanagedResources(false);
+		}
+
+		//-------------------------------------------------------------------------
+		protected unsafe global::IStructuralConnectionsProvider* getValidObject()
+		{
+			// The owned pointer wins; otherwise the weak reference is locked, and a null result
+			// throws.
+			global::IStructuralConnectionsProvider* ret0;
+			{
+				global::IStructuralConnectionsProvider* pNativeT1;
+				pNativeT1 = this.m_pOwnedObject;
+				if (pNativeT1 != null)
+					ret0 = pNativeT1;
+				else
+					ret0 = this.m_wpRefObject.getValidPtr();
+			}
+
+			if (ret0 == null)
+			{
+				System.String s = "Cannot access disposed object of type IStructuralConnectionsProvider.";
+				throw new InvalidObjectExceptionProxy(new FunctionIdProxy(@"F:\Ship_0_1\2027_px64\Source\Structural\StructuralDBAPI\gensrc\APIIStructConnectionsProviderProxy.cpp", 383, "Autodesk::Revit::Proxy::DB::Structure::IStructuralConnectionsProviderNativeWrapper::getValidObject"), s);
+			}
+
+			GC.KeepAlive(this);
+			return ret0;
+		}
+		//-------------------------------------------------------------------------
+		internal unsafe global::IStructuralConnectionsProvider* getNativeObjectAsIStructuralConnectionsProvider()
+		{
+			return this.getValidObject();
+		}
+
+		//-------------------------------------------------------------------------
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
+		{
+			// Releases the owned provider, then always disposes the weak reference, even if the
+			// release throws.
+			if (A_0)
+			{
+				try
+				{
+					this.releaseOnDispose();
+				}
+				finally
+				{
+					((IDisposable)this.m_wpRefObject).Dispose();
+				}
+			}
+			else
+			{
+				this.ReleaseUnmanagedResources(false);
+			}
+		}
+
+		//-------------------------------------------------------------------------
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+
+		}
+
+	}
+
+	/// <summary>
+	/// Owns a native StructuralConnectionMatchType built from a GUID and, optionally, a list of
+	/// sort orders.
+	/// </summary>
+	internal unsafe class StructuralConnectionMatchTypeProxy : IDisposable
+    {
+
+		//-------------------------------------------------------------------------
+		protected unsafe global::StructuralConnectionMatchType* m_pOwnedObject;
+
+		//-------------------------------------------------------------------------
+		internal unsafe StructuralConnectionMatchTypeProxy(System.Guid guid, System.Collections.Generic.IList<System.Collections.Generic.IList<System.Int32>> sortOrders)
+		{
+			// The native object is created at construction, so a live proxy always owns one until
+			// released.
+			this.m_pOwnedObject = global::Module1.createStructuralConnectionMatchType(guid, sortOrders);
+			GC.KeepAlive(this);
+		}
+
+		//-------------------------------------------------------------------------
+		internal unsafe StructuralConnectionMatchTypeProxy(System.Guid guid)
+		{
+			this.m_pOwnedObject = global::Module1.createStructuralConnectionMatchType(guid);
+			GC.KeepAlive(this);
+		}
+
+		//-------------------------------------------------------------------------
+		private void releaseOnDispose()
+		{
+			this.ReleaseUnmanagedResources(true);
+			GC.SuppressFinalize(this);
+		}
+
+		//-------------------------------------------------------------------------
+		private void releaseOnFinalize()
+		{
+			this.ReleaseUnmanagedResources(false);
+		}
+
+		//-------------------------------------------------------------------------
+		internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
+		{
+			global::StructuralConnectionMatchType* ptr1;
+			global::StructuralConnectionMatchType* ptr2;
+			ptr1 = this.m_pOwnedObject;
+			if (ptr1 != null)
+			{
+				if (disposing)
+				{
+					ptr2 = ptr1;
+					global::Module1.destructObject5(ptr2);
+					global::Module1.delete((void*)ptr2, 24);
+				}
+				else
+				{
+					if (global::Module1.getKillServerOrDiscardObject() != null)
+					{
+						global::DiscardedObjectsHospice* ptr3;
+						ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getKillServerOrDiscardObject());
+						global::StructuralConnectionMatchType* ptr4;
+						ptr4 = this.m_pOwnedObject;
+						global::Module1.addObjectToDiscard5(ptr3, ptr4);
+					}
+					else
+					{
+						if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
+						{
+							ptr2 = this.m_pOwnedObject;
+							if (ptr2 != null)
+							{
+								global::Module1.destructObject5(ptr2);
+								global::Module1.delete((void*)ptr2, 24);
+							}
+						}
+					}
+				}
+				this.m_pOwnedObject = null;
+			}
+		}
+
+		//-------------------------------------------------------------------------
+		protected unsafe global::StructuralConnectionMatchType* getValidObject()
+		{
+			// With no weak fallback, the object is reachable only until release; after that,
+			// access throws.
+			global::StructuralConnectionMatchType* ret0;
+			{
+				global::StructuralConnectionMatchType* pNativeT1;
+				pNativeT1 = this.m_pOwnedObject;
+				ret0 = pNativeT1;
+			}
+
+			if (ret0 == null)
+			{
+				System.String s = "Cannot access disposed object of type StructuralConnectionMatchType.";
+				throw new InvalidObjectExceptionProxy(new FunctionIdProxy(@"F:\Ship_0_1\2027_px64\Source\Structural\StructuralDBAPI\gensrc\APIStructConnectionsProviderDataProxy.cpp", 180, "Autodesk::Revit::Proxy::DB::Structure::StructuralConnectionMatchTypeProxy::getValidObject"), s);
+			}
+
+			return ret0;
+		}
+		//-------------------------------------------------------------------------
+		internal unsafe global::StructuralConnectionMatchType* getNativeObjectAsStructuralConnectionMatchType()
+		{
+			return this.getValidObject();
+		}
+
+		//-------------------------------------------------------------------------
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
+		{
+			// The finalizer is suppressed here and again in Dispose(); the second call does no
+			// harm.
+			if (A_0)
+			{
+				this.ReleaseUnmanagedResources(true);
+				GC.SuppressFinalize(this);
+			}
+			else
+			{
+				this.ReleaseUnmanagedResources(false);
+			}
+		}
+
+		//-------------------------------------------------------------------------
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+
+		}
+
+    }
+
+}

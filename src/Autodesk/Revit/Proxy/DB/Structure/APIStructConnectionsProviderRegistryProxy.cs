@@ -1,0 +1,253 @@
+using System;
+using Autodesk.Revit;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.Proxy.Exceptions;
+using IntPtr = System.IntPtr;
+
+using Autodesk.Revit.Proxy.DB;
+using Autodesk.Revit.Proxy.DB.Mechanical;
+namespace Autodesk.Revit.Proxy.DB.Structure
+{
+	/// <summary>
+	/// Wraps a native StructuralConnectionsProviderRegistry, either owned or weakly referenced.
+	/// Unlike the element proxies it has no base class, so it declares its own finalizer.
+	/// </summary>
+	internal class StructuralConnectionsProviderRegistryProxy : IDisposable
+	{
+		protected readonly NativeWeakHandle m_wpRefObject;
+		unsafe protected StructuralConnectionsProviderRegistry* m_pOwnedObject;
+		/// <summary>
+		/// The finalizer releases only native memory; m_wpRefObject is a managed object that may
+		/// already have been finalized.
+		/// </summary>
+		~StructuralConnectionsProviderRegistryProxy()
+		{
+			Dispose(false);
+		}
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// The weak handle is disposed in a finally so it is released even if freeing the owned
+		/// object throws.
+		/// </summary>
+		protected virtual void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					ReleaseUnmanagedResources(true);
+					GC.SuppressFinalize(this);
+				}
+				finally
+				{
+					((IDisposable)m_wpRefObject).Dispose();
+				}
+			}
+			else
+				ReleaseUnmanagedResources(false);
+		}
+		/// <summary>
+		/// Same release rules as the other owned proxies; the size given to delete has to match the
+		/// native allocation.
+		/// </summary>
+		internal virtual unsafe void ReleaseUnmanagedResources(bool disposing)
+		{
+			StructuralConnectionsProviderRegistry* local_0;
+			StructuralConnectionsProviderRegistry* local_1;
+			StructuralConnectionsProviderRegistry* local_2;
+			local_0 = m_pOwnedObject;
+			if (local_0 != null)
+			{
+				if (disposing)
+				{
+					local_1 = (StructuralConnectionsProviderRegistry*)local_0;
+					Module1.StructuralConnectionsProviderRegistry_destroy(local_1);
+					Module1.delete((void*)local_1, 32);
+				}
+				else
+				{
+					// On the finalizer thread, destruction is handed to the thread hospice when
+					// there is one.
+					if (Module1.getThreadDiscardedObjectsHospice() != null)
+					{
+						DiscardedObjectsHospice* local_3;
+						local_3 = Module1.getThreadHospice(Module1.getThreadDiscardedObjectsHospice());
+						local_2 = m_pOwnedObject;
+						Module1.DiscardedObjectsHospice_takeOwnership(local_3, local_2);
+					}
+					else if (Module1.m_ThreadIsShuttingDown())
+					{
+						local_2 = m_pOwnedObject;
+						if (local_2 != null)
+						{
+							StructuralConnectionsProviderRegistry* structuralConnectionsProviderRegistry;
+							structuralConnectionsProviderRegistry = (StructuralConnectionsProviderRegistry*)local_2;
+							Module1.StructuralConnectionsProviderRegistry_destroy(structuralConnectionsProviderRegistry);
+							Module1.delete((void*)structuralConnectionsProviderRegistry, 32);
+						}
+					}
+				}
+				// Reset so that disposing twice, or disposing after finalization, does nothing.
+				m_pOwnedObject = null;
+			}
+		}
+		public unsafe bool IsValidObject
+		{
+			get
+			{
+				bool ret;
+				if (m_pOwnedObject != null)
+				{
+					ret = true;
+				}
+				else
+				{
+					ret = m_wpRefObject.isValid();
+				}
+				// Prevents the finalizer from running while the native object is still being read.
+				GC.KeepAlive(this);
+				return ret;
+			}
+		}
+		unsafe protected StructuralConnectionsProviderRegistry* getValidObject()
+		{
+			StructuralConnectionsProviderRegistry* ret;
+			if (m_pOwnedObject != null)
+			{
+				ret = m_pOwnedObject;
+			}
+			else
+			{
+				ret = m_wpRefObject.getValidPtr();
+			}
+			// Every route that ends in a null pointer turns into an InvalidObjectExceptionProxy,
+			// never a null dereference.
+			if (ret == null)
+				throw new InvalidObjectExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIStructConnectionsProviderRegistryProxy.cpp", 95, "Autodesk::Revit::Proxy::DB::Structure::StructuralConnectionsProviderRegistryProxy::getValidObject"), "Cannot access disposed object of type StructuralConnectionsProviderRegistry.");
+			GC.KeepAlive(this);
+			return ret;
+		}
+
+		internal unsafe StructuralConnectionsProviderRegistry* getNativeObjectAsStructuralConnectionsProviderRegistry()
+		{
+			StructuralConnectionsProviderRegistry* ret;
+			ret = getValidObject();
+			return ret;
+		}
+
+	}
+
+	/// <summary>
+	/// Owns no native memory; cleanup is done entirely by ElementTypeProxy.
+	/// </summary>
+	internal class StructuralConnectionApprovalTypeProxy : ElementTypeProxy
+	{
+
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					ReleaseUnmanagedResources(true);
+					GC.SuppressFinalize(this);
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+				try
+				{
+					ReleaseUnmanagedResources(false);
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+		}
+		internal virtual void ReleaseUnmanagedResources(bool disposing)
+		{
+
+		}
+	}
+
+	/// <summary>
+	/// Owns no native memory; cleanup is done entirely by ElementProxy.
+	/// </summary>
+	internal class StructuralConnectionSettingsProxy : ElementProxy
+	{
+
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					ReleaseUnmanagedResources(true);
+					GC.SuppressFinalize(this);
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+				try
+				{
+					ReleaseUnmanagedResources(false);
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+		}
+		internal virtual void ReleaseUnmanagedResources(bool disposing)
+		{
+
+		}
+	}
+
+	/// <summary>
+	/// Owns no native memory; cleanup is done entirely by ElementTypeProxy.
+	/// </summary>
+	internal class StructuralConnectionTypeProxy : ElementTypeProxy
+	{
+
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					ReleaseUnmanagedResources(true);
+					GC.SuppressFinalize(this);
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+				try
+				{
+					ReleaseUnmanagedResources(false);
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+		}
+		internal virtual void ReleaseUnmanagedResources(bool disposing)
+		{
+
+		}
+	}
+}

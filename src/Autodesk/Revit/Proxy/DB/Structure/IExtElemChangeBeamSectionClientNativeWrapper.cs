@@ -1,0 +1,1172 @@
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO.Compression;
+using Autodesk.Revit.Proxy;
+using Autodesk.Revit.Proxy.Exceptions;
+using IReference = System.Runtime.InteropServices.ComTypes.IEnumerator;
+using IEnumerator = System.Runtime.InteropServices.ComTypes.IEnumerator;
+using IStream = System.Runtime.InteropServices.ComTypes.IEnumerator;
+
+namespace Autodesk.Revit.Proxy.DB.Structure
+{
+  internal class IExtElemChangeBeamSectionBridgeCreator : InterfaceBridgeCreator
+  {
+    private static IExtElemChangeBeamSectionBridgeCreator s_bridgeCreator = null;
+    public static void create()
+    {
+      s_bridgeCreator = new Autodesk.Revit.Proxy.DB.Structure.IExtElemChangeBeamSectionBridgeCreator();
+    }
+
+    private IExtElemChangeBeamSectionBridgeCreator()
+    {
+      MapOfBridgeCreators.add(typeof(IExtElemChangeBeamSectionBase), this);
+    }
+  }
+}
+
+namespace Autodesk.Revit
+{
+  internal class BeamSectionWeakHandle : IDisposable
+  {
+    private unsafe aqr* m_weakPtr;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      deleteWeakPointer();
+    }
+
+    private unsafe void deleteWeakPointer()
+    {
+      try
+      {
+        aqr* pwp2 = this.m_weakPtr;
+        if ((((long)pwp2)) != 0)
+        {
+          void* pRetVal = global::Module1.jrv(pwp2, 1);
+        }
+      }
+      finally
+      {
+        this.m_weakPtr = (aqr*)0L;
+      }
+    }
+
+    internal unsafe global::IExtElemChangeBeamSection* getValidPtr()
+    {
+      global::Module1.validateManagedInstance((void*)this.m_weakPtr);
+      global::IExtElemChangeBeamSection* pObj = (global::IExtElemChangeBeamSection*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::Module1.validateNativeInstance((void*)pObj);
+      GC.KeepAlive(this);
+      return pObj;
+    }
+  }
+}
+
+namespace Autodesk.Revit.Proxy.DB.Structure
+{
+  internal partial class IExtElemChangeBeamSectionNativeWrapper : Autodesk.Revit.Proxy.DB.Structure.IExtElemChangeBeamSectionBase, IDisposable
+  {
+    private readonly Autodesk.Revit.BeamSectionWeakHandle m_wpRefObject;
+    private unsafe global::IExtElemChangeBeamSection* m_pOwnedObject;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          ((IDisposable)m_wpRefObject).Dispose();
+        }
+      }
+      else
+      {
+        ReleaseUnmanagedResources(false);
+      }
+    }
+
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    protected unsafe global::IExtElemChangeBeamSection* getValidObject()
+    {
+      global::IExtElemChangeBeamSection* pObj;
+      if ((((long)m_pOwnedObject)) != 0L)
+      {
+        pObj = m_pOwnedObject;
+      }
+      else
+      {
+        pObj = m_wpRefObject.getValidPtr();
+      }
+
+      if ((((long)pObj)) == 0L)
+      {
+        string sErrorMessage = "Cannot access disposed object of type IExtElemChangeBeamSection.";
+        throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIIExtElemChangeBeamSectionProxy.cpp", 193, "Autodesk::Revit::Proxy::DB::Structure::IExtElemChangeBeamSectionNativeWrapper::getValidObject"), sErrorMessage);
+      }
+
+      GC.KeepAlive(this);
+      return pObj;
+    }
+
+    internal unsafe global::IExtElemChangeBeamSection* getNativeObjectAsIExtElemChangeBeamSection()
+    {
+      return getValidObject();
+    }
+  }
+}
+
+namespace Autodesk.Revit
+{
+  internal class FitManagerWeakHandle : IDisposable
+  {
+    private unsafe aqs* m_weakPtr;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      deleteWeakPointer();
+    }
+
+    private unsafe void deleteWeakPointer()
+    {
+      try
+      {
+        aqs* pwp2 = this.m_weakPtr;
+        if ((((long)pwp2)) != 0)
+        {
+          void* pRetVal = global::Module1.jru(pwp2, 1);
+        }
+      }
+      finally
+      {
+        this.m_weakPtr = (aqs*)0L;
+      }
+    }
+
+    internal unsafe global::FITManager* getValidPtr()
+    {
+      global::Module1.validateManagedInstance((void*)this.m_weakPtr);
+      global::FITManager* pObj = (global::FITManager*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::Module1.validateNativeInstance((void*)pObj);
+      GC.KeepAlive(this);
+      return pObj;
+    }
+  }
+}
+
+namespace Autodesk.Revit.Proxy.DB.Steel
+{
+  internal class FITManagerProxy : IDisposable
+  {
+    protected readonly Autodesk.Revit.FitManagerWeakHandle m_wpRefObject;
+    protected unsafe global::FITManager* m_pOwnedObject;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          ((IDisposable)m_wpRefObject).Dispose();
+        }
+      }
+      else
+      {
+        ReleaseUnmanagedResources(false);
+      }
+    }
+
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+
+      global::FITManager* pObj;
+
+      if ((((long)m_pOwnedObject)) != 0L)
+      {
+        if (disposing)
+        {
+          pObj = m_pOwnedObject;
+          global::Module1.kpy(pObj);
+          global::Module1.kpx((void*)pObj);
+        }
+        else
+        {
+          if (global::Module1.lvh() != null)
+          {
+            global::DiscardedObjectsHospice* p1010 = global::Module1.kpa(global::Module1.lvh());
+            global::FITManager* p1011 = m_pOwnedObject;
+            global::Module1.izy(p1010, p1011);
+          }
+          else
+          {
+            if (global::Module1.lvg())
+            {
+              pObj = m_pOwnedObject;
+              if ((((long)pObj)) != 0L)
+              {
+                global::Module1.kpy(pObj);
+                global::Module1.kpx((void*)pObj);
+              }
+            }
+          }
+        }
+
+        m_pOwnedObject = (global::FITManager*)0L;
+      }
+    }
+    public unsafe bool IsValidObject
+    {
+      [return: MarshalAs(UnmanagedType.U1)]
+      get
+      {
+        bool bRetVal;
+        if ((((long)m_pOwnedObject)) != 0L)
+        {
+          bRetVal = true;
+        }
+        else
+        {
+          bRetVal = m_wpRefObject.isValid();
+        }
+
+        GC.KeepAlive(this);
+        return bRetVal;
+      }
+    }
+
+    protected unsafe global::FITManager* getValidObject()
+    {
+      global::FITManager* pObj;
+      if ((((long)m_pOwnedObject)) != 0L)
+      {
+        pObj = m_pOwnedObject;
+      }
+      else
+      {
+        pObj = m_wpRefObject.getValidPtr();
+      }
+
+      if ((((long)pObj)) == 0L)
+      {
+        string sErrorMessage = "Cannot access disposed object of type FITManager.";
+        throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIFITManagerProxy.cpp", 160, "Autodesk::Revit::Proxy::DB::Steel::FITManagerProxy::getValidObject"), sErrorMessage);
+      }
+
+      GC.KeepAlive(this);
+      return pObj;
+    }
+
+    internal unsafe global::FITManager* getNativeObjectAsFITManager()
+    {
+      return getValidObject();
+    }
+  }
+
+  internal class IFITRunnerBridgeCreator : InterfaceBridgeCreator
+  {
+    private static IFITRunnerBridgeCreator s_bridgeCreator = null;
+    public static void create()
+    {
+      s_bridgeCreator = new Autodesk.Revit.Proxy.DB.Steel.IFITRunnerBridgeCreator();
+    }
+
+    private IFITRunnerBridgeCreator()
+    {
+      MapOfBridgeCreators.add(typeof(IFITRunnerBase), this);
+    }
+  }
+}
+
+namespace Autodesk.Revit
+{
+  internal class FitRunnerWeakHandle : IDisposable
+  {
+    private unsafe aqt* m_weakPtr;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      deleteWeakPointer();
+    }
+
+    private unsafe void deleteWeakPointer()
+    {
+      try
+      {
+        aqt* pwp2 = this.m_weakPtr;
+        if ((((long)pwp2)) != 0)
+        {
+          void* pRetVal = global::Module1.jrt(pwp2, 1);
+        }
+      }
+      finally
+      {
+        this.m_weakPtr = (aqt*)0L;
+      }
+    }
+
+    internal unsafe global::IFITRunner* getValidPtr()
+    {
+      global::Module1.validateManagedInstance((void*)this.m_weakPtr);
+      global::IFITRunner* pObj = (global::IFITRunner*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::Module1.validateNativeInstance((void*)pObj);
+      GC.KeepAlive(this);
+      return pObj;
+    }
+  }
+}
+
+namespace Autodesk.Revit.Proxy.DB.Steel
+{
+  internal partial class IFITRunnerNativeWrapper : Autodesk.Revit.Proxy.DB.Steel.IFITRunnerBase, IDisposable
+  {
+    private readonly Autodesk.Revit.FitRunnerWeakHandle m_wpRefObject;
+    private unsafe global::IFITRunner* m_pOwnedObject;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          ((IDisposable)m_wpRefObject).Dispose();
+        }
+      }
+      else
+      {
+        ReleaseUnmanagedResources(false);
+      }
+    }
+
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    protected unsafe global::IFITRunner* getValidObject()
+    {
+      global::IFITRunner* pObj;
+      if ((((long)m_pOwnedObject)) != 0L)
+      {
+        pObj = m_pOwnedObject;
+      }
+      else
+      {
+        pObj = m_wpRefObject.getValidPtr();
+      }
+
+      if ((((long)pObj)) == 0L)
+      {
+        string sErrorMessage = "Cannot access disposed object of type IFITRunner.";
+        throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIFITRunnerProxy.cpp", 189, "Autodesk::Revit::Proxy::DB::Steel::IFITRunnerNativeWrapper::getValidObject"), sErrorMessage);
+      }
+
+      GC.KeepAlive(this);
+      return pObj;
+    }
+
+    internal unsafe global::IFITRunner* getNativeObjectAsIFITRunner()
+    {
+      return getValidObject();
+    }
+  }
+}
+
+namespace Autodesk.Revit
+{
+  internal class FramingProfileWeakHandle : IDisposable
+  {
+    private unsafe aqx* m_weakPtr;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      deleteWeakPointer();
+    }
+
+    private unsafe void deleteWeakPointer()
+    {
+      try
+      {
+        aqx* pwp2 = this.m_weakPtr;
+        if ((((long)pwp2)) != 0)
+        {
+          void* pRetVal = global::Module1.jrs(pwp2, 1);
+        }
+      }
+      finally
+      {
+        this.m_weakPtr = (aqx*)0L;
+      }
+    }
+
+    internal unsafe global::FramingProfileServiceData* getValidPtr()
+    {
+      global::Module1.validateManagedInstance((void*)this.m_weakPtr);
+      global::FramingProfileServiceData* pObj = (global::FramingProfileServiceData*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::Module1.validateNativeInstance((void*)pObj);
+      GC.KeepAlive(this);
+      return pObj;
+    }
+  }
+}
+
+namespace Autodesk.Revit.Proxy.DB.Steel
+{
+  internal class FramingProfileServiceDataProxy : IDisposable
+  {
+    protected readonly Autodesk.Revit.FramingProfileWeakHandle m_wpRefObject;
+    protected unsafe global::FramingProfileServiceData* m_pOwnedObject;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          ((IDisposable)m_wpRefObject).Dispose();
+        }
+      }
+      else
+      {
+        ReleaseUnmanagedResources(false);
+      }
+    }
+
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+
+      global::FramingProfileServiceData* pObj;
+
+      if ((((long)m_pOwnedObject)) != 0L)
+      {
+        if (disposing)
+        {
+          pObj = m_pOwnedObject;
+          global::Module1.kqb(pObj);
+          global::Module1.delete((void*)pObj, 56L);
+        }
+        else
+        {
+          if (global::Module1.lvh() != null)
+          {
+            global::DiscardedObjectsHospice* p1012 = global::Module1.kpa(global::Module1.lvh());
+            global::FramingProfileServiceData* p1013 = m_pOwnedObject;
+            global::Module1.jah(p1012, p1013);
+          }
+          else
+          {
+            if (global::Module1.lvg())
+            {
+              pObj = m_pOwnedObject;
+              if ((((long)pObj)) != 0L)
+              {
+                global::Module1.kqb(pObj);
+                global::Module1.delete((void*)pObj, 56L);
+              }
+            }
+          }
+        }
+
+        m_pOwnedObject = (global::FramingProfileServiceData*)0L;
+      }
+    }
+    public unsafe bool IsValidObject
+    {
+      [return: MarshalAs(UnmanagedType.U1)]
+      get
+      {
+        bool bRetVal;
+        if ((((long)m_pOwnedObject)) != 0L)
+        {
+          bRetVal = true;
+        }
+        else
+        {
+          bRetVal = m_wpRefObject.isValid();
+        }
+
+        GC.KeepAlive(this);
+        return bRetVal;
+      }
+    }
+
+    protected unsafe global::FramingProfileServiceData* getValidObject()
+    {
+      global::FramingProfileServiceData* pObj;
+      if ((((long)m_pOwnedObject)) != 0L)
+      {
+        pObj = m_pOwnedObject;
+      }
+      else
+      {
+        pObj = m_wpRefObject.getValidPtr();
+      }
+
+      if ((((long)pObj)) == 0L)
+      {
+        string sErrorMessage = "Cannot access disposed object of type FramingProfileServiceData.";
+        throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIFramingProfileServiceDataProxy.cpp", 165, "Autodesk::Revit::Proxy::DB::Steel::FramingProfileServiceDataProxy::getValidObject"), sErrorMessage);
+      }
+
+      GC.KeepAlive(this);
+      return pObj;
+    }
+
+    internal unsafe global::FramingProfileServiceData* getNativeObjectAsFramingProfileServiceData()
+    {
+      return getValidObject();
+    }
+  }
+}
+
+namespace Autodesk.Revit
+{
+  internal class HoleDefinitionWeakHandle : IDisposable
+  {
+    private unsafe ard* m_weakPtr;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      deleteWeakPointer();
+    }
+
+    private unsafe void deleteWeakPointer()
+    {
+      try
+      {
+        ard* pwp2 = this.m_weakPtr;
+        if ((((long)pwp2)) != 0)
+        {
+          void* pRetVal = global::Module1.jrq(pwp2, 1);
+        }
+      }
+      finally
+      {
+        this.m_weakPtr = (ard*)0L;
+      }
+    }
+
+    internal unsafe global::HoleDefinitionServiceData* getValidPtr()
+    {
+      global::Module1.validateManagedInstance((void*)this.m_weakPtr);
+      global::HoleDefinitionServiceData* pObj = (global::HoleDefinitionServiceData*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::Module1.validateNativeInstance((void*)pObj);
+      GC.KeepAlive(this);
+      return pObj;
+    }
+  }
+}
+
+namespace Autodesk.Revit.Proxy.DB.Structure
+{
+  internal class HoleDefinitionServiceDataProxy : IDisposable
+  {
+    protected readonly Autodesk.Revit.HoleDefinitionWeakHandle m_wpRefObject;
+    protected unsafe global::HoleDefinitionServiceData* m_pOwnedObject;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          ((IDisposable)m_wpRefObject).Dispose();
+        }
+      }
+      else
+      {
+        ReleaseUnmanagedResources(false);
+      }
+    }
+
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+
+      global::HoleDefinitionServiceData* pObj;
+
+      if ((((long)m_pOwnedObject)) != 0L)
+      {
+        if (disposing)
+        {
+          pObj = m_pOwnedObject;
+          global::Module1.kqd(pObj);
+          global::Module1.delete((void*)pObj, 48L);
+        }
+        else
+        {
+          if (global::Module1.lvh() != null)
+          {
+            global::DiscardedObjectsHospice* p1014 = global::Module1.kpa(global::Module1.lvh());
+            global::HoleDefinitionServiceData* p1015 = m_pOwnedObject;
+            global::Module1.jal(p1014, p1015);
+          }
+          else
+          {
+            if (global::Module1.lvg())
+            {
+              pObj = m_pOwnedObject;
+              if ((((long)pObj)) != 0L)
+              {
+                global::Module1.kqd(pObj);
+                global::Module1.delete((void*)pObj, 48L);
+              }
+            }
+          }
+        }
+
+        m_pOwnedObject = (global::HoleDefinitionServiceData*)0L;
+      }
+    }
+    public unsafe bool IsValidObject
+    {
+      [return: MarshalAs(UnmanagedType.U1)]
+      get
+      {
+        bool bRetVal;
+        if ((((long)m_pOwnedObject)) != 0L)
+        {
+          bRetVal = true;
+        }
+        else
+        {
+          bRetVal = m_wpRefObject.isValid();
+        }
+
+        GC.KeepAlive(this);
+        return bRetVal;
+      }
+    }
+
+    protected unsafe global::HoleDefinitionServiceData* getValidObject()
+    {
+      global::HoleDefinitionServiceData* pObj;
+      if ((((long)m_pOwnedObject)) != 0L)
+      {
+        pObj = m_pOwnedObject;
+      }
+      else
+      {
+        pObj = m_wpRefObject.getValidPtr();
+      }
+
+      if ((((long)pObj)) == 0L)
+      {
+        string sErrorMessage = "Cannot access disposed object of type HoleDefinitionServiceData.";
+        throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIHoleDefinitionServiceDataProxy.cpp", 112, "Autodesk::Revit::Proxy::DB::Structure::HoleDefinitionServiceDataProxy::getValidObject"), sErrorMessage);
+      }
+
+      GC.KeepAlive(this);
+      return pObj;
+    }
+
+    internal unsafe global::HoleDefinitionServiceData* getNativeObjectAsHoleDefinitionServiceData()
+    {
+      return getValidObject();
+    }
+  }
+
+  internal class HubProxy : Autodesk.Revit.Proxy.DB.ElementProxy
+  {
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    private void OnFinalize()
+    {
+      ReleaseUnmanagedResources(false);
+    }
+
+    internal virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+
+    }
+
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          OnFinalize();
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+
+  internal class ICodeCheckingParameterServerBridgeCreator : InterfaceBridgeCreator
+  {
+    private static ICodeCheckingParameterServerBridgeCreator s_bridgeCreator = null;
+    public static void create()
+    {
+      s_bridgeCreator = new Autodesk.Revit.Proxy.DB.Structure.ICodeCheckingParameterServerBridgeCreator();
+    }
+
+    private ICodeCheckingParameterServerBridgeCreator()
+    {
+      MapOfBridgeCreators.add(typeof(ICodeCheckingParameterServerBase), this);
+    }
+  }
+
+  internal class ICodeCheckingParameterServerNativeWrapper : Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerNativeWrapper, ICodeCheckingParameterServerBase
+  {
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    private void OnFinalize()
+    {
+      ReleaseUnmanagedResources(false);
+    }
+
+    protected virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+
+    }
+
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          OnFinalize();
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+
+  internal class IConnectionTypeChangedServerBridgeCreator : InterfaceBridgeCreator
+  {
+    private static IConnectionTypeChangedServerBridgeCreator s_bridgeCreator = null;
+    public static void create()
+    {
+      s_bridgeCreator = new Autodesk.Revit.Proxy.DB.Structure.IConnectionTypeChangedServerBridgeCreator();
+    }
+
+    private IConnectionTypeChangedServerBridgeCreator()
+    {
+      MapOfBridgeCreators.add(typeof(IConnectionTypeChangedServerBase), this);
+    }
+  }
+
+  internal class IConnectionTypeChangedServerNativeWrapper : Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerNativeWrapper, IConnectionTypeChangedServerBase
+  {
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    private void OnFinalize()
+    {
+      ReleaseUnmanagedResources(false);
+    }
+
+    protected virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+
+    }
+
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          OnFinalize();
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+}
+
+namespace Autodesk.Revit.Proxy.DB.Steel
+{
+  internal class IFramingProfileServerBridgeCreator : InterfaceBridgeCreator
+  {
+    private static IFramingProfileServerBridgeCreator s_bridgeCreator = null;
+    public static void create()
+    {
+      s_bridgeCreator = new Autodesk.Revit.Proxy.DB.Steel.IFramingProfileServerBridgeCreator();
+    }
+
+    private IFramingProfileServerBridgeCreator()
+    {
+      MapOfBridgeCreators.add(typeof(IFramingProfileServerBase), this);
+    }
+  }
+
+  internal class IFramingProfileServerNativeWrapper : Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerNativeWrapper, IFramingProfileServerBase
+  {
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    private void OnFinalize()
+    {
+      ReleaseUnmanagedResources(false);
+    }
+
+    protected virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+
+    }
+
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          OnFinalize();
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+}
+
+namespace Autodesk.Revit.Proxy.DB.Structure
+{
+  internal class IHoleDefinitionServerBridgeCreator : InterfaceBridgeCreator
+  {
+    private static IHoleDefinitionServerBridgeCreator s_bridgeCreator = null;
+    public static void create()
+    {
+      s_bridgeCreator = new Autodesk.Revit.Proxy.DB.Structure.IHoleDefinitionServerBridgeCreator();
+    }
+
+    private IHoleDefinitionServerBridgeCreator()
+    {
+      MapOfBridgeCreators.add(typeof(IHoleDefinitionServerBase), this);
+    }
+  }
+
+  internal class IHoleDefinitionServerNativeWrapper : Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerNativeWrapper, IHoleDefinitionServerBase
+  {
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    private void OnFinalize()
+    {
+      ReleaseUnmanagedResources(false);
+    }
+
+    protected virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+
+    }
+
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          OnFinalize();
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+
+  internal class IModifyConnectionParametersServerBridgeCreator : InterfaceBridgeCreator
+  {
+    private static IModifyConnectionParametersServerBridgeCreator s_bridgeCreator = null;
+    public static void create()
+    {
+      s_bridgeCreator = new Autodesk.Revit.Proxy.DB.Structure.IModifyConnectionParametersServerBridgeCreator();
+    }
+
+    private IModifyConnectionParametersServerBridgeCreator()
+    {
+      MapOfBridgeCreators.add(typeof(IModifyConnectionParametersServerBase), this);
+    }
+  }
+
+  internal class IModifyConnectionParametersServerNativeWrapper : Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerNativeWrapper, IModifyConnectionParametersServerBase
+  {
+    private void OnDestroy()
+    {
+      ReleaseUnmanagedResources(true);
+      GC.SuppressFinalize(this);
+    }
+
+    private void OnFinalize()
+    {
+      ReleaseUnmanagedResources(false);
+    }
+
+    protected virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+
+    }
+
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          OnDestroy();
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          OnFinalize();
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+}
+
+namespace Autodesk.Revit
+{
+  internal class ModifyConnectionWeakHandle : IDisposable
+  {
+    private unsafe asd* m_weakPtr;
+
+    public void Dispose()
+    {
+      Dispose(true);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      deleteWeakPointer();
+    }
+
+    private unsafe void deleteWeakPointer()
+    {
+      try
+      {
+        asd* pwp2 = this.m_weakPtr;
+        if ((((long)pwp2)) != 0)
+        {
+          void* pRetVal = global::Module1.jro(pwp2, 1);
+        }
+      }
+      finally
+      {
+        this.m_weakPtr = (asd*)0L;
+      }
+    }
+
+    internal unsafe global::ModifyConnectionParametersServiceData* getValidPtr()
+    {
+      global::Module1.validateManagedInstance((void*)this.m_weakPtr);
+      global::ModifyConnectionParametersServiceData* pObj = (global::ModifyConnectionParametersServiceData*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::Module1.validateNativeInstance((void*)pObj);
+      GC.KeepAlive(this);
+      return pObj;
+    }
+  }
+}

@@ -1,0 +1,172 @@
+using Autodesk.Revit.Proxy.Exceptions;
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit.Proxy.DB.Structure
+{
+    /// <summary>
+    /// Wraps a native ModifyConnectionParametersServiceData reached either through an owned pointer
+    /// or, when that is null, through a weak handle.
+    /// </summary>
+    internal unsafe class ModifyConnectionParametersServiceDataProxy : IDisposable
+    {
+        protected readonly Autodesk.Revit.ModifyConnectionWeakHandle m_wpRefObject;
+
+        /// <summary>
+        /// When non-null this proxy owns the native object and frees it on release; when null,
+        /// access falls back to the weak handle.
+        /// </summary>
+        protected unsafe ModifyConnectionParametersServiceData* m_pOwnedObject;
+
+        //-------------------------------------------------------------------------
+        private void releaseOnDispose()
+        {
+            this.ReleaseUnmanagedResources(true);
+            GC.SuppressFinalize(this);
+        }
+
+        //-------------------------------------------------------------------------
+        private void releaseOnFinalize()
+        {
+            this.ReleaseUnmanagedResources(false);
+        }
+
+        //-------------------------------------------------------------------------
+        internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
+        {
+            ModifyConnectionParametersServiceData* ptr1;
+            ModifyConnectionParametersServiceData* ptr2;
+            // A null owned pointer means nothing is owned or it was already released, so a second
+            // call does nothing.
+            ptr1 = this.m_pOwnedObject;
+            if (ptr1 != null)
+            {
+                if (disposing)
+                {
+                    ptr2 = ptr1;
+                    // Runs the destructor before giving back the 64-byte block, so members are
+                    // torn down before their memory goes.
+                    global::Module1.destructObject0(ptr2);
+                    global::Module1.delete((void*)ptr2, 64);
+                }
+                else
+                {
+                    // Without a disposing caller the object is not destroyed here; it is queued
+                    // with the hospice.
+                    if (global::Module1.getKillServerOrDiscardObject() != null)
+                    {
+                        global::DiscardedObjectsHospice* ptr3;
+                        ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getKillServerOrDiscardObject());
+                        global::ModifyConnectionParametersServiceData* ptr4;
+                        ptr4 = this.m_pOwnedObject;
+                        global::Module1.addObjectToDiscard0(ptr3, ptr4);
+                    }
+                    else
+                    {
+                        // If neither a discard context nor the locked static-destructor state
+                        // holds, the native object is not freed, but the field is still cleared
+                        // below.
+                        if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
+                        {
+                            ptr2 = this.m_pOwnedObject;
+                            if (ptr2 != null)
+                            {
+                                global::Module1.destructObject0(ptr2);
+                                global::Module1.delete((void*)ptr2, 64);
+                            }
+                        }
+                    }
+                }
+                // Cleared on every path so later access throws instead of reaching freed or queued
+                // memory.
+                this.m_pOwnedObject = null;
+            }
+        }
+
+        //-------------------------------------------------------------------------
+        public unsafe System.Boolean IsValidObject
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                System.Boolean ret0;
+                // An owned object counts as valid without asking the weak handle.
+                if (this.m_pOwnedObject != null)
+                {
+                    ret0 = true;
+                }
+                else
+                {
+                    ret0 = this.m_wpRefObject.isValid();
+                }
+
+
+                // Keeps this proxy reachable until the check ends, so a finalizer cannot release
+                // the pointer during it.
+                GC.KeepAlive(this);
+                return ret0;
+            }
+        }
+        //-------------------------------------------------------------------------
+        protected unsafe ModifyConnectionParametersServiceData* getValidObject()
+        {
+            ModifyConnectionParametersServiceData* ret0;
+            {
+                ModifyConnectionParametersServiceData* pNativeT1;
+                pNativeT1 = this.m_pOwnedObject;
+                if (pNativeT1 != null)
+                    ret0 = pNativeT1;
+                else
+                    ret0 = this.m_wpRefObject.getValidPtr();
+            }
+
+            if (ret0 == null)
+            {
+                System.String s = "Cannot access disposed object of type ModifyConnectionParametersServiceData.";
+                throw new InvalidObjectExceptionProxy(new FunctionIdProxy(@"F:\Ship_0_1\2027_px64\Source\Structural\StructuralDBAPI\gensrc\APIModifyConnectionParametersServiceDataProxy.cpp", 150, "Autodesk::Revit::Proxy::DB::Structure::ModifyConnectionParametersServiceDataProxy::getValidObject"), s);
+            }
+
+            // Keeps the proxy alive until the pointer has been read, so the finalizer cannot
+            // release it mid-call.
+            GC.KeepAlive(this);
+            return ret0;
+        }
+        //-------------------------------------------------------------------------
+        internal unsafe ModifyConnectionParametersServiceData* getNativeObjectAsModifyConnectionParametersServiceData()
+        {
+            return this.getValidObject();
+        }
+
+        //-------------------------------------------------------------------------
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
+        {
+            if (A_0)
+            {
+                try
+                {
+                    this.releaseOnDispose();
+                }
+                finally
+                {
+                    ((IDisposable)this.m_wpRefObject).Dispose();
+                }
+            }
+            else
+            {
+                this.ReleaseUnmanagedResources(false);
+            }
+        }
+
+        //-------------------------------------------------------------------------
+        public void Dispose()
+        {
+            // Suppressed here as well, so the finalizer is off even if releaseOnDispose is
+            // overridden or skipped.
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+
+        }
+
+    }
+}

@@ -1,0 +1,153 @@
+using Autodesk.Revit.Proxy.Exceptions;
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit.Proxy.DB.Structure
+{
+    /// <summary>
+    /// Wraps a native ModifyConnectionRangesServiceData through an owned pointer or, when that is
+    /// null, a weak reference.
+    /// </summary>
+    internal unsafe class ModifyConnectionRangesServiceDataProxy : IDisposable
+    {
+        protected readonly Autodesk.Revit.ModifyConnectionRangesWeakRef m_wpRefObject;
+
+        protected unsafe ModifyConnectionRangesServiceData* m_pOwnedObject;
+
+        //-------------------------------------------------------------------------
+        private void releaseOnDispose()
+        {
+            this.ReleaseUnmanagedResources(true);
+            GC.SuppressFinalize(this);
+        }
+
+        //-------------------------------------------------------------------------
+        private void releaseOnFinalize()
+        {
+            this.ReleaseUnmanagedResources(false);
+        }
+
+        //-------------------------------------------------------------------------
+        internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
+        {
+            ModifyConnectionRangesServiceData* ptr1;
+            ModifyConnectionRangesServiceData* ptr2;
+            ptr1 = this.m_pOwnedObject;
+            if (ptr1 != null)
+            {
+                if (disposing)
+                {
+                    ptr2 = ptr1;
+                    // Destructor first, then the 56-byte block is freed.
+                    global::Module1.destructObject3(ptr2);
+                    global::Module1.delete((void*)ptr2, 56);
+                }
+                else
+                {
+                    if (global::Module1.getKillServerOrDiscardObject() != null)
+                    {
+                        global::DiscardedObjectsHospice* ptr3;
+                        ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getKillServerOrDiscardObject());
+                        global::ModifyConnectionRangesServiceData* ptr4;
+                        ptr4 = this.m_pOwnedObject;
+                        global::Module1.addObjectToDiscard3(ptr3, ptr4);
+                    }
+                    else
+                    {
+                        if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
+                        {
+                            ptr2 = this.m_pOwnedObject;
+                            if (ptr2 != null)
+                            {
+                                global::Module1.destructObject3(ptr2);
+                                global::Module1.delete((void*)ptr2, 56);
+                            }
+                        }
+                    }
+                }
+                // Cleared on every path so later calls throw rather than touch released memory.
+                this.m_pOwnedObject = null;
+            }
+        }
+
+        //-------------------------------------------------------------------------
+        public unsafe System.Boolean IsValidObject
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                System.Boolean ret0;
+                // An owned object counts as valid without asking the weak reference.
+                if (this.m_pOwnedObject != null)
+                {
+                    ret0 = true;
+                }
+                else
+                {
+                    ret0 = this.m_wpRefObject.isValid();
+                }
+
+
+                GC.KeepAlive(this);
+                return ret0;
+            }
+        }
+        //-------------------------------------------------------------------------
+        protected unsafe ModifyConnectionRangesServiceData* getValidObject()
+        {
+            ModifyConnectionRangesServiceData* ret0;
+            {
+                ModifyConnectionRangesServiceData* pNativeT1;
+                pNativeT1 = this.m_pOwnedObject;
+                if (pNativeT1 != null)
+                    ret0 = pNativeT1;
+                else
+                    ret0 = this.m_wpRefObject.getValidPtr();
+            }
+
+            if (ret0 == null)
+            {
+                System.String s = "Cannot access disposed object of type ModifyConnectionRangesServiceData.";
+                throw new InvalidObjectExceptionProxy(new FunctionIdProxy(@"F:\Ship_0_1\2027_px64\Source\Structural\StructuralDBAPI\gensrc\APIModifyConnectionRangesServiceDataProxy.cpp", 130, "Autodesk::Revit::Proxy::DB::Structure::ModifyConnectionRangesServiceDataProxy::getValidObject"), s);
+            }
+
+            GC.KeepAlive(this);
+            return ret0;
+        }
+        //-------------------------------------------------------------------------
+        internal unsafe ModifyConnectionRangesServiceData* getNativeObjectAsModifyConnectionRangesServiceData()
+        {
+            return this.getValidObject();
+        }
+
+        //-------------------------------------------------------------------------
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
+        {
+            if (A_0)
+            {
+                try
+                {
+                    this.releaseOnDispose();
+                }
+                finally
+                {
+                    ((IDisposable)this.m_wpRefObject).Dispose();
+                }
+            }
+            else
+            {
+                this.ReleaseUnmanagedResources(false);
+            }
+        }
+
+        //-------------------------------------------------------------------------
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+
+        }
+
+	}
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit
+{
+    /// <summary>
+    /// Native weak pointer to an IStructuralConnectionsProvider; deleting it does not touch the
+    /// provider.
+    /// </summary>
+    internal unsafe class StructuralConnectionsProviderWeakRef : IDisposable
+    {
+
+		//-------------------------------------------------------------------------
+		private unsafe StructuralConnectionsProviderNativeWeakPointer* m_weakPtr;
+
+		//-------------------------------------------------------------------------
+		private void deleteOnDispose()
+		{
+			this.deleteWeakPointer();
+		}
+
+		//-------------------------------------------------------------------------
+		private void deleteOnFinalize()
+		{
+			this.deleteWeakPointer();
+		}
+
+		//-------------------------------------------------------------------------
+		internal unsafe IStructuralConnectionsProvider* getValidPtr()
+		{
+			// Validates the weak pointer, locks it, then validates the target before handing it
+			// out.
+			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
+			IStructuralConnectionsProvider* ptr1;
+			ptr1 = ((IStructuralConnectionsProvider*)global::Module1.lockWeakPtrWrapper2((ProxyLink*)this.m_weakPtr));
+			global::Module1.validateNativeInstance((void*)ptr1);
+			GC.KeepAlive(this);
+			return ptr1;
+		}
+
+		//-------------------------------------------------------------------------
+		private unsafe void deleteWeakPointer()
+		{
+			try
+			{
+				StructuralConnectionsProviderNativeWeakPointer* ptr1 = this.m_weakPtr;
+				if (ptr1 != null)
+				{
+					void* ptr2;
+					ptr2 = global::Module1.deleteStructuralConnectionsProviderWeakPtr(ptr1, 1);
+				}
+			}
+			finally
+			{
+				// Cleared in finally so the weak pointer is never deleted twice.
+				this.m_weakPtr = ((StructuralConnectionsProviderNativeWeakPointer*)0);
+			}
+		}
+
+		//-------------------------------------------------------------------------
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
+		{
+			if (A_0)
+			{
+				this.deleteWeakPointer();
+			}
+			else
+			{
+				this.deleteWeakPointer();
+			}
+		}
+
+		//-------------------------------------------------------------------------
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+
+		}
+
+	}
+
+}

@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct ForgeTypeId
+{
+	private long lyw;
+	/// <summary>
+	/// Release goes through Module1.kol on the eight-byte value.
+	/// </summary>
+	public unsafe static void ReleaseForgeTypeId(ForgeTypeId* A_0)
+	{
+		Module1.kol(A_0);
+	}
+}
