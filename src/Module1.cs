@@ -111,7 +111,7 @@ internal static partial class Module1
         {
             if ((flags & 4) == 0)
             {
-                FreeFitManager(h);
+                operator_delete(h);
             }
             else
             {

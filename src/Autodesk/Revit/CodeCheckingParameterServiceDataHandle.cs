@@ -24,7 +24,7 @@ namespace Autodesk.Revit
 		internal unsafe CodeCheckingParameterServiceData* getValidPtr()
 		{
 			Module1.validateManagedInstance((void*)m_weakPtr);
-			CodeCheckingParameterServiceData* ptr = (CodeCheckingParameterServiceData*)Module1.kmk((ProxyLink*)m_weakPtr);
+			CodeCheckingParameterServiceData* ptr = (CodeCheckingParameterServiceData*)Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)m_weakPtr);
 			Module1.validateNativeInstance((void*)ptr);
 			GC.KeepAlive(this);
 			return ptr;
@@ -41,7 +41,7 @@ namespace Autodesk.Revit
 				CodeCheckingParameterServiceDataWeakRef* weakRef = m_weakPtr;
 				if (weakRef != null)
 				{
-					void* ptr = Module1.jrz(weakRef, 1u);
+					void* ptr = Module1.NativeWeakPointer_delete(weakRef, 1u);
 				}
 			}
 			finally

@@ -27,7 +27,7 @@ namespace Autodesk.Revit
 		internal unsafe ConnectionTypeChangedServiceData* getValidPtr()
 		{
 			Module1.validateManagedInstance((void*)m_weakPtr);
-			ConnectionTypeChangedServiceData* ptr = (ConnectionTypeChangedServiceData*)Module1.kmk((ProxyLink*)m_weakPtr);
+			ConnectionTypeChangedServiceData* ptr = (ConnectionTypeChangedServiceData*)Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)m_weakPtr);
 			Module1.validateNativeInstance((void*)ptr);
 			GC.KeepAlive(this);
 			return ptr;
@@ -44,7 +44,7 @@ namespace Autodesk.Revit
 				ConnectionTypeChangedServiceDataWeakRef* weakRef = m_weakPtr;
 				if (weakRef != null)
 				{
-					void* ptr = Module1.jrx(weakRef, 1u);
+					void* ptr = Module1.NativeWeakPointer_delete(weakRef, 1u);
 				}
 			}
 			finally

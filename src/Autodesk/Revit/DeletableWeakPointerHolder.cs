@@ -34,7 +34,7 @@ namespace Autodesk.Revit
 				if (ptr1 != null)
 				{
 					void* ptr2;
-					ptr2 = global::Module1.deleteDeletableWeakPtr(ptr1, 1);
+					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
 				}
 			}
 			finally

@@ -30,7 +30,7 @@ namespace Autodesk.Revit
 				ExtElemChangeBeamSectionRegistryWeakRef* weakRef = m_weakPtr;
 				if (weakRef != null)
 				{
-					void* ptr = Module1.jrw(weakRef, 1u);
+					void* ptr = Module1.NativeWeakPointer_delete(weakRef, 1u);
 				}
 			}
 			finally

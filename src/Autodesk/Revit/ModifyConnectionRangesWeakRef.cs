@@ -32,7 +32,7 @@ namespace Autodesk.Revit
 			// target is caught here rather than used.
 			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
 			ModifyConnectionRangesServiceData* ptr1;
-			ptr1 = ((ModifyConnectionRangesServiceData*)global::Module1.lockWeakPtrWrapper2((ProxyLink*)this.m_weakPtr));
+			ptr1 = ((ModifyConnectionRangesServiceData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
 			global::Module1.validateNativeInstance((void*)ptr1);
 			GC.KeepAlive(this);
 			return ptr1;
@@ -48,7 +48,7 @@ namespace Autodesk.Revit
 				if (ptr1 != null)
 				{
 					void* ptr2;
-					ptr2 = global::Module1.deleteModifyConnectionRangesWeakPtr(ptr1, 1);
+					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
 				}
 			}
 			finally

@@ -44,13 +44,13 @@ namespace Autodesk.Revit
 					ReferenceableClass* referenceable;
 					if (pObject != null)
 					{
-						referenceable = Module1.kml((ReferenceableClass*)pObject);
+						referenceable = Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject);
 					}
 					else
 					{
 						referenceable = null;
 					}
-					Module1.kmm((ProxyLink*)weakRef, referenceable);
+					Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
 					result = weakRef;
 					constructed = true;
 				}
@@ -79,7 +79,7 @@ namespace Autodesk.Revit
 		internal unsafe StructuralConnectionTypeInfoData* getValidPtr()
 		{
 			Module1.validateManagedInstance((void*)m_weakPtr);
-			StructuralConnectionTypeInfoData* ptr = (StructuralConnectionTypeInfoData*)Module1.kmk((ProxyLink*)m_weakPtr);
+			StructuralConnectionTypeInfoData* ptr = (StructuralConnectionTypeInfoData*)Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)m_weakPtr);
 			Module1.validateNativeInstance((void*)ptr);
 			GC.KeepAlive(this);
 			return ptr;
@@ -96,7 +96,7 @@ namespace Autodesk.Revit
 				StructuralConnectionTypeInfoDataWeakRef* weakRef = m_weakPtr;
 				if (weakRef != null)
 				{
-					void* ptr = Module1.jry(weakRef, 1u);
+					void* ptr = Module1.NativeWeakPointer_delete(weakRef, 1u);
 				}
 			}
 			finally

@@ -48,13 +48,13 @@ namespace Autodesk.Revit
 					if (pObject != null)
 					{
 						// A strong lock is taken on the target while the weak link is set.
-						ptr3 = global::Module1.lockStrongPtrWrapper2((ReferenceableClass*)pObject);
+						ptr3 = global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject);
 					}
 					else
 					{
 						ptr3 = ((ReferenceableClass*)0);
 					}
-					global::Module1.pointTo1((ProxyLink*)ptr1, ptr3);
+					global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)ptr1, ptr3);
 					ptr2 = ptr1;
 				}
 				else
@@ -82,7 +82,7 @@ namespace Autodesk.Revit
 		{
 			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
 			StructuralConnectionsProviderData* ptr1;
-			ptr1 = ((StructuralConnectionsProviderData*)global::Module1.lockWeakPtrWrapper2((ProxyLink*)this.m_weakPtr));
+			ptr1 = ((StructuralConnectionsProviderData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
 			global::Module1.validateNativeInstance((void*)ptr1);
 			GC.KeepAlive(this);
 			return ptr1;
@@ -97,7 +97,7 @@ namespace Autodesk.Revit
 				if (ptr1 != null)
 				{
 					void* ptr2;
-					ptr2 = global::Module1.deleteStructuralConnectionsProviderDataWeakPtr(ptr1, 1);
+					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
 				}
 			}
 			finally

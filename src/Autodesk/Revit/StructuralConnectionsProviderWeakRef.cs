@@ -32,7 +32,7 @@ namespace Autodesk.Revit
 			// out.
 			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
 			IStructuralConnectionsProvider* ptr1;
-			ptr1 = ((IStructuralConnectionsProvider*)global::Module1.lockWeakPtrWrapper2((ProxyLink*)this.m_weakPtr));
+			ptr1 = ((IStructuralConnectionsProvider*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
 			global::Module1.validateNativeInstance((void*)ptr1);
 			GC.KeepAlive(this);
 			return ptr1;
@@ -47,7 +47,7 @@ namespace Autodesk.Revit
 				if (ptr1 != null)
 				{
 					void* ptr2;
-					ptr2 = global::Module1.deleteStructuralConnectionsProviderWeakPtr(ptr1, 1);
+					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
 				}
 			}
 			finally

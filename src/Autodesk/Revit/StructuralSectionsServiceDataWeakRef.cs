@@ -30,7 +30,7 @@ namespace Autodesk.Revit
 			// Validates the weak pointer and the locked target before handing it out.
 			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
 			StructuralSectionsServiceData* ptr1;
-			ptr1 = ((StructuralSectionsServiceData*)global::Module1.lockWeakPtrWrapper2((ProxyLink*)this.m_weakPtr));
+			ptr1 = ((StructuralSectionsServiceData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
 			global::Module1.validateNativeInstance((void*)ptr1);
 			GC.KeepAlive(this);
 			return ptr1;
@@ -45,7 +45,7 @@ namespace Autodesk.Revit
 				if (ptr1 != null)
 				{
 					void* ptr2;
-					ptr2 = global::Module1.deleteStructuralSectionsServiceDataWeakPtr(ptr1, 1);
+					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
 				}
 			}
 			finally

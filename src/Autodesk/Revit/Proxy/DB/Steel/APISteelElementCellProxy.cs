@@ -71,7 +71,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 				{
 					local_1 = (SteelElementCell*)local_0;
 					Module1.SteelElementCell_destroy(local_1);
-					Module1.delete((void*)local_1);
+					Module1.operator_delete((void*)local_1);
 				}
 				else
 				{
@@ -80,11 +80,11 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
 						DiscardedObjectsHospice* local_3;
-						local_3 = Module1.getThreadHospice(Module1.getThreadDiscardedObjectsHospice());
+						local_3 = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
 						local_2 = m_pOwnedObject;
 						Module1.DiscardedObjectsHospice_takeOwnership(local_3, local_2);
 					}
-					else if (Module1.m_ThreadIsShuttingDown())
+					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						local_2 = m_pOwnedObject;
 						if (local_2 != null)
@@ -92,7 +92,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 							SteelElementCell* steelElementCell;
 							steelElementCell = (SteelElementCell*)local_2;
 							Module1.SteelElementCell_destroy(steelElementCell);
-							Module1.delete((void*)steelElementCell);
+							Module1.operator_delete((void*)steelElementCell);
 						}
 					}
 				}

@@ -77,11 +77,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
 						DiscardedObjectsHospice* local_3;
-						local_3 = Module1.getThreadHospice(Module1.getThreadDiscardedObjectsHospice());
+						local_3 = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
 						local_2 = m_pOwnedObject;
 						Module1.DiscardedObjectsHospice_takeOwnership(local_3, local_2);
 					}
-					else if (Module1.m_ThreadIsShuttingDown())
+					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						local_2 = m_pOwnedObject;
 						if (local_2 != null)

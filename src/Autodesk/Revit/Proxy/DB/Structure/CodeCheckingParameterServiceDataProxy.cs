@@ -29,7 +29,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		/// <summary>
 		/// When disposing, the object is destroyed and its 40 bytes freed at once. On the finalizer
 		/// thread it is handed to the hospice for deferred release when one exists. Otherwise it is
-		/// freed inline only if lvg() allows it, and in every other case it is left in place.
+		/// freed inline only if isDuringONLsStaticDestructorInProcessCallLocked() allows it, and in every other case it is left in place.
 		/// </summary>
 		internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
@@ -44,13 +44,13 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				}
 				else
 				{
-					if (Module1.lvh() != null)
+					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						DiscardedObjectsHospice* hospice = Module1.kpa(Module1.lvh());
+						DiscardedObjectsHospice* hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
 						CodeCheckingParameterServiceData* owned = m_pOwnedObject;
-						Module1.izq(hospice, owned);
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, owned);
 					}
-					else if (Module1.lvg())
+					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						ptr = m_pOwnedObject;
 						if (ptr != null)

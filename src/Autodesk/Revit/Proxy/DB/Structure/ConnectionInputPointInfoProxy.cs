@@ -54,8 +54,8 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		}
 
 		/// <summary>
-		/// The object is released through kpe rather than a sized delete. The finalizer path defers
-		/// to the hospice, or frees inline only when lvg() allows it, and otherwise leaves the
+		/// The object is released through operator_delete rather than a sized delete. The finalizer path defers
+		/// to the hospice, or frees inline only when isDuringONLsStaticDestructorInProcessCallLocked() allows it, and otherwise leaves the
 		/// object in place.
 		/// </summary>
 		internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -67,24 +67,24 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				{
 					ConnectionInputPointInfo* native = ptr;
 					Module1.krs(native);
-					Module1.kpe((void*)native);
+					Module1.operator_delete((void*)native);
 				}
 				else
 				{
-					if (Module1.lvh() != null)
+					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						DiscardedObjectsHospice* hospice = Module1.kpa(Module1.lvh());
+						DiscardedObjectsHospice* hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
 						ConnectionInputPointInfo* owned = m_pOwnedObject;
 						Module1.jei(hospice, owned);
 					}
-					else if (Module1.lvg())
+					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						ptr = m_pOwnedObject;
 						if (ptr != null)
 						{
 							ConnectionInputPointInfo* native = ptr;
 							Module1.krs(native);
-							Module1.kpe((void*)native);
+							Module1.operator_delete((void*)native);
 						}
 					}
 				}

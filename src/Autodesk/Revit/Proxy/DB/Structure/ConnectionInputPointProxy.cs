@@ -58,7 +58,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
 		/// <summary>
 		/// The object is freed through kpp in a single call. The finalizer path uses the hospice
-		/// when present, or frees inline only when lvg() allows it, and otherwise leaves the object
+		/// when present, or frees inline only when isDuringONLsStaticDestructorInProcessCallLocked() allows it, and otherwise leaves the object
 		/// unfreed.
 		/// </summary>
 		internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -72,11 +72,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				}
 				else
 				{
-					if (Module1.lvh() != null)
+					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						Module1.jeb(Module1.kpa(Module1.lvh()), m_pOwnedObject);
+						Module1.jeb(Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice()), m_pOwnedObject);
 					}
-					else if (Module1.lvg())
+					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						Module1.kpp((void*)m_pOwnedObject);
 					}

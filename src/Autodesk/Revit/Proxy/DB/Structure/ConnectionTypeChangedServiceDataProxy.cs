@@ -28,7 +28,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
 		/// <summary>
 		/// On dispose, the object is destroyed and its 40 bytes freed. From the finalizer it is
-		/// deferred to the hospice when present. Otherwise it is freed inline only when lvg()
+		/// deferred to the hospice when present. Otherwise it is freed inline only when isDuringONLsStaticDestructorInProcessCallLocked()
 		/// allows it, and else left unfreed.
 		/// </summary>
 		internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -44,13 +44,13 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				}
 				else
 				{
-					if (Module1.lvh() != null)
+					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						DiscardedObjectsHospice* hospice = Module1.kpa(Module1.lvh());
+						DiscardedObjectsHospice* hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
 						ConnectionTypeChangedServiceData* owned = m_pOwnedObject;
-						Module1.izu(hospice, owned);
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, owned);
 					}
-					else if (Module1.lvg())
+					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						ptr = m_pOwnedObject;
 						if (ptr != null)

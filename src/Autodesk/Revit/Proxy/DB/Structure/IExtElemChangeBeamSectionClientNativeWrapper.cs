@@ -52,7 +52,7 @@ namespace Autodesk.Revit
         aqr* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
-          void* pRetVal = global::Module1.jrv(pwp2, 1);
+          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
         }
       }
       finally
@@ -64,7 +64,7 @@ namespace Autodesk.Revit
     internal unsafe global::IExtElemChangeBeamSection* getValidPtr()
     {
       global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-      global::IExtElemChangeBeamSection* pObj = (global::IExtElemChangeBeamSection*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::IExtElemChangeBeamSection* pObj = (global::IExtElemChangeBeamSection*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr);
       global::Module1.validateNativeInstance((void*)pObj);
       GC.KeepAlive(this);
       return pObj;
@@ -165,7 +165,7 @@ namespace Autodesk.Revit
         aqs* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
-          void* pRetVal = global::Module1.jru(pwp2, 1);
+          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
         }
       }
       finally
@@ -177,7 +177,7 @@ namespace Autodesk.Revit
     internal unsafe global::FITManager* getValidPtr()
     {
       global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-      global::FITManager* pObj = (global::FITManager*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::FITManager* pObj = (global::FITManager*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr);
       global::Module1.validateNativeInstance((void*)pObj);
       GC.KeepAlive(this);
       return pObj;
@@ -235,25 +235,25 @@ namespace Autodesk.Revit.Proxy.DB.Steel
         {
           pObj = m_pOwnedObject;
           global::Module1.kpy(pObj);
-          global::Module1.kpx((void*)pObj);
+          global::Module1.operator_delete((void*)pObj);
         }
         else
         {
-          if (global::Module1.lvh() != null)
+          if (global::Module1.getThreadDiscardedObjectsHospice() != null)
           {
-            global::DiscardedObjectsHospice* p1010 = global::Module1.kpa(global::Module1.lvh());
+            global::DiscardedObjectsHospice* p1010 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
             global::FITManager* p1011 = m_pOwnedObject;
-            global::Module1.izy(p1010, p1011);
+            global::Module1.DiscardedObjectsHospice_takeOwnership(p1010, p1011);
           }
           else
           {
-            if (global::Module1.lvg())
+            if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
             {
               pObj = m_pOwnedObject;
               if ((((long)pObj)) != 0L)
               {
                 global::Module1.kpy(pObj);
-                global::Module1.kpx((void*)pObj);
+                global::Module1.operator_delete((void*)pObj);
               }
             }
           }
@@ -350,7 +350,7 @@ namespace Autodesk.Revit
         aqt* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
-          void* pRetVal = global::Module1.jrt(pwp2, 1);
+          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
         }
       }
       finally
@@ -362,7 +362,7 @@ namespace Autodesk.Revit
     internal unsafe global::IFITRunner* getValidPtr()
     {
       global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-      global::IFITRunner* pObj = (global::IFITRunner*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::IFITRunner* pObj = (global::IFITRunner*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr);
       global::Module1.validateNativeInstance((void*)pObj);
       GC.KeepAlive(this);
       return pObj;
@@ -463,7 +463,7 @@ namespace Autodesk.Revit
         aqx* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
-          void* pRetVal = global::Module1.jrs(pwp2, 1);
+          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
         }
       }
       finally
@@ -475,7 +475,7 @@ namespace Autodesk.Revit
     internal unsafe global::FramingProfileServiceData* getValidPtr()
     {
       global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-      global::FramingProfileServiceData* pObj = (global::FramingProfileServiceData*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::FramingProfileServiceData* pObj = (global::FramingProfileServiceData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr);
       global::Module1.validateNativeInstance((void*)pObj);
       GC.KeepAlive(this);
       return pObj;
@@ -537,15 +537,15 @@ namespace Autodesk.Revit.Proxy.DB.Steel
         }
         else
         {
-          if (global::Module1.lvh() != null)
+          if (global::Module1.getThreadDiscardedObjectsHospice() != null)
           {
-            global::DiscardedObjectsHospice* p1012 = global::Module1.kpa(global::Module1.lvh());
+            global::DiscardedObjectsHospice* p1012 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
             global::FramingProfileServiceData* p1013 = m_pOwnedObject;
-            global::Module1.jah(p1012, p1013);
+            global::Module1.DiscardedObjectsHospice_takeOwnership(p1012, p1013);
           }
           else
           {
-            if (global::Module1.lvg())
+            if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
             {
               pObj = m_pOwnedObject;
               if ((((long)pObj)) != 0L)
@@ -634,7 +634,7 @@ namespace Autodesk.Revit
         ard* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
-          void* pRetVal = global::Module1.jrq(pwp2, 1);
+          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
         }
       }
       finally
@@ -646,7 +646,7 @@ namespace Autodesk.Revit
     internal unsafe global::HoleDefinitionServiceData* getValidPtr()
     {
       global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-      global::HoleDefinitionServiceData* pObj = (global::HoleDefinitionServiceData*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::HoleDefinitionServiceData* pObj = (global::HoleDefinitionServiceData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr);
       global::Module1.validateNativeInstance((void*)pObj);
       GC.KeepAlive(this);
       return pObj;
@@ -708,15 +708,15 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         }
         else
         {
-          if (global::Module1.lvh() != null)
+          if (global::Module1.getThreadDiscardedObjectsHospice() != null)
           {
-            global::DiscardedObjectsHospice* p1014 = global::Module1.kpa(global::Module1.lvh());
+            global::DiscardedObjectsHospice* p1014 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
             global::HoleDefinitionServiceData* p1015 = m_pOwnedObject;
-            global::Module1.jal(p1014, p1015);
+            global::Module1.DiscardedObjectsHospice_takeOwnership(p1014, p1015);
           }
           else
           {
-            if (global::Module1.lvg())
+            if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
             {
               pObj = m_pOwnedObject;
               if ((((long)pObj)) != 0L)
@@ -1151,7 +1151,7 @@ namespace Autodesk.Revit
         asd* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
-          void* pRetVal = global::Module1.jro(pwp2, 1);
+          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
         }
       }
       finally
@@ -1163,7 +1163,7 @@ namespace Autodesk.Revit
     internal unsafe global::ModifyConnectionParametersServiceData* getValidPtr()
     {
       global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-      global::ModifyConnectionParametersServiceData* pObj = (global::ModifyConnectionParametersServiceData*)global::Module1.kmk((ProxyLink*)this.m_weakPtr);
+      global::ModifyConnectionParametersServiceData* pObj = (global::ModifyConnectionParametersServiceData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr);
       global::Module1.validateNativeInstance((void*)pObj);
       GC.KeepAlive(this);
       return pObj;

@@ -53,13 +53,13 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                 {
                     // Without a disposing caller the object is not destroyed here; it is queued
                     // with the hospice.
-                    if (global::Module1.getKillServerOrDiscardObject() != null)
+                    if (global::Module1.getThreadDiscardedObjectsHospice() != null)
                     {
                         global::DiscardedObjectsHospice* ptr3;
-                        ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getKillServerOrDiscardObject());
+                        ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
                         global::ModifyConnectionParametersServiceData* ptr4;
                         ptr4 = this.m_pOwnedObject;
-                        global::Module1.addObjectToDiscard0(ptr3, ptr4);
+                        global::Module1.DiscardedObjectsHospice_takeOwnership(ptr3, ptr4);
                     }
                     else
                     {

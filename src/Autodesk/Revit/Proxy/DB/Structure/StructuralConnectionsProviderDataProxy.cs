@@ -43,13 +43,13 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                 }
                 else
                 {
-                    if (global::Module1.getKillServerOrDiscardObject() != null)
+                    if (global::Module1.getThreadDiscardedObjectsHospice() != null)
                     {
                         global::DiscardedObjectsHospice* ptr3;
-                        ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getKillServerOrDiscardObject());
+                        ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
                         global::StructuralConnectionsProviderData* ptr4;
                         ptr4 = this.m_pOwnedObject;
-                        global::Module1.addObjectToDiscard2(ptr3, ptr4);
+                        global::Module1.DiscardedObjectsHospice_takeOwnership(ptr3, ptr4);
                     }
                     else
                     {

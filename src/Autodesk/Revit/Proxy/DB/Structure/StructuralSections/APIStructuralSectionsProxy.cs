@@ -74,11 +74,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
 						DiscardedObjectsHospice* local_3;
-						local_3 = Module1.getThreadHospice(Module1.getThreadDiscardedObjectsHospice());
+						local_3 = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
 						local_2 = m_pOwnedObject;
 						Module1.DiscardedObjectsHospice_takeOwnership(local_3, local_2);
 					}
-					else if (Module1.m_ThreadIsShuttingDown())
+					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						local_2 = m_pOwnedObject;
 						if (local_2 != null)
@@ -626,7 +626,7 @@ namespace Autodesk.Revit
 					NativeDefinitionWeakPointer* local_0;
 					local_0 = m_weakPtr;
 					if (local_0 != null)
-						Module1.NativeDefinitionWeakPointer_delete(local_0, 1u);
+						Module1.NativeWeakPointer_delete(local_0, 1u);
 				}
 			}
 			finally
