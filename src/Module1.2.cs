@@ -689,7 +689,7 @@ internal unsafe partial class Module1 {
     internal static void ConvertGeomObjectTypeFromNative(GeomObjectType.Enum* nativeObj, ref global::Autodesk.Revit.Proxy.DB.Steel.GeomObjectTypeProxy managedObj)
     {
         // Relies on matching numeric values in both enumerations. No range check is made.
-        managedObj = (global::Autodesk.Revit.Proxy.DB.Steel.GeomObjectTypeProxy) *nativeObj;
+        managedObj = (global::Autodesk.Revit.Proxy.DB.Steel.GeomObjectTypeProxy) (*nativeObj);
     }
 
     internal static void ConvertGeomObjectTypeToNative(ref global::Autodesk.Revit.Proxy.DB.Steel.GeomObjectTypeProxy managedObj, GeomObjectType.Enum* nativeObj, ManagedProxyToNativeParameter? convParam)
@@ -705,7 +705,7 @@ internal unsafe partial class Module1 {
     internal static void ConvertConnectedElementOrderFromNative(ConnectedElementOrder.Enum* nativeObj, ref global::Autodesk.Revit.Proxy.DB.Structure.ConnectedElementOrderProxy managedObj)
     {
         // Relies on matching numeric values in both enumerations. No range check is made.
-        managedObj = (global::Autodesk.Revit.Proxy.DB.Structure.ConnectedElementOrderProxy) *nativeObj;
+        managedObj = (global::Autodesk.Revit.Proxy.DB.Structure.ConnectedElementOrderProxy) (*nativeObj);
     }
 
     internal static void ConvertConnectedElementOrderToNative(ref global::Autodesk.Revit.Proxy.DB.Structure.ConnectedElementOrderProxy managedObj, ConnectedElementOrder.Enum* nativeObj, ManagedProxyToNativeParameter? convParam)
@@ -777,7 +777,7 @@ internal unsafe partial class Module1 {
     internal static void ConvertStructuralConnectionCodeCheckingStatusFromNative(StructuralConnectionCodeCheckingStatus.Enum* nativeObj, ref global::Autodesk.Revit.Proxy.DB.Structure.StructuralConnectionCodeCheckingStatusProxy managedObj)
     {
         // Relies on matching numeric values in both enumerations. No range check is made.
-        managedObj = (global::Autodesk.Revit.Proxy.DB.Structure.StructuralConnectionCodeCheckingStatusProxy) *nativeObj;
+        managedObj = (global::Autodesk.Revit.Proxy.DB.Structure.StructuralConnectionCodeCheckingStatusProxy) (*nativeObj);
     }
 
     internal static void ConvertStructuralConnectionCodeCheckingStatusToNative(ref global::Autodesk.Revit.Proxy.DB.Structure.StructuralConnectionCodeCheckingStatusProxy managedObj, StructuralConnectionCodeCheckingStatus.Enum* nativeObj, ManagedProxyToNativeParameter? convParam)

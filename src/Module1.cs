@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.Revit.Proxy.ComponentInterface;
 using Autodesk.Revit.Proxy.DB;
 using Autodesk.Revit.Proxy.DB.Structure;
 using Autodesk.Revit.Proxy.Exceptions;

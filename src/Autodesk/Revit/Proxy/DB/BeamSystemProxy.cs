@@ -1,14 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.Revit.GeneratedProxyUtilities;
 using Autodesk.Revit.Proxy;
 using Autodesk.Revit.Proxy.Exceptions;
 using Autodesk.Revit.Proxy.DB.Structure;
-using Autodesk.Revit.Proxy.DB.Structure.Enums;
 using Autodesk.Revit.Proxy.DB;
-using Autodesk.Revit.Proxy.Basic;
-using Autodesk.Revit.ApplicationServices;
-using Autodesk.Revit.Utility;
 
 namespace Autodesk.Revit.Proxy.DB
 {

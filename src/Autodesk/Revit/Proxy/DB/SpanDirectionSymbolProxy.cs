@@ -1,11 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.Revit.GeneratedProxyUtilities;
 using Autodesk.Revit.Proxy;
 using Autodesk.Revit.Proxy.Exceptions;
 using Autodesk.Revit.Proxy.DB;
-using Autodesk.Revit.ApplicationServices;
-using Autodesk.Revit.Utility;
 
 namespace Autodesk.Revit.Proxy.DB
 {

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Autodesk.Revit.Proxy.DB;
-using Autodesk.Revit.Proxy.DB.Structure.Enums;
 
 namespace Autodesk.Revit.Proxy.DB.Structure
 {

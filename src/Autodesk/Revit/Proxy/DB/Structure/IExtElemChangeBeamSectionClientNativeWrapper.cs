@@ -6,9 +6,6 @@ using System.Collections.Generic;
 using System.IO.Compression;
 using Autodesk.Revit.Proxy;
 using Autodesk.Revit.Proxy.Exceptions;
-using IReference = System.Runtime.InteropServices.ComTypes.IEnumerator;
-using IEnumerator = System.Runtime.InteropServices.ComTypes.IEnumerator;
-using IStream = System.Runtime.InteropServices.ComTypes.IEnumerator;
 
 namespace Autodesk.Revit.Proxy.DB.Structure
 {

@@ -1,6 +1,5 @@
 using Autodesk.Revit.Proxy.Exceptions;
 using Autodesk.Revit.Proxy.DB.ExternalService;
-using Autodesk.Revit.GeneratedProxyUtilities;
 using Autodesk.Revit.Proxy;
 
 //----------------------------------------------

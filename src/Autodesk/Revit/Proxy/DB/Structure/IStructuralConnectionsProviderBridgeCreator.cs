@@ -1,8 +1,6 @@
 using Autodesk.Revit.Proxy.Exceptions;
 using Autodesk.Revit.Proxy;
-using Autodesk.Revit.GeneratedProxyUtilities;
 using Autodesk.Revit.Proxy.DB;
-using Autodesk.Revit.Proxy.DB.Structure.Enums;
 
 //----------------------------------------------
 namespace Autodesk.Revit.Proxy.DB.Structure

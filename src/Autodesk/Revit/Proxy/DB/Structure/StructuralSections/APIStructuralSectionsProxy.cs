@@ -1,11 +1,9 @@
 using System;
 using Autodesk.Revit;
-using Autodesk.Revit.DB;
 using Autodesk.Revit.Proxy.Exceptions;
 using IntPtr = System.IntPtr;
 
 using Autodesk.Revit.Proxy.DB;
-using Autodesk.Revit.Proxy.DB.Mechanical;
 using Autodesk.Revit.Proxy.DB.Structure;
 namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 {
