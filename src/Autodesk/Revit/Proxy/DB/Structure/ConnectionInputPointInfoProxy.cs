@@ -75,7 +75,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 					{
 						DiscardedObjectsHospice* hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
 						ConnectionInputPointInfo* owned = m_pOwnedObject;
-						Module1.jei(hospice, owned);
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, owned);
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{

@@ -74,7 +74,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				{
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						Module1.jeb(Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice()), m_pOwnedObject);
+						Module1.DiscardedObjectsHospice_takeOwnership(Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice()), m_pOwnedObject);
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{

@@ -37,7 +37,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                 if (disposing)
                 {
                     ptr2 = ptr1;
-                    global::Module1.destructObject4(ptr2);
+                    global::Module1.DestructorHelper(ptr2);
                     global::Module1.delete((void*)ptr2, 40);
                 }
                 else
@@ -57,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                             ptr2 = this.m_pOwnedObject;
                             if (ptr2 != null)
                             {
-                                global::Module1.destructObject4(ptr2);
+                                global::Module1.DestructorHelper(ptr2);
                                 global::Module1.delete((void*)ptr2, 40);
                             }
                         }

@@ -62,7 +62,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 				if (disposing)
 				{
 					local_1 = (StructuralElementDefinitionData*)local_0;
-					Module1.StructuralElementDefinitionData_destroy(local_1);
+					Module1.DestructorHelper(local_1);
 					Module1.delete((void*)local_1, 112);
 				}
 				else
@@ -83,7 +83,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 						{
 							StructuralElementDefinitionData* structuralElementDefinitionData;
 							structuralElementDefinitionData = (StructuralElementDefinitionData*)local_2;
-							Module1.StructuralElementDefinitionData_destroy(structuralElementDefinitionData);
+							Module1.DestructorHelper(structuralElementDefinitionData);
 							Module1.delete((void*)structuralElementDefinitionData, 112);
 						}
 					}
