@@ -170,13 +170,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns the left pointer when the values are equal or the right is larger, so it picks the
-    /// smaller value, despite the name. For 3 and 7 it returns the pointer to 3.
+    /// Returns the pointer to the larger value, or the left pointer when the values are equal. For
+    /// 3 and 7 it returns the pointer to 7.
     /// </summary>
     internal static unsafe uint* LargerUnsignedPointer(uint* _Left, uint* _Right)
     {
         uint* result;
-        if (*_Right >= *_Left)
+        if (*_Left >= *_Right)
         {
             result = _Left;
         }
@@ -251,7 +251,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeInvalidOperation(InvalidOperationException* h)
     {
-        kof((ApplicationException*)h);
+        DestructApplicationException((ApplicationException*)h);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -262,7 +262,7 @@ internal partial class Module1
 
     internal static unsafe void DisposeExternalApplication(ExternalApplicationException* h)
     {
-        kof((ApplicationException*)h);
+        DestructApplicationException((ApplicationException*)h);
     }
 
     internal static unsafe void delete(void* A_0, void* A_1, c.__clr_placement_new_t A_2)
@@ -568,7 +568,7 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static System.ValueType GetStoredValue()
     {
-        if (hkf != null)
+        if (hkf != 0L)
         {
             nint intPtr = new System.IntPtr(hkf);
             return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);

@@ -90,7 +90,7 @@ internal static partial class Module1
     }
     internal static unsafe void ConvertAStringToString(AString* nativeObj, ref string managedObj)
     {
-        managedObj = new string(GetCStyleString(nativeObj));
+        managedObj = new string(GetContentAsPointer(nativeObj));
     }
     internal static unsafe void WrapFitManager(FITManager* nativeObj, ref Autodesk.Revit.Proxy.DB.Steel.FITManagerProxy managedObj)
     {

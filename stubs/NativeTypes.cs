@@ -10,15 +10,12 @@ using System.Runtime.InteropServices;
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aqt { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aqx { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ard { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ARuntimeClass { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct asd { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bji { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bju { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bps { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CodeCheckingParameterServiceData { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CodeCheckingParameterServiceDataWeakRef { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ConnectionInputPoint { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ConnectionInputPointInfo { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ConnectionTypeChangedServiceData { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ConnectionTypeChangedServiceDataWeakRef { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ConnectorManager { private long data; }
@@ -61,13 +58,9 @@ using System.Runtime.InteropServices;
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyConnectionParametersServiceData { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyConnectionRangesNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyConnectionRangesServiceData { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock035 { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock036 { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock042 { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock068 { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock072 { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock083 { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeConnectionInputPointHandle { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeDefinitionWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeDoubleParameterValueHandle { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeWeakPointer { private long data; }
@@ -82,16 +75,15 @@ using System.Runtime.InteropServices;
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionApprovalType { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionHandler { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionHandlerType { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionMatchType { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionSettings { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionsProviderData { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionsProviderDataNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionsProviderNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionsProviderRegistry { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionType { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionTypeInfoData { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralConnectionTypeInfoDataWeakRef { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralElementDefinitionData { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralSection { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralSectionAnalysisParams { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralSectionColdFormed { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StructuralSectionGeneralC { private long data; }
@@ -113,7 +105,6 @@ using System.Runtime.InteropServices;
 
 namespace std
 {
-	[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ld { private long data; }
 	[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ky { private long data; }
 	[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct kz { private long data; }
 	[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bix { private long data; }
@@ -132,9 +123,4 @@ namespace std
 namespace c
 {
 	[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct __clr_placement_new_t { private long data; }
-}
-
-namespace HandlePositions
-{
-	[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PlaneWrapper { private long data; }
 }

@@ -20,6 +20,44 @@ namespace Autodesk.Revit
 			deleteWeakPointer();
 		}
 
+		~ConnectionTypeChangedServiceDataHandle()
+		{
+			Dispose(false);
+		}
+
+		internal unsafe void assign(ConnectionTypeChangedServiceData* pObject)
+		{
+			deleteWeakPointer();
+			ConnectionTypeChangedServiceDataWeakRef* weakRef = (ConnectionTypeChangedServiceDataWeakRef*)Module1.@new(8uL);
+			bool constructed = false;
+			try
+			{
+				if (weakRef != null)
+				{
+					ReferenceableClass* referenceable = pObject != null ? Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+					Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+				}
+				constructed = true;
+			}
+			finally
+			{
+				// A link that failed to build is freed, and the handle stays empty.
+				if (!constructed)
+				{
+					Module1.delete((void*)weakRef, 8uL);
+				}
+			}
+			m_weakPtr = weakRef;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal unsafe bool isValid()
+		{
+			bool valid = Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)m_weakPtr) != null;
+			GC.KeepAlive(this);
+			return valid;
+		}
+
 		/// <summary>
 		/// The link is validated before use, and then the object it resolves to. KeepAlive holds
 		/// off finalization until both checks are done.

@@ -26,6 +26,47 @@ namespace Autodesk.Revit
 		}
 
 		//-------------------------------------------------------------------------
+		~ModifyConnectionRangesWeakRef()
+		{
+			this.Dispose(false);
+		}
+
+		//-------------------------------------------------------------------------
+		internal unsafe void assign(global::ModifyConnectionRangesServiceData* pObject)
+		{
+			this.deleteWeakPointer();
+			global::ModifyConnectionRangesNativeWeakPointer* weakRef = (global::ModifyConnectionRangesNativeWeakPointer*)global::Module1.@new(8uL);
+			bool constructed = false;
+			try
+			{
+				if (weakRef != null)
+				{
+					ReferenceableClass* referenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+					global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+				}
+				constructed = true;
+			}
+			finally
+			{
+				// A link that failed to build is freed, and the handle stays empty.
+				if (!constructed)
+				{
+					global::Module1.delete((void*)weakRef, 8uL);
+				}
+			}
+			this.m_weakPtr = weakRef;
+		}
+
+		//-------------------------------------------------------------------------
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal unsafe bool isValid()
+		{
+			bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+			GC.KeepAlive(this);
+			return valid;
+		}
+
+		//-------------------------------------------------------------------------
 		internal unsafe ModifyConnectionRangesServiceData* getValidPtr()
 		{
 			// Checks the weak pointer before locking it and checks the result after, so a dead

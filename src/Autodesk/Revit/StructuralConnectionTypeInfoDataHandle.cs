@@ -26,6 +26,19 @@ namespace Autodesk.Revit
 			deleteWeakPointer();
 		}
 
+		~StructuralConnectionTypeInfoDataHandle()
+		{
+			Dispose(false);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal unsafe bool isValid()
+		{
+			bool valid = Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)m_weakPtr) != null;
+			GC.KeepAlive(this);
+			return valid;
+		}
+
 		/// <summary>
 		/// Any previous link is released before the new one is made, so reassigning never leaks. A
 		/// null pObject still produces a link, just one that refers to nothing.

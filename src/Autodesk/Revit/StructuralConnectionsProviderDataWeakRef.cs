@@ -32,6 +32,21 @@ namespace Autodesk.Revit
 		}
 
 		//-------------------------------------------------------------------------
+		~StructuralConnectionsProviderDataWeakRef()
+		{
+			this.Dispose(false);
+		}
+
+		//-------------------------------------------------------------------------
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal unsafe bool isValid()
+		{
+			bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+			GC.KeepAlive(this);
+			return valid;
+		}
+
+		//-------------------------------------------------------------------------
 		internal unsafe void assign(StructuralConnectionsProviderData* pObject)
 		{
 			this.deleteWeakPointer();

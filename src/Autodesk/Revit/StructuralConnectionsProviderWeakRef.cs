@@ -26,6 +26,38 @@ namespace Autodesk.Revit
 		}
 
 		//-------------------------------------------------------------------------
+		~StructuralConnectionsProviderWeakRef()
+		{
+			this.Dispose(false);
+		}
+
+		//-------------------------------------------------------------------------
+		/// <summary>
+		/// Links the handle to the provider (a null provider gives a link to nothing), releasing
+		/// any previous link first; a failed link frees its new 8-byte block.
+		/// </summary>
+		internal unsafe void assign(IStructuralConnectionsProvider* pObject)
+		{
+			this.deleteWeakPointer();
+			StructuralConnectionsProviderNativeWeakPointer* ptr1 = (StructuralConnectionsProviderNativeWeakPointer*)global::Module1.@new(8);
+			System.Boolean flag0 = false;
+			try
+			{
+				ReferenceableClass* ptr2 = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+				global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)ptr1, ptr2);
+				flag0 = true;
+			}
+			finally
+			{
+				if (!flag0)
+				{
+					global::Module1.delete((void*)ptr1, 8);
+				}
+			}
+			this.m_weakPtr = ptr1;
+		}
+
+		//-------------------------------------------------------------------------
 		internal unsafe IStructuralConnectionsProvider* getValidPtr()
 		{
 			// Validates the weak pointer, locks it, then validates the target before handing it

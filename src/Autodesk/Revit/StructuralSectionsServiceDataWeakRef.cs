@@ -25,6 +25,47 @@ namespace Autodesk.Revit
 		}
 
 		//-------------------------------------------------------------------------
+		~StructuralSectionsServiceDataWeakRef()
+		{
+			this.Dispose(false);
+		}
+
+		//-------------------------------------------------------------------------
+		internal unsafe void assign(global::StructuralSectionsServiceData* pObject)
+		{
+			this.deleteWeakPointer();
+			global::StructuralSectionsServiceDataNativeWeakPointer* weakRef = (global::StructuralSectionsServiceDataNativeWeakPointer*)global::Module1.@new(8uL);
+			bool constructed = false;
+			try
+			{
+				if (weakRef != null)
+				{
+					ReferenceableClass* referenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+					global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+				}
+				constructed = true;
+			}
+			finally
+			{
+				// A link that failed to build is freed, and the handle stays empty.
+				if (!constructed)
+				{
+					global::Module1.delete((void*)weakRef, 8uL);
+				}
+			}
+			this.m_weakPtr = weakRef;
+		}
+
+		//-------------------------------------------------------------------------
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal unsafe bool isValid()
+		{
+			bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+			GC.KeepAlive(this);
+			return valid;
+		}
+
+		//-------------------------------------------------------------------------
 		internal unsafe StructuralSectionsServiceData* getValidPtr()
 		{
 			// Validates the weak pointer and the locked target before handing it out.

@@ -14,6 +14,12 @@ namespace Autodesk.Revit.Proxy.DB
 	internal class BeamSystemProxy : ElementProxy
 	{
 		//-------------------------------------------------------------------------
+		internal unsafe BeamSystemProxy(JoistSystem* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)
+			: base((Element*)pNativeObj, owned)
+		{
+		}
+
+		//-------------------------------------------------------------------------
 		private void releaseOnDispose()
 		{
 			this.ReleaseUnmanagedResources(true);

@@ -13,6 +13,12 @@ namespace Autodesk.Revit.Proxy.DB
 	internal class SpanDirectionSymbolProxy : IndependentTagProxy
 	{
 		//-------------------------------------------------------------------------
+		internal unsafe SpanDirectionSymbolProxy(SpanDirectionSymbol* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)
+			: base((Element*)pNativeObj, owned)
+		{
+		}
+
+		//-------------------------------------------------------------------------
 		private void releaseOnDispose()
 		{
 			this.ReleaseUnmanagedResources(true);

@@ -14,6 +14,19 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 	{
 		protected readonly DeletableWeakPointerHolder m_wpRefObject;
 		unsafe protected SteelElementCell* m_pOwnedObject;
+		internal unsafe SteelElementPropertiesProxy(SteelElementCell* pObject, bool owned)
+			: base()
+		{
+			m_wpRefObject = new DeletableWeakPointerHolder();
+			if (owned)
+			{
+				m_pOwnedObject = pObject;
+			}
+			else
+			{
+				m_wpRefObject.assign(pObject);
+			}
+		}
 
 		/// <summary>
 		/// On explicit disposal the native object is freed first, then the base class, then the
@@ -154,6 +167,10 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 	/// </summary>
 	internal class SteelProxyElementProxy : ElementProxy
 	{
+		internal unsafe SteelProxyElementProxy(SteelProxyElement* pNativeObj, bool owned)
+			: base((Element*)pNativeObj, owned)
+		{
+		}
 
 		protected override void Dispose(bool A_0)
 		{
@@ -216,6 +233,48 @@ namespace Autodesk.Revit
 				deleteWeakPointer();
 			}
 		}
+
+		internal unsafe void assign(StructuralConnectionsProviderRegistry* pObject)
+		{
+			deleteWeakPointer();
+			NativeWeakPointer* weakRef = (NativeWeakPointer*)Module1.@new(8uL);
+			bool constructed = false;
+			try
+			{
+				if (weakRef != null)
+				{
+					ReferenceableClass* referenceable = pObject != null ? Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+					Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+				}
+				constructed = true;
+			}
+			finally
+			{
+				// A link that failed to build is freed, and the handle stays empty.
+				if (!constructed)
+				{
+					Module1.delete((void*)weakRef, 8uL);
+				}
+			}
+			m_weakPtr = weakRef;
+		}
+
+		internal unsafe StructuralConnectionsProviderRegistry* getValidPtr()
+		{
+			Module1.validateManagedInstance((void*)m_weakPtr);
+			StructuralConnectionsProviderRegistry* ptr = (StructuralConnectionsProviderRegistry*)Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)m_weakPtr);
+			Module1.validateNativeInstance((void*)ptr);
+			GC.KeepAlive(this);
+			return ptr;
+		}
+
+		internal unsafe bool isValid()
+		{
+			bool valid = Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)m_weakPtr) != null;
+			GC.KeepAlive(this);
+			return valid;
+		}
+
 		/// <summary>
 		/// m_weakPtr is reset in a finally, so a repeated call or a throwing delete never frees the
 		/// same pointer twice.

@@ -117,6 +117,12 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		}
 
 		//-------------------------------------------------------------------------
+		~StructuralConnectionMatchTypeProxy()
+		{
+			this.Dispose(false);
+		}
+
+		//-------------------------------------------------------------------------
 		private void releaseOnDispose()
 		{
 			this.ReleaseUnmanagedResources(true);

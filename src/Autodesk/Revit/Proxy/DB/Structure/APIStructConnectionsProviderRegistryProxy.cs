@@ -14,6 +14,18 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 	{
 		protected readonly NativeWeakHandle m_wpRefObject;
 		unsafe protected StructuralConnectionsProviderRegistry* m_pOwnedObject;
+		internal unsafe StructuralConnectionsProviderRegistryProxy(StructuralConnectionsProviderRegistry* pObject, bool owned)
+		{
+			m_wpRefObject = new NativeWeakHandle();
+			if (owned)
+			{
+				m_pOwnedObject = pObject;
+			}
+			else
+			{
+				m_wpRefObject.assign(pObject);
+			}
+		}
 		/// <summary>
 		/// The finalizer releases only native memory; m_wpRefObject is a managed object that may
 		/// already have been finalized.
@@ -146,6 +158,10 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 	/// </summary>
 	internal class StructuralConnectionApprovalTypeProxy : ElementTypeProxy
 	{
+		internal unsafe StructuralConnectionApprovalTypeProxy(StructuralConnectionApprovalType* pNativeObj, bool owned)
+			: base((Element*)pNativeObj, owned)
+		{
+		}
 
 		protected override void Dispose(bool A_0)
 		{
@@ -182,6 +198,10 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 	/// </summary>
 	internal class StructuralConnectionSettingsProxy : ElementProxy
 	{
+		internal unsafe StructuralConnectionSettingsProxy(StructuralConnectionSettings* pNativeObj, bool owned)
+			: base((Element*)pNativeObj, owned)
+		{
+		}
 
 		protected override void Dispose(bool A_0)
 		{
@@ -218,6 +238,10 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 	/// </summary>
 	internal class StructuralConnectionTypeProxy : ElementTypeProxy
 	{
+		internal unsafe StructuralConnectionTypeProxy(StructuralConnectionType* pNativeObj, bool owned)
+			: base((Element*)pNativeObj, owned)
+		{
+		}
 
 		protected override void Dispose(bool A_0)
 		{

@@ -15,6 +15,24 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
 		protected unsafe CodeCheckingParameterServiceData* m_pOwnedObject;
 
+		internal unsafe CodeCheckingParameterServiceDataProxy(CodeCheckingParameterServiceData* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+		{
+			m_wpRefObject = new CodeCheckingParameterServiceDataHandle();
+			if (owned)
+			{
+				m_pOwnedObject = pObject;
+			}
+			else
+			{
+				m_wpRefObject.assign(pObject);
+			}
+		}
+
+		~CodeCheckingParameterServiceDataProxy()
+		{
+			Dispose(false);
+		}
+
 		private void DestroyInstance()
 		{
 			ReleaseUnmanagedResources(true);

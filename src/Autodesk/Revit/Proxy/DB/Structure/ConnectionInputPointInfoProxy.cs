@@ -42,6 +42,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 			GC.KeepAlive(this);
 		}
 
+		~ConnectionInputPointInfoProxy()
+		{
+			Dispose(false);
+		}
+
 		private void DestroyInstance()
 		{
 			ReleaseUnmanagedResources(true);

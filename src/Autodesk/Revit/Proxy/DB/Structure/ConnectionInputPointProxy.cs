@@ -45,6 +45,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 			GC.KeepAlive(this);
 		}
 
+		~ConnectionInputPointProxy()
+		{
+			Dispose(false);
+		}
+
 		private void DestroyInstance()
 		{
 			ReleaseUnmanagedResources(true);

@@ -15,6 +15,24 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
 		protected unsafe ConnectionTypeChangedServiceData* m_pOwnedObject;
 
+		internal unsafe ConnectionTypeChangedServiceDataProxy(ConnectionTypeChangedServiceData* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+		{
+			m_wpRefObject = new ConnectionTypeChangedServiceDataHandle();
+			if (owned)
+			{
+				m_pOwnedObject = pObject;
+			}
+			else
+			{
+				m_wpRefObject.assign(pObject);
+			}
+		}
+
+		~ConnectionTypeChangedServiceDataProxy()
+		{
+			Dispose(false);
+		}
+
 		private void DestroyInstance()
 		{
 			ReleaseUnmanagedResources(true);
@@ -39,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				if (disposing)
 				{
 					ConnectionTypeChangedServiceData* native = ptr;
-					Module1.kpt(native);
+					Module1.DestructConnectionTypeChangedServiceData(native);
 					Module1.delete((void*)native, 40uL);
 				}
 				else
@@ -56,7 +74,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 						if (ptr != null)
 						{
 							ConnectionTypeChangedServiceData* native = ptr;
-							Module1.kpt(native);
+							Module1.DestructConnectionTypeChangedServiceData(native);
 							Module1.delete((void*)native, 40uL);
 						}
 					}

@@ -15,6 +15,24 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
 		protected unsafe ExtElemChangeBeamSectionRegistry* m_pOwnedObject;
 
+		internal unsafe ExtElemChangeBeamSectionRegistryProxy(ExtElemChangeBeamSectionRegistry* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+		{
+			m_wpRefObject = new ExtElemChangeBeamSectionRegistryHandle();
+			if (owned)
+			{
+				m_pOwnedObject = pObject;
+			}
+			else
+			{
+				m_wpRefObject.assign(pObject);
+			}
+		}
+
+		~ExtElemChangeBeamSectionRegistryProxy()
+		{
+			Dispose(false);
+		}
+
 		private void DestroyInstance()
 		{
 			ReleaseUnmanagedResources(true);
@@ -39,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				if (disposing)
 				{
 					ExtElemChangeBeamSectionRegistry* native = ptr;
-					Module1.luz(native);
+					Module1.DestructExtElemChangeBeamSectionRegistry(native);
 					Module1.delete((void*)native, 32uL);
 				}
 				else
@@ -56,7 +74,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 						if (ptr != null)
 						{
 							ExtElemChangeBeamSectionRegistry* native = ptr;
-							Module1.luz(native);
+							Module1.DestructExtElemChangeBeamSectionRegistry(native);
 							Module1.delete((void*)native, 32uL);
 						}
 					}

@@ -30,6 +30,11 @@ namespace Autodesk.Revit
   {
     private unsafe aqr* m_weakPtr;
 
+    ~BeamSectionWeakHandle()
+    {
+      Dispose(false);
+    }
+
     public void Dispose()
     {
       Dispose(true);
@@ -56,6 +61,32 @@ namespace Autodesk.Revit
       {
         this.m_weakPtr = (aqr*)0L;
       }
+    }
+
+    /// <summary>
+    /// Links the handle to the object (a null object gives a link to nothing), releasing any
+    /// previous link first; a failed link frees its new 8-byte block.
+    /// </summary>
+    internal unsafe void assign(global::IExtElemChangeBeamSection* pObject)
+    {
+      deleteWeakPointer();
+      aqr* pwp = (aqr*)global::Module1.@new(8uL);
+      bool bLinked = false;
+      try
+      {
+        ReferenceableClass* pReferenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+        global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)pwp, pReferenceable);
+        bLinked = true;
+      }
+      finally
+      {
+        if (!bLinked)
+        {
+          global::Module1.delete((void*)pwp, 8uL);
+        }
+      }
+
+      this.m_weakPtr = pwp;
     }
 
     internal unsafe global::IExtElemChangeBeamSection* getValidPtr()
@@ -143,6 +174,11 @@ namespace Autodesk.Revit
   {
     private unsafe aqs* m_weakPtr;
 
+    ~FitManagerWeakHandle()
+    {
+      Dispose(false);
+    }
+
     public void Dispose()
     {
       Dispose(true);
@@ -179,6 +215,39 @@ namespace Autodesk.Revit
       GC.KeepAlive(this);
       return pObj;
     }
+
+    internal unsafe void assign(global::FITManager* pObject)
+    {
+      this.deleteWeakPointer();
+      global::aqs* weakRef = (global::aqs*)global::Module1.@new(8uL);
+      bool constructed = false;
+      try
+      {
+        if (weakRef != null)
+        {
+          ReferenceableClass* referenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+          global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+        }
+        constructed = true;
+      }
+      finally
+      {
+        // A link that failed to build is freed, and the handle stays empty.
+        if (!constructed)
+        {
+          global::Module1.delete((void*)weakRef, 8uL);
+        }
+      }
+      this.m_weakPtr = weakRef;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe bool isValid()
+    {
+      bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+      GC.KeepAlive(this);
+      return valid;
+    }
   }
 }
 
@@ -188,6 +257,24 @@ namespace Autodesk.Revit.Proxy.DB.Steel
   {
     protected readonly Autodesk.Revit.FitManagerWeakHandle m_wpRefObject;
     protected unsafe global::FITManager* m_pOwnedObject;
+
+    internal unsafe FITManagerProxy(global::FITManager* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+    {
+      m_wpRefObject = new Autodesk.Revit.FitManagerWeakHandle();
+      if (owned)
+      {
+        m_pOwnedObject = pObject;
+      }
+      else
+      {
+        m_wpRefObject.assign(pObject);
+      }
+    }
+
+    ~FITManagerProxy()
+    {
+      Dispose(false);
+    }
 
     public void Dispose()
     {
@@ -231,7 +318,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
         if (disposing)
         {
           pObj = m_pOwnedObject;
-          global::Module1.kpy(pObj);
+          global::Module1.DestructFitManager(pObj);
           global::Module1.operator_delete((void*)pObj);
         }
         else
@@ -249,7 +336,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
               pObj = m_pOwnedObject;
               if ((((long)pObj)) != 0L)
               {
-                global::Module1.kpy(pObj);
+                global::Module1.DestructFitManager(pObj);
                 global::Module1.operator_delete((void*)pObj);
               }
             }
@@ -328,6 +415,11 @@ namespace Autodesk.Revit
   {
     private unsafe aqt* m_weakPtr;
 
+    ~FitRunnerWeakHandle()
+    {
+      Dispose(false);
+    }
+
     public void Dispose()
     {
       Dispose(true);
@@ -354,6 +446,32 @@ namespace Autodesk.Revit
       {
         this.m_weakPtr = (aqt*)0L;
       }
+    }
+
+    /// <summary>
+    /// Links the handle to the object (a null object gives a link to nothing), releasing any
+    /// previous link first; a failed link frees its new 8-byte block.
+    /// </summary>
+    internal unsafe void assign(global::IFITRunner* pObject)
+    {
+      deleteWeakPointer();
+      aqt* pwp = (aqt*)global::Module1.@new(8uL);
+      bool bLinked = false;
+      try
+      {
+        ReferenceableClass* pReferenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+        global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)pwp, pReferenceable);
+        bLinked = true;
+      }
+      finally
+      {
+        if (!bLinked)
+        {
+          global::Module1.delete((void*)pwp, 8uL);
+        }
+      }
+
+      this.m_weakPtr = pwp;
     }
 
     internal unsafe global::IFITRunner* getValidPtr()
@@ -441,6 +559,11 @@ namespace Autodesk.Revit
   {
     private unsafe aqx* m_weakPtr;
 
+    ~FramingProfileWeakHandle()
+    {
+      Dispose(false);
+    }
+
     public void Dispose()
     {
       Dispose(true);
@@ -477,6 +600,39 @@ namespace Autodesk.Revit
       GC.KeepAlive(this);
       return pObj;
     }
+
+    internal unsafe void assign(global::FramingProfileServiceData* pObject)
+    {
+      this.deleteWeakPointer();
+      global::aqx* weakRef = (global::aqx*)global::Module1.@new(8uL);
+      bool constructed = false;
+      try
+      {
+        if (weakRef != null)
+        {
+          ReferenceableClass* referenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+          global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+        }
+        constructed = true;
+      }
+      finally
+      {
+        // A link that failed to build is freed, and the handle stays empty.
+        if (!constructed)
+        {
+          global::Module1.delete((void*)weakRef, 8uL);
+        }
+      }
+      this.m_weakPtr = weakRef;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe bool isValid()
+    {
+      bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+      GC.KeepAlive(this);
+      return valid;
+    }
   }
 }
 
@@ -486,6 +642,24 @@ namespace Autodesk.Revit.Proxy.DB.Steel
   {
     protected readonly Autodesk.Revit.FramingProfileWeakHandle m_wpRefObject;
     protected unsafe global::FramingProfileServiceData* m_pOwnedObject;
+
+    internal unsafe FramingProfileServiceDataProxy(global::FramingProfileServiceData* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+    {
+      m_wpRefObject = new Autodesk.Revit.FramingProfileWeakHandle();
+      if (owned)
+      {
+        m_pOwnedObject = pObject;
+      }
+      else
+      {
+        m_wpRefObject.assign(pObject);
+      }
+    }
+
+    ~FramingProfileServiceDataProxy()
+    {
+      Dispose(false);
+    }
 
     public void Dispose()
     {
@@ -529,7 +703,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
         if (disposing)
         {
           pObj = m_pOwnedObject;
-          global::Module1.kqb(pObj);
+          global::Module1.DestructFramingProfileServiceData(pObj);
           global::Module1.delete((void*)pObj, 56L);
         }
         else
@@ -547,7 +721,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
               pObj = m_pOwnedObject;
               if ((((long)pObj)) != 0L)
               {
-                global::Module1.kqb(pObj);
+                global::Module1.DestructFramingProfileServiceData(pObj);
                 global::Module1.delete((void*)pObj, 56L);
               }
             }
@@ -612,6 +786,11 @@ namespace Autodesk.Revit
   {
     private unsafe ard* m_weakPtr;
 
+    ~HoleDefinitionWeakHandle()
+    {
+      Dispose(false);
+    }
+
     public void Dispose()
     {
       Dispose(true);
@@ -648,6 +827,39 @@ namespace Autodesk.Revit
       GC.KeepAlive(this);
       return pObj;
     }
+
+    internal unsafe void assign(global::HoleDefinitionServiceData* pObject)
+    {
+      this.deleteWeakPointer();
+      global::ard* weakRef = (global::ard*)global::Module1.@new(8uL);
+      bool constructed = false;
+      try
+      {
+        if (weakRef != null)
+        {
+          ReferenceableClass* referenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+          global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+        }
+        constructed = true;
+      }
+      finally
+      {
+        // A link that failed to build is freed, and the handle stays empty.
+        if (!constructed)
+        {
+          global::Module1.delete((void*)weakRef, 8uL);
+        }
+      }
+      this.m_weakPtr = weakRef;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe bool isValid()
+    {
+      bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+      GC.KeepAlive(this);
+      return valid;
+    }
   }
 }
 
@@ -657,6 +869,24 @@ namespace Autodesk.Revit.Proxy.DB.Structure
   {
     protected readonly Autodesk.Revit.HoleDefinitionWeakHandle m_wpRefObject;
     protected unsafe global::HoleDefinitionServiceData* m_pOwnedObject;
+
+    internal unsafe HoleDefinitionServiceDataProxy(global::HoleDefinitionServiceData* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+    {
+      m_wpRefObject = new Autodesk.Revit.HoleDefinitionWeakHandle();
+      if (owned)
+      {
+        m_pOwnedObject = pObject;
+      }
+      else
+      {
+        m_wpRefObject.assign(pObject);
+      }
+    }
+
+    ~HoleDefinitionServiceDataProxy()
+    {
+      Dispose(false);
+    }
 
     public void Dispose()
     {
@@ -700,7 +930,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         if (disposing)
         {
           pObj = m_pOwnedObject;
-          global::Module1.kqd(pObj);
+          global::Module1.DestructHoleDefinitionServiceData(pObj);
           global::Module1.delete((void*)pObj, 48L);
         }
         else
@@ -718,7 +948,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
               pObj = m_pOwnedObject;
               if ((((long)pObj)) != 0L)
               {
-                global::Module1.kqd(pObj);
+                global::Module1.DestructHoleDefinitionServiceData(pObj);
                 global::Module1.delete((void*)pObj, 48L);
               }
             }
@@ -778,6 +1008,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
   internal class HubProxy : Autodesk.Revit.Proxy.DB.ElementProxy
   {
+    internal unsafe HubProxy(Hub* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)
+      : base((Element*)pNativeObj, owned)
+    {
+    }
+
     private void OnDestroy()
     {
       ReleaseUnmanagedResources(true);
@@ -1129,6 +1364,11 @@ namespace Autodesk.Revit
   {
     private unsafe asd* m_weakPtr;
 
+    ~ModifyConnectionWeakHandle()
+    {
+      Dispose(false);
+    }
+
     public void Dispose()
     {
       Dispose(true);
@@ -1164,6 +1404,39 @@ namespace Autodesk.Revit
       global::Module1.validateNativeInstance((void*)pObj);
       GC.KeepAlive(this);
       return pObj;
+    }
+
+    internal unsafe void assign(global::ModifyConnectionParametersServiceData* pObject)
+    {
+      this.deleteWeakPointer();
+      global::asd* weakRef = (global::asd*)global::Module1.@new(8uL);
+      bool constructed = false;
+      try
+      {
+        if (weakRef != null)
+        {
+          ReferenceableClass* referenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+          global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+        }
+        constructed = true;
+      }
+      finally
+      {
+        // A link that failed to build is freed, and the handle stays empty.
+        if (!constructed)
+        {
+          global::Module1.delete((void*)weakRef, 8uL);
+        }
+      }
+      this.m_weakPtr = weakRef;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe bool isValid()
+    {
+      bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+      GC.KeepAlive(this);
+      return valid;
     }
   }
 }

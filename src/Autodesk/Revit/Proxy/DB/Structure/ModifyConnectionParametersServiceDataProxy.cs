@@ -19,6 +19,26 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         protected unsafe ModifyConnectionParametersServiceData* m_pOwnedObject;
 
         //-------------------------------------------------------------------------
+        internal unsafe ModifyConnectionParametersServiceDataProxy(ModifyConnectionParametersServiceData* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+        {
+            this.m_wpRefObject = new Autodesk.Revit.ModifyConnectionWeakHandle();
+            if (owned)
+            {
+                this.m_pOwnedObject = pObject;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(pObject);
+            }
+        }
+
+        //-------------------------------------------------------------------------
+        ~ModifyConnectionParametersServiceDataProxy()
+        {
+            this.Dispose(false);
+        }
+
+        //-------------------------------------------------------------------------
         private void releaseOnDispose()
         {
             this.ReleaseUnmanagedResources(true);
@@ -46,7 +66,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                     ptr2 = ptr1;
                     // Runs the destructor before giving back the 64-byte block, so members are
                     // torn down before their memory goes.
-                    global::Module1.destructObject0(ptr2);
+                    global::Module1.DestructModifyConnectionParametersServiceData(ptr2);
                     global::Module1.delete((void*)ptr2, 64);
                 }
                 else
@@ -71,7 +91,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                             ptr2 = this.m_pOwnedObject;
                             if (ptr2 != null)
                             {
-                                global::Module1.destructObject0(ptr2);
+                                global::Module1.DestructModifyConnectionParametersServiceData(ptr2);
                                 global::Module1.delete((void*)ptr2, 64);
                             }
                         }

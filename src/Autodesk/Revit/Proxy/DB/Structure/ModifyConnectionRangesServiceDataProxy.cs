@@ -15,6 +15,26 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         protected unsafe ModifyConnectionRangesServiceData* m_pOwnedObject;
 
         //-------------------------------------------------------------------------
+        internal unsafe ModifyConnectionRangesServiceDataProxy(ModifyConnectionRangesServiceData* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+        {
+            this.m_wpRefObject = new Autodesk.Revit.ModifyConnectionRangesWeakRef();
+            if (owned)
+            {
+                this.m_pOwnedObject = pObject;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(pObject);
+            }
+        }
+
+        //-------------------------------------------------------------------------
+        ~ModifyConnectionRangesServiceDataProxy()
+        {
+            this.Dispose(false);
+        }
+
+        //-------------------------------------------------------------------------
         private void releaseOnDispose()
         {
             this.ReleaseUnmanagedResources(true);
@@ -39,7 +59,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                 {
                     ptr2 = ptr1;
                     // Destructor first, then the 56-byte block is freed.
-                    global::Module1.destructObject3(ptr2);
+                    global::Module1.DestructModifyConnectionRangesServiceData(ptr2);
                     global::Module1.delete((void*)ptr2, 56);
                 }
                 else
@@ -59,7 +79,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                             ptr2 = this.m_pOwnedObject;
                             if (ptr2 != null)
                             {
-                                global::Module1.destructObject3(ptr2);
+                                global::Module1.DestructModifyConnectionRangesServiceData(ptr2);
                                 global::Module1.delete((void*)ptr2, 56);
                             }
                         }

@@ -10,6 +10,16 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 	/// </summary>
 	internal class StructuralConnectionHandlerProxy : ElementProxy
 	{
+		internal unsafe StructuralConnectionHandlerProxy(StructuralConnectionHandler* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)
+			: base((Element*)pNativeObj, owned)
+		{
+		}
+
+		internal unsafe StructuralConnectionHandler* getNativeObjectAsStructuralConnectionHandler()
+		{
+			return (StructuralConnectionHandler*)getValidObject();
+		}
+
 		private void DestroyInstance()
 		{
 			ReleaseUnmanagedResources(true);

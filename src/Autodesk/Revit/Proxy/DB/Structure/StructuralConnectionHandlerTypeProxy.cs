@@ -10,6 +10,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 	/// </summary>
 	internal class StructuralConnectionHandlerTypeProxy : ElementTypeProxy
 	{
+		internal unsafe StructuralConnectionHandlerTypeProxy(StructuralConnectionHandlerType* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned)
+			: base((Element*)pNativeObj, owned)
+		{
+		}
+
 		private void DestroyInstance()
 		{
 			ReleaseUnmanagedResources(true);

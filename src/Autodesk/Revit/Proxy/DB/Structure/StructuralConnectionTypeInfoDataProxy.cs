@@ -15,6 +15,24 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
 		protected unsafe StructuralConnectionTypeInfoData* m_pOwnedObject;
 
+		internal unsafe StructuralConnectionTypeInfoDataProxy(StructuralConnectionTypeInfoData* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+		{
+			m_wpRefObject = new StructuralConnectionTypeInfoDataHandle();
+			if (owned)
+			{
+				m_pOwnedObject = pObject;
+			}
+			else
+			{
+				m_wpRefObject.assign(pObject);
+			}
+		}
+
+		~StructuralConnectionTypeInfoDataProxy()
+		{
+			Dispose(false);
+		}
+
 		private void DestroyInstance()
 		{
 			ReleaseUnmanagedResources(true);

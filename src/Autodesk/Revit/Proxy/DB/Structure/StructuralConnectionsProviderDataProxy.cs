@@ -15,6 +15,26 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         protected unsafe global::StructuralConnectionsProviderData* m_pOwnedObject;
 
         //-------------------------------------------------------------------------
+        internal unsafe StructuralConnectionsProviderDataProxy(global::StructuralConnectionsProviderData* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+        {
+            this.m_wpRefObject = new Autodesk.Revit.StructuralConnectionsProviderDataWeakRef();
+            if (owned)
+            {
+                this.m_pOwnedObject = pObject;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(pObject);
+            }
+        }
+
+        //-------------------------------------------------------------------------
+        ~StructuralConnectionsProviderDataProxy()
+        {
+            this.Dispose(false);
+        }
+
+        //-------------------------------------------------------------------------
         private void releaseOnDispose()
         {
             this.ReleaseUnmanagedResources(true);

@@ -14,6 +14,26 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         protected unsafe global::StructuralSectionsServiceData* m_pOwnedObject;
 
         //-------------------------------------------------------------------------
+        internal unsafe StructuralSectionsServiceDataProxy(global::StructuralSectionsServiceData* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+        {
+            this.m_wpRefObject = new Autodesk.Revit.StructuralSectionsServiceDataWeakRef();
+            if (owned)
+            {
+                this.m_pOwnedObject = pObject;
+            }
+            else
+            {
+                this.m_wpRefObject.assign(pObject);
+            }
+        }
+
+        //-------------------------------------------------------------------------
+        ~StructuralSectionsServiceDataProxy()
+        {
+            this.Dispose(false);
+        }
+
+        //-------------------------------------------------------------------------
         private void releaseOnDispose()
         {
             this.ReleaseUnmanagedResources(true);

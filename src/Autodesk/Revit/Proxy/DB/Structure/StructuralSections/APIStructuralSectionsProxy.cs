@@ -15,6 +15,14 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 	{
 		protected readonly Autodesk.Revit.StructuralDefinitionWeakHandle m_wpRefObject;
 		unsafe protected StructuralElementDefinitionData* m_pOwnedObject;
+		unsafe internal StructuralElementDefinitionDataProxy(StructuralElementDefinitionData* @object, bool owned)
+		{
+			m_wpRefObject = new Autodesk.Revit.StructuralDefinitionWeakHandle();
+			if (owned)
+				m_pOwnedObject = @object;
+			else
+				m_wpRefObject.assign(@object);
+		}
 		/// <summary>
 		/// Releases only native state; the managed weak handle is disposed only on the explicit
 		/// Dispose path.
@@ -145,6 +153,12 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 	/// </summary>
 	internal class StructuralSectionRoundProxy : StructuralSectionProxy
 	{
+		unsafe internal StructuralSectionRoundProxy(StructuralSectionRound* @object, bool owned) : base((StructuralSection*)@object, owned)
+		{
+		}
+		unsafe internal StructuralSectionRoundProxy(StructuralSectionRound* @object) : base((StructuralSection*)@object)
+		{
+		}
 
 		protected override void Dispose(bool A_0)
 		{
@@ -178,6 +192,12 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 
 	internal class StructuralSectionRectangularProxy : StructuralSectionProxy
 	{
+		unsafe internal StructuralSectionRectangularProxy(StructuralSectionRectangular* @object, bool owned) : base((StructuralSection*)@object, owned)
+		{
+		}
+		unsafe internal StructuralSectionRectangularProxy(StructuralSectionRectangular* @object) : base((StructuralSection*)@object)
+		{
+		}
 
 		protected override void Dispose(bool A_0)
 		{
@@ -598,6 +618,16 @@ namespace Autodesk.Revit
 			StructuralElementDefinitionData* ret;
 			ret = (StructuralElementDefinitionData*)Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)m_weakPtr);
 			Module1.validateNativeInstance((void*)ret);
+			GC.KeepAlive(this);
+			return ret;
+		}
+
+		/// <summary>
+		/// True while the link still reaches a live definition.
+		/// </summary>
+		unsafe internal bool isValid()
+		{
+			bool ret = Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)m_weakPtr) != null;
 			GC.KeepAlive(this);
 			return ret;
 		}

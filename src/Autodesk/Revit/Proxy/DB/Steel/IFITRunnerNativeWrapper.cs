@@ -1,0 +1,58 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit.Proxy.DB.Steel
+{
+  /// <summary>
+  /// Wraps a native IFITRunner: an owned one is deleted on release, a borrowed one is reached
+  /// through the weak handle.
+  /// </summary>
+  internal partial class IFITRunnerNativeWrapper
+  {
+    internal unsafe IFITRunnerNativeWrapper(global::IFITRunner* pObject, [MarshalAs(UnmanagedType.U1)] bool owned)
+    {
+      m_wpRefObject = new Autodesk.Revit.FitRunnerWeakHandle();
+      if (owned)
+      {
+        m_pOwnedObject = pObject;
+      }
+      else
+      {
+        m_wpRefObject.assign(pObject);
+      }
+    }
+
+    ~IFITRunnerNativeWrapper()
+    {
+      Dispose(false);
+    }
+
+    internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      global::IFITRunner* pObj;
+
+      if ((((long)m_pOwnedObject)) != 0L)
+      {
+        if (disposing)
+        {
+          pObj = m_pOwnedObject;
+          global::Module1.NativeInterface_delete(pObj);
+        }
+        else
+        {
+          if (global::Module1.getThreadDiscardedObjectsHospice() != null)
+          {
+            global::DiscardedObjectsHospice* pHospice = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
+            global::Module1.DiscardedObjectsHospice_takeOwnership(pHospice, m_pOwnedObject);
+          }
+          else if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
+          {
+            global::Module1.NativeInterface_delete(m_pOwnedObject);
+          }
+        }
+
+        m_pOwnedObject = (global::IFITRunner*)0L;
+      }
+    }
+  }
+}
