@@ -120,6 +120,10 @@ internal static unsafe partial class Module1
 		}
 	}
 
+	/// <summary>
+	/// The host checks here that the instance is one it handed out; every link and object of the
+	/// stand-in is, and a null passes, since the proxies turn a null into their own exception.
+	/// </summary>
 	internal static void validateManagedInstance(void* weakPtr)
 	{
 	}
