@@ -1,5 +1,5 @@
 // Stand-in for the native host: the C runtime's side of the module start and exit - the startup
-// state, pointer encoding, the at-exit lists' registration and their exit callbacks.
+// state, pointer encoding and the exit callbacks that run the at-exit lists.
 using System;
 using System.Runtime.InteropServices;
 using b;
@@ -25,42 +25,6 @@ internal static unsafe partial class Module1
 	internal static void* DecodePointer(void* ptr)
 	{
 		return (void*)((nuint)ptr ^ s_pointerCookie);
-	}
-
-	/// <summary>
-	/// Registers a function that the domain's exit runs; 0 on success, -1 when the list or its
-	/// lock does not exist. A full list doubles its room.
-	/// </summary>
-	internal static int _atexit_m_appdomain(delegate*<void> func)
-	{
-		if (!TryEnterStoredLock())
-		{
-			return -1;
-		}
-		try
-		{
-			if (__onexitbegin_app_domain == null)
-			{
-				return -1;
-			}
-			delegate*<void>* first = (delegate*<void>*)DecodePointer(__onexitbegin_app_domain);
-			delegate*<void>* last = (delegate*<void>*)DecodePointer(__onexitend_app_domain);
-			ulong count = (ulong)(last - first);
-			if (count == __exit_list_size_app_domain)
-			{
-				__exit_list_size_app_domain *= 2;
-				first = (delegate*<void>*)Marshal.ReAllocHGlobal((nint)first, (nint)(__exit_list_size_app_domain * (ulong)sizeof(void*)));
-				last = first + count;
-				__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(first);
-			}
-			*last = (delegate*<void>)EncodePointer(func);
-			__onexitend_app_domain = (delegate*<void>*)EncodePointer(last + 1);
-			return 0;
-		}
-		finally
-		{
-			TryExitStoredLock();
-		}
 	}
 
 	/// <summary>

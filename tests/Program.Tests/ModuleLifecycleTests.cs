@@ -42,6 +42,14 @@ namespace Program.Tests
 			}
 		}
 
+		// Puts an entry at the end of the per-domain at-exit list, as the runtime registers one.
+		static void RegisterExit(delegate*<void> func)
+		{
+			var last = (delegate*<void>*)Module1.DecodePointer(Module1.__onexitend_app_domain);
+			*last = (delegate*<void>)Module1.EncodePointer(func);
+			Module1.__onexitend_app_domain = (delegate*<void>*)Module1.EncodePointer(last + 1);
+		}
+
 		static Exception Load()
 		{
 			LanguageSupport* support = (LanguageSupport*)Module1.@new(8);
@@ -93,7 +101,7 @@ namespace Program.Tests
 			{
 				Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
 				// A failure while undoing the load is reported along with the load's failure.
-				Assert.Equal(0, Module1._atexit_m_appdomain(&FailExit));
+				RegisterExit(&FailExit);
 				var nested = Assert.IsType<ModuleLoadExceptionHandlerException>(Load());
 				Assert.IsType<InvalidOperationException>(nested.InnerException);
 				Assert.IsType<TimeoutException>(nested.NestedException);
@@ -111,7 +119,7 @@ namespace Program.Tests
 			using (new StartedModuleScope())
 			{
 				s_exitCalls = 0;
-				Assert.Equal(0, Module1._atexit_m_appdomain(&CountExit));
+				RegisterExit(&CountExit);
 				Module1.hhz = 0;
 				Module1.OnProcessUnloading(null, EventArgs.Empty);
 				Assert.Equal(0, s_exitCalls);
@@ -157,7 +165,6 @@ namespace Program.Tests
 				Assert.Null(Module1.GetStoredValue());
 				Assert.False(Module1.TryEnterStoredLock());
 				Assert.False(Module1.TryExitStoredLock());
-				Assert.Equal(-1, Module1._atexit_m_appdomain(&CountExit));
 
 				Module1.EnsureStoredValue();
 				Assert.Equal(1, Module1.hkg);
