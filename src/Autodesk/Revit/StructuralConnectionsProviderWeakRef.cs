@@ -58,6 +58,15 @@ namespace Autodesk.Revit
 		}
 
 		//-------------------------------------------------------------------------
+		[return: MarshalAs(UnmanagedType.U1)]
+		internal unsafe bool isValid()
+		{
+			bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+			GC.KeepAlive(this);
+			return valid;
+		}
+
+		//-------------------------------------------------------------------------
 		internal unsafe IStructuralConnectionsProvider* getValidPtr()
 		{
 			// Validates the weak pointer, locks it, then validates the target before handing it
