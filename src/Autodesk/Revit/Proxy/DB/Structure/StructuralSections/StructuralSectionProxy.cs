@@ -77,7 +77,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 		{
 			StructuralSection* ret = (StructuralSection*)m_pNativeObject;
 			if (ret == null)
-				throw new InvalidObjectExceptionProxy(new FunctionIdProxy("StructuralSectionProxy.cs", 80, "Autodesk::Revit::Proxy::DB::Structure::StructuralSections::StructuralSectionProxy::getValidObject"), "Cannot access disposed object of type StructuralSection.");
+				throw new InvalidObjectExceptionProxy(new FunctionIdProxy("StructuralSectionProxy.cs", 80, "StructuralSectionProxy::getValidObject"), "Cannot access disposed object of type StructuralSection.");
 			GC.KeepAlive(this);
 			return ret;
 		}
@@ -154,7 +154,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 		{
 			StructuralSectionAnalysisParams* ret = (StructuralSectionAnalysisParams*)m_pNativeObject;
 			if (ret == null)
-				throw new InvalidObjectExceptionProxy(new FunctionIdProxy("StructuralSectionProxy.cs", 157, "Autodesk::Revit::Proxy::DB::Structure::StructuralSections::StructuralSectionAnalysisParamsProxy::getValidObject"), "Cannot access disposed object of type StructuralSectionAnalysisParams.");
+				throw new InvalidObjectExceptionProxy(new FunctionIdProxy("StructuralSectionProxy.cs", 157, "StructuralSectionAnalysisParamsProxy::getValidObject"), "Cannot access disposed object of type StructuralSectionAnalysisParams.");
 			GC.KeepAlive(this);
 			return ret;
 		}
