@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Autodesk.Revit.Proxy;
 using Autodesk.Revit.Proxy.DB.Steel;
 using Autodesk.Revit.Proxy.DB.Structure;
@@ -96,7 +95,7 @@ internal static unsafe partial class Module1
 	/// A null managed object goes to native code as null only under ConvertUsingNullReference
 	/// (PassNull); under any other option it is rejected with the parameter's name.
 	/// </summary>
-	private static bool IsPassedAsNull(object managedObj, ManagedProxyToNativeParameter? convParam, string functionName, [CallerFilePath] string file = "", [CallerLineNumber] int line = 0)
+	private static bool IsPassedAsNull(object managedObj, ManagedProxyToNativeParameter? convParam, string functionName)
 	{
 		if (managedObj != null)
 		{
@@ -108,7 +107,7 @@ internal static unsafe partial class Module1
 			return true;
 		}
 
-		throw new ArgumentNullExceptionProxy(new FunctionIdProxy(file, line, functionName), convParam?.ArgName);
+		throw new ArgumentNullExceptionProxy(new FunctionIdProxy("Module1.Bridges.cs", 110, functionName), convParam?.ArgName);
 	}
 
 	private static void* CreateInterfaceBridge(Type interfaceType, object managedObj)

@@ -20,7 +20,7 @@ internal static unsafe partial class Module1
 			return false;
 		if (convParam.Option == ManagedProxyToNativeOption.PassNull)
 			return true;
-		throw new ArgumentNullExceptionProxy(new FunctionIdProxy("Module1.Values.cs", 24, functionName), convParam.ArgName);
+		throw new ArgumentNullExceptionProxy(new FunctionIdProxy("Module1.Values.cs", 23, functionName), convParam.ArgName);
 	}
 
 	//-------------------------------------------------------------------------

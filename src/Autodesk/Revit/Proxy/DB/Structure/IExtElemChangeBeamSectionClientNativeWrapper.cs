@@ -67,14 +67,6 @@ namespace Autodesk.Revit
     /// Links the handle to the object (a null object gives a link to nothing), releasing any
     /// previous link first; a failed link frees its new 8-byte block.
     /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe bool isValid()
-    {
-      bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
-      GC.KeepAlive(this);
-      return valid;
-    }
-
     internal unsafe void assign(global::IExtElemChangeBeamSection* pObject)
     {
       deleteWeakPointer();
@@ -95,6 +87,14 @@ namespace Autodesk.Revit
       }
 
       this.m_weakPtr = pwp;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe bool isValid()
+    {
+      bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+      GC.KeepAlive(this);
+      return valid;
     }
 
     internal unsafe global::IExtElemChangeBeamSection* getValidPtr()
@@ -460,14 +460,6 @@ namespace Autodesk.Revit
     /// Links the handle to the object (a null object gives a link to nothing), releasing any
     /// previous link first; a failed link frees its new 8-byte block.
     /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe bool isValid()
-    {
-      bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
-      GC.KeepAlive(this);
-      return valid;
-    }
-
     internal unsafe void assign(global::IFITRunner* pObject)
     {
       deleteWeakPointer();
@@ -488,6 +480,14 @@ namespace Autodesk.Revit
       }
 
       this.m_weakPtr = pwp;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe bool isValid()
+    {
+      bool valid = global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr) != null;
+      GC.KeepAlive(this);
+      return valid;
     }
 
     internal unsafe global::IFITRunner* getValidPtr()
