@@ -23,4 +23,12 @@ internal class ManagedProxyToNativeParameter
 	internal ManagedProxyToNativeOption Option { get; }
 
 	internal string ArgName { get; }
+
+	/// <summary>
+	/// The message that the converters give the ArgumentNullExceptionProxy they throw.
+	/// </summary>
+	public override string ToString()
+	{
+		return "Value cannot be null.";
+	}
 }

@@ -18,7 +18,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIConnectionInputPointProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIConnectionInputPointProxyTypeConverter.h", 82, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIConnectionInputPointProxyTypeConverter.h", 82, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsConnectionInputPoint();
@@ -55,7 +55,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIConnectionTypeChangedServiceDataProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIConnectionTypeChangedServiceDataProxyTypeConverter.h", 75, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIConnectionTypeChangedServiceDataProxyTypeConverter.h", 75, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsConnectionTypeChangedServiceData();
@@ -157,7 +157,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APICurveLoopProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APICurveLoopProxyTypeConverter.h", 79, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APICurveLoopProxyTypeConverter.h", 79, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsCurveLoop();
@@ -209,7 +209,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIFramingProfileServiceDataProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIFramingProfileServiceDataProxyTypeConverter.h", 75, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIFramingProfileServiceDataProxyTypeConverter.h", 75, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsFramingProfileServiceData();
@@ -246,7 +246,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIHoleDefinitionServiceDataProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIHoleDefinitionServiceDataProxyTypeConverter.h", 75, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIHoleDefinitionServiceDataProxyTypeConverter.h", 75, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsHoleDefinitionServiceData();
@@ -329,7 +329,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIModifyConnectionParametersServiceDataProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIModifyConnectionParametersServiceDataProxyTypeConverter.h", 75, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIModifyConnectionParametersServiceDataProxyTypeConverter.h", 75, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsModifyConnectionParametersServiceData();
@@ -366,7 +366,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIModifyConnectionRangesServiceDataProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIModifyConnectionRangesServiceDataProxyTypeConverter.h", 75, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIModifyConnectionRangesServiceDataProxyTypeConverter.h", 75, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsModifyConnectionRangesServiceData();
@@ -403,7 +403,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIStructuralConnectionsProviderDataProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIStructuralConnectionsProviderDataProxyTypeConverter.h", 75, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIStructuralConnectionsProviderDataProxyTypeConverter.h", 75, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsStructuralConnectionsProviderData();
@@ -431,7 +431,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIStructuralConnectionTypeInfoDataProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIStructuralConnectionTypeInfoDataProxyTypeConverter.h", 75, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIStructuralConnectionTypeInfoDataProxyTypeConverter.h", 75, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsStructuralConnectionTypeInfoData();
@@ -468,7 +468,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIStructuralSectionsServiceDataProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIStructuralSectionsServiceDataProxyTypeConverter.h", 75, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIStructuralSectionsServiceDataProxyTypeConverter.h", 75, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsStructuralSectionsServiceData();
@@ -499,7 +499,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIGCurveProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIGCurveProxyTypeConverter.h", 99, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIGCurveProxyTypeConverter.h", 99, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsConstGCurve();
@@ -585,7 +585,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APILevelProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APILevelProxyTypeConverter.h", 79, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APILevelProxyTypeConverter.h", 79, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsLevel();
@@ -602,7 +602,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APISketchPlaneProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APISketchPlaneProxyTypeConverter.h", 79, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APISketchPlaneProxyTypeConverter.h", 79, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsSketchPlane();
@@ -656,7 +656,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIPickProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIPickProxyTypeConverter.h", 75, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIPickProxyTypeConverter.h", 75, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsConstPick();
@@ -673,7 +673,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIPickProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIPickProxyTypeConverter.h", 96, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIPickProxyTypeConverter.h", 96, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsPick();
@@ -690,7 +690,7 @@ internal static partial class Module1
             }
 
             const string functionName = "APIStructuralConnectionHandlerProxyTypeConverter::ManagedToNative";
-            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIStructuralConnectionHandlerProxyTypeConverter.h", 79, functionName), convParam.ArgName, convParam.ToString());
+            throw new ArgumentNullExceptionProxy(new FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\inc\\APIStructuralConnectionHandlerProxyTypeConverter.h", 79, functionName), convParam?.ArgName, convParam?.ToString());
         }
 
         *nativeObj = managedObj.getNativeObjectAsStructuralConnectionHandler();

@@ -157,7 +157,17 @@ internal static unsafe partial class Module1
 	internal static StructuralConnectionMatchType* createStructuralConnectionMatchType(Guid guid, IList<IList<int>> sortOrders)
 	{
 		NativeIntArrayArray orders = default;
-		ConvertIntListListToNative(ref sortOrders, &orders, new ManagedProxyToNativeParameter(ManagedProxyToNativeOption.Default, "sortOrders"));
+		try
+		{
+			ConvertIntListListToNative(ref sortOrders, &orders, new ManagedProxyToNativeParameter(ManagedProxyToNativeOption.Default, "sortOrders"));
+		}
+		catch
+		{
+			// A null inner list throws once the lists before it are made; converting no lists frees them.
+			IList<IList<int>> none = new List<IList<int>>();
+			ConvertIntListListToNative(ref none, &orders, null);
+			throw;
+		}
 		StructuralConnectionMatchType* obj = (StructuralConnectionMatchType*)@new(24uL);
 		obj->guid = (GUIDvalue*)@new((ulong)sizeof(GUIDvalue));
 		ConvertGuidValueToNative(ref guid, obj->guid, null);

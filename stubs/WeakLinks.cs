@@ -5,6 +5,7 @@
 // any link uses it.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Threading;
 
 [StructLayout(LayoutKind.Sequential)]
 internal unsafe struct ReferenceControlBlock
@@ -51,7 +52,7 @@ internal static unsafe partial class Module1
 		if (obj != null)
 		{
 			link->block = ReferenceableClass_getReferenceable(obj)->block;
-			link->block->users++;
+			Interlocked.Increment(ref link->block->users);
 		}
 		return link;
 	}
@@ -86,7 +87,7 @@ internal static unsafe partial class Module1
 		to->block = from->block;
 		if (to->block != null)
 		{
-			to->block->users++;
+			Interlocked.Increment(ref to->block->users);
 		}
 	}
 
@@ -134,7 +135,7 @@ internal static unsafe partial class Module1
 
 	private static void ReleaseControlBlock(ReferenceControlBlock* block)
 	{
-		if (block != null && --block->users == 0)
+		if (block != null && Interlocked.Decrement(ref block->users) == 0)
 		{
 			delete(block, (ulong)sizeof(ReferenceControlBlock));
 		}

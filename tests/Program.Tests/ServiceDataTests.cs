@@ -159,6 +159,7 @@ namespace Program.Tests
 			var e = Assert.Throws<ArgumentNullExceptionProxy>(() => Module1.ConvertCodeCheckingParameterServiceDataToNative(ref none, native, byDefault));
 			Assert.Equal("data", e.ParamName);
 			Assert.Throws<ArgumentNullExceptionProxy>(() => Module1.ConvertCodeCheckingParameterServiceDataToNative(ref none, native, null));
+			Assert.Throws<ArgumentNullExceptionProxy>(() => Module1.ConvertConnectionTypeChangedServiceDataToNative(null, (ConnectionTypeChangedServiceData**)native, null));
 
 			var cell = (SteelElementCell*)Module1.@new(8);
 			SteelElementPropertiesProxy steel = null;

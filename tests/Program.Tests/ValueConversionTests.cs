@@ -189,6 +189,7 @@ namespace Program.Tests
 			Assert.True(convert(new ManagedProxyToNativeParameter(ManagedProxyToNativeOption.PassNull, "arg")));
 			var error = Assert.Throws<ArgumentNullExceptionProxy>(() => convert(Required));
 			Assert.Equal("arg", error.ParamName);
+			Assert.Equal("Value cannot be null.", error.Message);
 		}
 
 		[Fact]
