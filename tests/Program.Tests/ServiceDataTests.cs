@@ -159,7 +159,8 @@ namespace Program.Tests
 			var e = Assert.Throws<ArgumentNullExceptionProxy>(() => Module1.ConvertCodeCheckingParameterServiceDataToNative(ref none, native, byDefault));
 			Assert.Equal("data", e.ParamName);
 			Assert.Throws<ArgumentNullExceptionProxy>(() => Module1.ConvertCodeCheckingParameterServiceDataToNative(ref none, native, null));
-			Assert.Throws<ArgumentNullExceptionProxy>(() => Module1.ConvertConnectionTypeChangedServiceDataToNative(null, (ConnectionTypeChangedServiceData**)native, null));
+			var noParam = Assert.Throws<ArgumentNullExceptionProxy>(() => Module1.ConvertConnectionTypeChangedServiceDataToNative(null, (ConnectionTypeChangedServiceData**)native, null));
+			Assert.Equal("Value cannot be null.", noParam.Message);
 
 			var cell = (SteelElementCell*)Module1.@new(8);
 			SteelElementPropertiesProxy steel = null;

@@ -62,7 +62,7 @@ namespace Autodesk.Revit
 					ReferenceableClass* ptr3;
 					if (pObject != null)
 					{
-						// A strong lock is taken on the target while the weak link is set.
+						// The weak link is built on the target's referenceable part.
 						ptr3 = global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject);
 					}
 					else

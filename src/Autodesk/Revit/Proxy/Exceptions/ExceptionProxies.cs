@@ -35,7 +35,7 @@ namespace Autodesk.Revit.Proxy.Exceptions
 		}
 
 		internal ArgumentNullExceptionProxy(FunctionIdProxy functionId, string argName, string message)
-			: base(functionId, message, argName)
+			: base(functionId, message ?? "Value cannot be null.", argName)
 		{
 		}
 	}
