@@ -30,7 +30,7 @@ namespace Autodesk.Revit.Proxy.Exceptions
 	internal class ArgumentNullExceptionProxy : ArgumentExceptionProxy
 	{
 		internal ArgumentNullExceptionProxy(FunctionIdProxy functionId, string argName)
-			: base(functionId, "Value cannot be null.", argName)
+			: this(functionId, argName, null)
 		{
 		}
 
