@@ -8,31 +8,31 @@ internal static unsafe partial class Module1
 	//-------------------------------------------------------------------------
 	// The module's start-up state.
 
-	internal static int hhz;         // the load finished: the unload handler may run the exit callbacks
-	internal static int hhq;         // the unload has run (set once)
-	internal static int hhy;         // loads that are not yet unloaded
-	internal static bool hib;        // loaded into the default application domain
-	internal static bool hid;        // the default domain was entered for the native start
-	internal static bool hhx;        // the per-process initializers ran for the default domain
-	internal static bool hia;        // the native side was started for the default domain
-	internal static bool hhv;        // this load ran the native static initializers
-	internal static Progress hic;    // method table fix-ups
-	internal static Progress hhs;    // native initialization
-	internal static Progress hhu;    // per-process initialization
-	internal static Progress hie;    // per-domain initialization
+	internal static int Initialized;                          // the load finished: the unload handler may run the exit callbacks
+	internal static int Uninitialized;                        // the unload has run (set once)
+	internal static int LoadCount;                            // loads that are not yet unloaded
+	internal static bool IsDefaultDomain;                     // loaded into the default application domain
+	internal static bool EnteredDefaultDomain;                // the default domain was entered for the native start
+	internal static bool DefaultDomainInitializedPerProcess;  // the per-process initializers ran for the default domain
+	internal static bool DefaultDomainInitializedNative;      // the native side was started for the default domain
+	internal static bool NativeInitializersRan;               // this load ran the native static initializers
+	internal static Progress InitializedVtables;              // method table fix-ups
+	internal static Progress InitializedNative;               // native initialization
+	internal static Progress InitializedPerProcess;           // per-process initialization
+	internal static Progress InitializedPerAppDomain;         // per-domain initialization
 
 	// The process-wide at-exit list (encoded begin and end pointers, room in entries) and the
 	// per-domain one.
-	internal static delegate*<void>* hkd;
-	internal static delegate*<void>* hkh;
-	internal static ulong hke;
+	internal static delegate*<void>* __onexitbegin_m;
+	internal static delegate*<void>* __onexitend_m;
+	internal static ulong __exit_list_size_m;
 	internal static delegate*<void>* __onexitbegin_app_domain;
 	internal static delegate*<void>* __onexitend_app_domain;
 	internal static ulong __exit_list_size_app_domain;
 
 	// The lock of the at-exit lists: the GC handle of its object, and how many users hold it.
-	internal static long hkf;
-	internal static int hkg;
+	internal static long LockHandle;
+	internal static int LockDepth;
 
 	// The static initializers of the module: native ones (the interface bridge creators), then
 	// the managed ones run once per process and once per domain.
@@ -75,13 +75,13 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// The steps of the module load; each stores the message that reports its failure first.
 	/// </summary>
-	internal static void klg(LanguageSupport* h)
+	internal static void RunLoadSteps(LanguageSupport* h)
 	{
-		hib = AppDomain.CurrentDomain.IsDefaultAppDomain();
+		IsDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		InitializeDefaultAppDomain(h);
 
 		StoreErrorMessage((bps*)h, "The C++ module failed to load during native initialization.\n");
-		hhs = Progress._Started;
+		InitializedNative = Progress._Started;
 		if (!__scrt_is_safe_for_managed_code())
 		{
 			throw new InvalidOperationException("Managed code cannot run while the native module is being attached or detached.");
@@ -98,29 +98,29 @@ internal static unsafe partial class Module1
 				initializer();
 			}
 			__scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-			hhv = true;
-			hia = hib;
+			NativeInitializersRan = true;
+			DefaultDomainInitializedNative = IsDefaultDomain;
 		}
-		hhs = Progress._Finished;
+		InitializedNative = Progress._Finished;
 
 		StoreErrorMessage((bps*)h, "The C++ module failed to load during process initialization.\n");
-		hhu = Progress._Started;
+		InitializedPerProcess = Progress._Started;
 		foreach (delegate*<int> initializer in s_perProcessInitializers)
 		{
 			initializer();
 		}
-		hhx = hib;
-		hhu = Progress._Finished;
+		DefaultDomainInitializedPerProcess = IsDefaultDomain;
+		InitializedPerProcess = Progress._Finished;
 
 		StoreErrorMessage((bps*)h, "The C++ module failed to load during appdomain initialization.\n");
-		hie = Progress._Started;
+		InitializedPerAppDomain = Progress._Started;
 		foreach (delegate*<int> initializer in s_perDomainInitializers)
 		{
 			initializer();
 		}
-		hie = Progress._Finished;
+		InitializedPerAppDomain = Progress._Finished;
 
-		hhz = 1;
+		Initialized = 1;
 		RegisterUnloadEvents(h);
 	}
 
@@ -129,46 +129,46 @@ internal static unsafe partial class Module1
 	/// The default domain needs its start when it has initializers that have not run yet; the
 	/// start marks it entered.
 	/// </summary>
-	internal static void kks()
+	internal static void EnterDefaultDomain()
 	{
 		if (ShouldRunNativeStartup())
 		{
-			hid = true;
+			EnteredDefaultDomain = true;
 		}
 	}
 
 	/// <summary>
 	/// The last unload of an entered default domain runs the C runtime's clean-up.
 	/// </summary>
-	internal static void klj()
+	internal static void ExitDefaultDomain()
 	{
-		if (hid)
+		if (EnteredDefaultDomain)
 		{
 			RunExitCleanup(null);
 		}
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool kko()
+	internal static bool HasPerProcessInitializers()
 	{
 		return s_perProcessInitializers.Length != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool kkp()
+	internal static bool HasNativeInitializers()
 	{
 		return s_nativeInitializers.Length != 0;
 	}
 
 	//-------------------------------------------------------------------------
-	// The lock object, kept through the GC handle in hkf.
+	// The lock object, kept through the GC handle in LockHandle.
 
-	internal static void klv(object value)
+	internal static void StoreLockObject(object value)
 	{
 		object handle = GetStoredValue();
 		if (handle == null)
 		{
-			hkf = (long)GCHandle.ToIntPtr(GCHandle.Alloc(value));
+			LockHandle = (long)GCHandle.ToIntPtr(GCHandle.Alloc(value));
 		}
 		else
 		{
@@ -177,19 +177,19 @@ internal static unsafe partial class Module1
 		}
 	}
 
-	internal static object klw()
+	internal static object GetLockObject()
 	{
 		object handle = GetStoredValue();
 		return handle == null ? null : ((GCHandle)handle).Target;
 	}
 
-	internal static void klx()
+	internal static void FreeLockHandle()
 	{
 		object handle = GetStoredValue();
 		if (handle != null)
 		{
 			((GCHandle)handle).Free();
-			hkf = 0L;
+			LockHandle = 0L;
 		}
 	}
 }

@@ -320,9 +320,10 @@ internal partial class Module1
     internal static bool ShouldRunNativeStartup()
     {
         int result;
-        // Native startup runs when kko holds and hhx is clear, or when kkp holds, hid is clear and
-        // the startup state is still zero.
-        if ((kko() && !hhx) || (kkp() && !hid && (int)__scrt_current_native_startup_state == 0))
+        // Native startup runs when HasPerProcessInitializers holds and
+        // DefaultDomainInitializedPerProcess is clear, or when HasNativeInitializers holds,
+        // EnteredDefaultDomain is clear and the startup state is still uninitialized.
+        if ((HasPerProcessInitializers() && !DefaultDomainInitializedPerProcess) || (HasNativeInitializers() && !EnteredDefaultDomain && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
         {
             result = 1;
         }
@@ -337,49 +338,49 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNativeInitialized()
     {
-        return hhv;
+        return NativeInitializersRan;
     }
 
-    internal static void ResetCounterHhz()
+    internal static void ResetInitialized()
     {
-        hhz = 0;
+        Initialized = 0;
     }
 
-    internal static void ResetCounterHhq()
+    internal static void ResetUninitialized()
     {
-        hhq = 0;
+        Uninitialized = 0;
     }
 
-    internal static void ClearHibFlag()
+    internal static void ClearIsDefaultDomain()
     {
-        hib = false;
+        IsDefaultDomain = false;
     }
 
-    internal static void ResetProgressHic()
+    internal static void ResetInitializedVtables()
     {
-        hic = Progress._NotStarted;
+        InitializedVtables = Progress._NotStarted;
     }
 
-    internal static void ResetProgressHhs()
+    internal static void ResetInitializedNative()
     {
-        hhs = Progress._NotStarted;
+        InitializedNative = Progress._NotStarted;
     }
 
-    internal static void ResetProgressHie()
+    internal static void ResetInitializedPerAppDomain()
     {
-        hie = Progress._NotStarted;
+        InitializedPerAppDomain = Progress._NotStarted;
     }
 
-    internal static void ResetProgressHhu()
+    internal static void ResetInitializedPerProcess()
     {
-        hhu = Progress._NotStarted;
+        InitializedPerProcess = Progress._NotStarted;
     }
 
     [SecuritySafeCritical]
     internal unsafe static void InitializeDefaultAppDomain(b.LanguageSupport* h)
     {
         StoreErrorMessage((bps*)h, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        kks();
+        EnterDefaultDomain();
     }
 
     [SecurityCritical]
@@ -400,17 +401,17 @@ internal partial class Module1
     internal unsafe static int RunExitCleanup(void* cookie)
     {
         // The exit callback runs first; the C runtime teardown and the state reset follow only
-        // when hia is set, so they happen at most once per set.
+        // when DefaultDomainInitializedNative is set, so they happen at most once per set.
         _exit_callback();
-        hhx = false;
-        if (hia)
+        DefaultDomainInitializedPerProcess = false;
+        if (DefaultDomainInitializedNative)
         {
             _cexit();
-            __scrt_current_native_startup_state = (__scrt_native_startup_state)0;
-            hia = false;
+            __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
+            DefaultDomainInitializedNative = false;
         }
 
-        hid = false;
+        EnteredDefaultDomain = false;
         return 0;
     }
 
@@ -419,16 +420,17 @@ internal partial class Module1
     [PrePrepareMethod]
     internal unsafe static void OnProcessUnloading(object A_0, global::System.EventArgs A_1)
     {
-        // hhz must be nonzero, and the exchange on hhq lets only the first caller through, so
-        // repeated unload events run the exit callbacks once.
-        if (hhz != 0 && Interlocked.Exchange(ref hhq, 1) == 0)
+        // Initialized must be nonzero, and the exchange on Uninitialized lets only the first
+        // caller through, so repeated unload events run the exit callbacks once.
+        if (Initialized != 0 && Interlocked.Exchange(ref Uninitialized, 1) == 0)
         {
-            // Only the caller that takes hhy to zero goes on to klj after the app exit callback.
-            bool flag = Interlocked.Decrement(ref hhy) == 0;
+            // Only the caller that takes LoadCount to zero goes on to ExitDefaultDomain after the
+            // app exit callback.
+            bool flag = Interlocked.Decrement(ref LoadCount) == 0;
             RunAppExitCallback();
             if (flag)
             {
-                klj();
+                ExitDefaultDomain();
             }
         }
     }
@@ -442,11 +444,11 @@ internal partial class Module1
         // exception alongside the new one.
         try
         {
-            bool flag = Interlocked.Decrement(ref hhy) == 0;
+            bool flag = Interlocked.Decrement(ref LoadCount) == 0;
             RunAppExitCallback();
             if (flag)
             {
-                klj();
+                ExitDefaultDomain();
             }
         }
         catch (global::System.Exception ex)
@@ -492,16 +494,16 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref hhy);
+                Interlocked.Increment(ref LoadCount);
                 flag = true;
             }
 
-            klg(h);
+            RunLoadSteps(h);
         }
         catch (global::System.Exception ex)
         {
             global::System.Exception ex2 = ex;
-            // The decrement and cleanup run only if the increment ran, keeping hhy balanced.
+            // The decrement and cleanup run only if the increment ran, keeping LoadCount balanced.
             if (flag)
             {
                 HandleRegistrationFailure(h, ex2);
@@ -568,9 +570,9 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static System.ValueType GetStoredValue()
     {
-        if (hkf != 0L)
+        if (LockHandle != 0L)
         {
-            nint intPtr = new System.IntPtr(hkf);
+            nint intPtr = new System.IntPtr(LockHandle);
             return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
         }
 
@@ -581,9 +583,9 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static void SetStoredValue(object value)
     {
-        // hkf is cleared before klv stores the new value.
-        hkf = 0L;
-        klv(value);
+        // LockHandle is cleared before StoreLockObject stores the new value.
+        LockHandle = 0L;
+        StoreLockObject(value);
     }
 
     [DebuggerStepThrough]
@@ -592,7 +594,7 @@ internal partial class Module1
     internal static bool HasStoredValue()
     {
         int result;
-        if (klw() == null)
+        if (GetLockObject() == null)
         {
             result = 0;
         }
@@ -613,21 +615,22 @@ internal partial class Module1
         if (!HasStoredValue())
         {
             SetStoredValue(new object());
-            hkg = 0;
+            LockDepth = 0;
         }
 
-        hkg = hkg + 1;
+        LockDepth = LockDepth + 1;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void DecrementLockDepth()
     {
-        // The stored object is released through klx only when the depth drops back to zero.
-        hkg = hkg + -1;
-        if (hkg == 0)
+        // The stored object is released through FreeLockHandle only when the depth drops back to
+        // zero.
+        LockDepth = LockDepth - 1;
+        if (LockDepth == 0)
         {
-            klx();
+            FreeLockHandle();
         }
     }
 
@@ -635,14 +638,14 @@ internal partial class Module1
     [SecurityCritical]
     internal static void EnterStoredLock()
     {
-        global::System.Threading.Monitor.Enter(klw());
+        global::System.Threading.Monitor.Enter(GetLockObject());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitStoredLock()
     {
-        global::System.Threading.Monitor.Exit(klw());
+        global::System.Threading.Monitor.Exit(GetLockObject());
     }
 
     [DebuggerStepThrough]
@@ -701,9 +704,9 @@ internal partial class Module1
         {
             // 256 bytes hold 32 eight-byte entries, matching the size of 32 set just below. The
             // begin and end pointers start out equal, so the list is empty.
-            hkd = (delegate*<void>*)EncodePointer(global::System.Runtime.InteropServices.Marshal.AllocHGlobal(256).ToPointer());
-            hkh = hkd;
-            hke = 32uL;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(global::System.Runtime.InteropServices.Marshal.AllocHGlobal(256).ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32uL;
             result = 1;
         }
 

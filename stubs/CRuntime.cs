@@ -32,7 +32,7 @@ internal static unsafe partial class Module1
 	/// </summary>
 	internal static void _exit_callback()
 	{
-		RunAtExitList(ref hkd, ref hkh, ref hke);
+		RunAtExitList(ref __onexitbegin_m, ref __onexitend_m, ref __exit_list_size_m);
 	}
 
 	/// <summary>

@@ -19,23 +19,23 @@ namespace Program.Tests
 		// at-exit lists new and empty over a new lock, no extra unload handler.
 		sealed class StartedModuleScope : IDisposable
 		{
-			readonly int hhq = Module1.hhq, hhy = Module1.hhy, hhz = Module1.hhz;
-			readonly bool hid = Module1.hid, hia = Module1.hia, hhx = Module1.hhx, shuttingDown = Module1.s_processShuttingDown;
+			readonly int uninitialized = Module1.Uninitialized, loadCount = Module1.LoadCount, initialized = Module1.Initialized;
+			readonly bool enteredDefaultDomain = Module1.EnteredDefaultDomain, defaultDomainInitializedNative = Module1.DefaultDomainInitializedNative, defaultDomainInitializedPerProcess = Module1.DefaultDomainInitializedPerProcess, shuttingDown = Module1.s_processShuttingDown;
 			readonly __scrt_native_startup_state state = Module1.__scrt_current_native_startup_state;
 			readonly int handlers = ModuleUninitializer._ModuleUninitializer.Count;
 
 			public void Dispose()
 			{
-				if (Module1.hkd != null)
-					Marshal.FreeHGlobal((nint)Module1.DecodePointer(Module1.hkd));
+				if (Module1.__onexitbegin_m != null)
+					Marshal.FreeHGlobal((nint)Module1.DecodePointer(Module1.__onexitbegin_m));
 				if (Module1.__onexitbegin_app_domain != null)
 					Marshal.FreeHGlobal((nint)Module1.DecodePointer(Module1.__onexitbegin_app_domain));
-				Module1.klx();
-				Module1.hkg = 0;
+				Module1.FreeLockHandle();
+				Module1.LockDepth = 0;
 				Module1._initatexit_m();
 				Module1._initatexit_app_domain();
-				(Module1.hhq, Module1.hhy, Module1.hhz) = (hhq, hhy, hhz);
-				(Module1.hid, Module1.hia, Module1.hhx, Module1.s_processShuttingDown) = (hid, hia, hhx, shuttingDown);
+				(Module1.Uninitialized, Module1.LoadCount, Module1.Initialized) = (uninitialized, loadCount, initialized);
+				(Module1.EnteredDefaultDomain, Module1.DefaultDomainInitializedNative, Module1.DefaultDomainInitializedPerProcess, Module1.s_processShuttingDown) = (enteredDefaultDomain, defaultDomainInitializedNative, defaultDomainInitializedPerProcess, shuttingDown);
 				Module1.__scrt_current_native_startup_state = state;
 				while (ModuleUninitializer._ModuleUninitializer.Count > handlers)
 					ModuleUninitializer._ModuleUninitializer.Pop();
@@ -75,10 +75,10 @@ namespace Program.Tests
 		{
 			Assert.NotNull(MapOfBridgeCreators.get(typeof(IFITRunnerBase)));
 			Assert.Contains(Unloading, ModuleUninitializer._ModuleUninitializer);
-			Assert.Equal(1, Module1.hhy);
+			Assert.Equal(1, Module1.LoadCount);
 			Assert.Equal(__scrt_native_startup_state.initialized, Module1.__scrt_current_native_startup_state);
 			// Both at-exit lists are empty with room for 32 entries.
-			Assert.True(Module1.hkd == Module1.hkh && Module1.hke == 32);
+			Assert.True(Module1.__onexitbegin_m == Module1.__onexitend_m && Module1.__exit_list_size_m == 32);
 			Assert.True(Module1.__onexitbegin_app_domain == Module1.__onexitend_app_domain && Module1.__exit_list_size_app_domain == 32);
 		}
 
@@ -90,7 +90,7 @@ namespace Program.Tests
 			{
 				Assert.Null(Load());
 				Assert.Same(creator, MapOfBridgeCreators.get(typeof(IFITRunnerBase)));
-				Assert.Equal(2, Module1.hhy);
+				Assert.Equal(2, Module1.LoadCount);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace Program.Tests
 				var failure = Assert.IsType<ModuleLoadException>(Load());
 				Assert.Equal("The C++ module failed to load during native initialization.\n", failure.Message);
 				Assert.IsType<InvalidOperationException>(failure.InnerException);
-				Assert.Equal(1, Module1.hhy);
+				Assert.Equal(1, Module1.LoadCount);
 			}
 		}
 
@@ -120,19 +120,19 @@ namespace Program.Tests
 			{
 				s_exitCalls = 0;
 				RegisterExit(&CountExit);
-				Module1.hhz = 0;
+				Module1.Initialized = 0;
 				Module1.OnProcessUnloading(null, EventArgs.Empty);
 				Assert.Equal(0, s_exitCalls);
 
-				Module1.hhz = 1;
+				Module1.Initialized = 1;
 				Module1.OnProcessUnloading(null, EventArgs.Empty);
 				Module1.OnProcessUnloading(null, EventArgs.Empty);
 				Assert.Equal(1, s_exitCalls);
 				// The C runtime exit ran: start state reset, lists and lock gone.
 				Assert.True(Module1.s_processShuttingDown);
 				Assert.Equal(__scrt_native_startup_state.uninitialized, Module1.__scrt_current_native_startup_state);
-				Assert.False(Module1.hia || Module1.hid || Module1.hhx);
-				Assert.True(Module1.hkd == null && Module1.__onexitbegin_app_domain == null);
+				Assert.False(Module1.DefaultDomainInitializedNative || Module1.EnteredDefaultDomain || Module1.DefaultDomainInitializedPerProcess);
+				Assert.True(Module1.__onexitbegin_m == null && Module1.__onexitbegin_app_domain == null);
 				Assert.False(Module1.HasStoredValue());
 			}
 		}
@@ -142,7 +142,7 @@ namespace Program.Tests
 		{
 			using (new StartedModuleScope())
 			{
-				Module1.hia = false;
+				Module1.DefaultDomainInitializedNative = false;
 				Module1.RunExitCleanup(null);
 				Assert.False(Module1.s_processShuttingDown);
 				Assert.Equal(__scrt_native_startup_state.initialized, Module1.__scrt_current_native_startup_state);
@@ -154,10 +154,10 @@ namespace Program.Tests
 		{
 			using (new StartedModuleScope())
 			{
-				object lockObject = Module1.klw();
+				object lockObject = Module1.GetLockObject();
 				Module1.EnsureStoredValue();
-				Assert.Same(lockObject, Module1.klw());
-				Assert.Equal(3, Module1.hkg);
+				Assert.Same(lockObject, Module1.GetLockObject());
+				Assert.Equal(3, Module1.LockDepth);
 				Module1.DecrementLockDepth();
 				Module1.DecrementLockDepth();
 				Assert.True(Module1.HasStoredValue());
@@ -167,7 +167,7 @@ namespace Program.Tests
 				Assert.False(Module1.TryExitStoredLock());
 
 				Module1.EnsureStoredValue();
-				Assert.Equal(1, Module1.hkg);
+				Assert.Equal(1, Module1.LockDepth);
 				Assert.True(Module1.TryEnterStoredLock());
 				Assert.True(Module1.TryExitStoredLock());
 			}
