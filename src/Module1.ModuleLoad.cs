@@ -332,7 +332,7 @@ internal partial class Module1
             result = 0;
         }
 
-        return (byte)result != 0;
+        return result != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -418,7 +418,7 @@ internal partial class Module1
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [PrePrepareMethod]
-    internal unsafe static void OnProcessUnloading(object A_0, global::System.EventArgs A_1)
+    internal unsafe static void OnProcessUnloading(object source, global::System.EventArgs arguments)
     {
         // Initialized must be nonzero, and the exchange on Uninitialized lets only the first
         // caller through, so repeated unload events run the exit callbacks once.
@@ -426,9 +426,9 @@ internal partial class Module1
         {
             // Only the caller that takes LoadCount to zero goes on to ExitDefaultDomain after the
             // app exit callback.
-            bool flag = Interlocked.Decrement(ref LoadCount) == 0;
+            bool lastLoad = Interlocked.Decrement(ref LoadCount) == 0;
             RunAppExitCallback();
-            if (flag)
+            if (lastLoad)
             {
                 ExitDefaultDomain();
             }
@@ -444,17 +444,16 @@ internal partial class Module1
         // exception alongside the new one.
         try
         {
-            bool flag = Interlocked.Decrement(ref LoadCount) == 0;
+            bool lastLoad = Interlocked.Decrement(ref LoadCount) == 0;
             RunAppExitCallback();
-            if (flag)
+            if (lastLoad)
             {
                 ExitDefaultDomain();
             }
         }
         catch (global::System.Exception ex)
         {
-            global::System.Exception exception = ex;
-            ThrowNestedLoadFailure(innerException, exception);
+            ThrowNestedLoadFailure(innerException, ex);
         }
         catch
         {
@@ -480,7 +479,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     internal unsafe static void LoadNativeModule(b.LanguageSupport* h)
     {
-        bool flag = false;
+        bool counted = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -488,39 +487,38 @@ internal partial class Module1
             StoreErrorMessage((bps*)h, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             // The increment sits in a finally so it cannot be cut off by an asynchronous abort;
-            // flag records that it happened.
+            // counted records that it happened.
             try
             {
             }
             finally
             {
                 Interlocked.Increment(ref LoadCount);
-                flag = true;
+                counted = true;
             }
 
             RunLoadSteps(h);
         }
         catch (global::System.Exception ex)
         {
-            global::System.Exception ex2 = ex;
             // The decrement and cleanup run only if the increment ran, keeping LoadCount balanced.
-            if (flag)
+            if (counted)
             {
-                HandleRegistrationFailure(h, ex2);
+                HandleRegistrationFailure(h, ex);
             }
 
             // Reports whichever message the failing step stored last, wrapped in a
             // ModuleLoadException.
-            ThrowModuleLoadErrorWithInner(GetStoredErrorMessage((bps*)h), ex2);
+            ThrowModuleLoadErrorWithInner(GetStoredErrorMessage((bps*)h), ex);
         }
         catch
         {
-            if (flag)
+            if (counted)
             {
                 HandleRegistrationFailure(h, null);
             }
 
-            ThrowModuleLoadErrorWithInner(GetStoredErrorMessage((bps*)h), (global::System.Exception)null);
+            ThrowModuleLoadErrorWithInner(GetStoredErrorMessage((bps*)h), null);
         }
     }
 
@@ -537,11 +535,11 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static bps* StoreErrorMessage(bps* h, string t)
+    internal unsafe static bps* StoreErrorMessage(bps* h, string message)
     {
         nint num = (nint)(*(long*)h);
         System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)num;
-        gCHandle.Target = t;
+        gCHandle.Target = message;
         return h;
     }
 
@@ -573,7 +571,7 @@ internal partial class Module1
         if (LockHandle != 0L)
         {
             nint intPtr = new System.IntPtr(LockHandle);
-            return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
+            return System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
         }
 
         return null;
@@ -603,7 +601,7 @@ internal partial class Module1
             result = 1;
         }
 
-        return (byte)result != 0;
+        return result != 0;
     }
 
     [SecurityCritical]
@@ -698,9 +696,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_m()
     {
-        bool flag = true;
         int result = 0;
-        if (InitializeStoredValue() == flag)
+        if (InitializeStoredValue())
         {
             // 256 bytes hold 32 eight-byte entries, matching the size of 32 set just below. The
             // begin and end pointers start out equal, so the list is empty.
@@ -717,8 +714,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_app_domain()
     {
-        bool flag = true;
-        if (InitializeStoredValue() == flag)
+        if (InitializeStoredValue())
         {
             // Same 256-byte, 32-entry list as _initatexit_m. This one returns 1 even when
             // initialization fails.
