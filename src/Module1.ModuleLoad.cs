@@ -6,7 +6,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Threading;
 using System.Diagnostics;
 
-using b;
+using CrtImplementationDetails;
 
 internal partial class Module1
 {
@@ -292,7 +292,7 @@ internal partial class Module1
 
     internal static void RegisterUninitializeHandler(global::System.EventHandler handler)
     {
-        global::b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        global::CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -377,7 +377,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static void InitializeDefaultAppDomain(b.LanguageSupport* h)
+    internal unsafe static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* h)
     {
         StoreErrorMessage((bps*)h, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         EnterDefaultDomain();
@@ -385,7 +385,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void RegisterUnloadEvents(b.LanguageSupport* h)
+    internal unsafe static void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* h)
     {
         StoreErrorMessage((bps*)h, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUninitializeHandler(OnProcessUnloading);
@@ -438,7 +438,7 @@ internal partial class Module1
     [SecurityCritical]
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void HandleRegistrationFailure(b.LanguageSupport* h, global::System.Exception innerException)
+    internal unsafe static void HandleRegistrationFailure(CrtImplementationDetails.LanguageSupport* h, global::System.Exception innerException)
     {
         // Any failure while unwinding is rethrown as a nested load failure, carrying the original
         // exception alongside the new one.
@@ -462,14 +462,14 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal unsafe static b.LanguageSupport* AcquireLanguageSupport(b.LanguageSupport* h)
+    internal unsafe static CrtImplementationDetails.LanguageSupport* AcquireLanguageSupport(CrtImplementationDetails.LanguageSupport* h)
     {
         AllocateErrorHandle((bps*)h);
         return h;
     }
 
     [SecurityCritical]
-    internal unsafe static void ReleaseLanguageSupport(b.LanguageSupport* h)
+    internal unsafe static void ReleaseLanguageSupport(CrtImplementationDetails.LanguageSupport* h)
     {
         FreeErrorHandle((bps*)h);
     }
@@ -477,7 +477,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void LoadNativeModule(b.LanguageSupport* h)
+    internal unsafe static void LoadNativeModule(CrtImplementationDetails.LanguageSupport* h)
     {
         bool counted = false;
         RuntimeHelpers.PrepareConstrainedRegions();

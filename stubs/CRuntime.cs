@@ -2,7 +2,7 @@
 // state, pointer encoding and the exit callbacks that run the at-exit lists.
 using System;
 using System.Runtime.InteropServices;
-using b;
+using CrtImplementationDetails;
 
 internal static unsafe partial class Module1
 {

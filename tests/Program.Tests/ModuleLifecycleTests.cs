@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Autodesk.Revit.Proxy;
 using Autodesk.Revit.Proxy.DB.Steel;
-using b;
+using CrtImplementationDetails;
 using Xunit;
 
 namespace Program.Tests

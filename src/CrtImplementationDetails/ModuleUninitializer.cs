@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// The handlers that must run when the process unloads the module, newest first.

@@ -1,4 +1,4 @@
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Names this module: Module1.GetThisModuleHandle takes the module it is declared in.

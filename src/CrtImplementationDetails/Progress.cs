@@ -1,4 +1,4 @@
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// How far one initialization step of the module load has come.

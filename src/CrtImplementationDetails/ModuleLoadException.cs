@@ -1,6 +1,6 @@
 using System;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// A step of the module load failed; the message is the one that step stored.
