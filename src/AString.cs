@@ -5,12 +5,12 @@ using System.Runtime.InteropServices;
 [NativeCppClass]
 internal struct AString
 {
-    private long lyo;
+    private long data;
     /// <summary>
     /// Release goes through Module1.koi on the eight-byte value.
     /// </summary>
-    public unsafe static void ReleaseAString(AString* A_0)
+    public unsafe static void ReleaseAString(AString* self)
     {
-        Module1.koi(A_0);
+        Module1.koi(self);
     }
 }

@@ -5,18 +5,18 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct CurveHandle
 {
-    private long mjs;
+    private long pointer;
     /// <summary>
     /// The source is zeroed before the destination is written, so the pointer has only one owner. A
     /// null destination leaves the source unchanged.
     /// </summary>
-    public static unsafe void MoveCurveHandle(CurveHandle* A_0, CurveHandle* A_1)
+    public static unsafe void MoveCurveHandle(CurveHandle* target, CurveHandle* source)
     {
-        if (A_0 != null)
+        if (target != null)
         {
-            GCurve* val = *(GCurve**)A_1;
-            *(long*)A_1 = 0L;
-            *(GCurve**)A_0 = val;
+            GCurve* val = *(GCurve**)source;
+            *(long*)source = 0L;
+            *(GCurve**)target = val;
         }
     }
 }

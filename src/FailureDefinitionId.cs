@@ -6,12 +6,12 @@ using System.Runtime.InteropServices;
 [NativeCppClass]
 internal struct FailureDefinitionId
 {
-	private int lzk;
+	private int data;
 	/// <summary>
 	/// The struct is 16 bytes; release goes through Module1.koo.
 	/// </summary>
-	public unsafe static void ReleaseFailureDefinitionId(FailureDefinitionId* A_0)
+	public unsafe static void ReleaseFailureDefinitionId(FailureDefinitionId* self)
 	{
-		Module1.koo(A_0);
+		Module1.koo(self);
 	}
 }

@@ -5,12 +5,12 @@ using System.Runtime.InteropServices;
 [NativeCppClass]
 internal struct ForgeTypeId
 {
-	private long lyw;
+	private long data;
 	/// <summary>
 	/// Release goes through Module1.kol on the eight-byte value.
 	/// </summary>
-	public unsafe static void ReleaseForgeTypeId(ForgeTypeId* A_0)
+	public unsafe static void ReleaseForgeTypeId(ForgeTypeId* self)
 	{
-		Module1.kol(A_0);
+		Module1.kol(self);
 	}
 }

@@ -8,15 +8,15 @@ namespace std;
 [UnsafeValueType]
 internal struct SharedBuffer
 {
-    private long mgz;
+    private long data;
     /// <summary>
     /// A null destination makes this a no-op; otherwise pxl does the assignment.
     /// </summary>
-    public static unsafe void AssignSharedBuffer(SharedBuffer* A_0, SharedBuffer* A_1)
+    public static unsafe void AssignSharedBuffer(SharedBuffer* target, SharedBuffer* source)
     {
-        if (A_0 != null)
+        if (target != null)
         {
-            Module1.pxl(A_0, A_1);
+            Module1.pxl(target, source);
         }
     }
 }

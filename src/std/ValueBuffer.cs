@@ -8,15 +8,15 @@ namespace std;
 [UnsafeValueType]
 internal struct ValueBuffer
 {
-    private long lws;
+    private long data;
     /// <summary>
     /// A null destination makes this a no-op; otherwise pxm does the assignment.
     /// </summary>
-    public static unsafe void AssignBuffer(ValueBuffer* A_0, ValueBuffer* A_1)
+    public static unsafe void AssignBuffer(ValueBuffer* target, ValueBuffer* source)
     {
-        if (A_0 != null)
+        if (target != null)
         {
-            Module1.pxm(A_0, A_1);
+            Module1.pxm(target, source);
         }
     }
 }
