@@ -7,10 +7,10 @@ internal struct AString
 {
     private long data;
     /// <summary>
-    /// Release goes through Module1.koi on the eight-byte value.
+    /// Release goes through Module1.DestructAString on the eight-byte value.
     /// </summary>
     public unsafe static void ReleaseAString(AString* self)
     {
-        Module1.koi(self);
+        Module1.DestructAString(self);
     }
 }

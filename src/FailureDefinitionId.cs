@@ -8,10 +8,10 @@ internal struct FailureDefinitionId
 {
 	private int data;
 	/// <summary>
-	/// The struct is 16 bytes; release goes through Module1.koo.
+	/// The struct is 16 bytes; release goes through Module1.DestructFailureDefinitionId.
 	/// </summary>
 	public unsafe static void ReleaseFailureDefinitionId(FailureDefinitionId* self)
 	{
-		Module1.koo(self);
+		Module1.DestructFailureDefinitionId(self);
 	}
 }

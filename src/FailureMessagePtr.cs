@@ -28,7 +28,7 @@ internal struct FailureMessagePtr
 		FailureMessage* message = (FailureMessage*)(*(long*)self);
 		if (message != null)
 		{
-			Module1.lfk(message);
+			Module1.DestructFailureMessage(message);
 			Module1.delete((void*)message, 184uL);
 		}
 		*(long*)self = 0L;

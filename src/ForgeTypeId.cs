@@ -7,10 +7,10 @@ internal struct ForgeTypeId
 {
 	private long data;
 	/// <summary>
-	/// Release goes through Module1.kol on the eight-byte value.
+	/// Release goes through Module1.DestructForgeTypeId on the eight-byte value.
 	/// </summary>
 	public unsafe static void ReleaseForgeTypeId(ForgeTypeId* self)
 	{
-		Module1.kol(self);
+		Module1.DestructForgeTypeId(self);
 	}
 }

@@ -10,7 +10,7 @@ internal static unsafe partial class Module1
 	// Owner converters: native code receives the native object of a NativeWrapper, or else a
 	// bridge that the interface's registered creator makes for the managed implementation.
 
-	internal static void ConvertOwnedBeamSectionBaseToNative(ref IExtElemChangeBeamSectionBase? managedObj, NativeBlock035* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_owner x)
+	internal static void ConvertOwnedBeamSectionBaseToNative(ref IExtElemChangeBeamSectionBase? managedObj, NativeExtElemChangeBeamSectionOwner* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_owner x)
 	{
 		if (IsPassedAsNull(managedObj, convParam, "APIIExtElemChangeBeamSectionProxyTypeConverter::ManagedToNative"))
 		{
@@ -29,7 +29,7 @@ internal static unsafe partial class Module1
 		}
 	}
 
-	internal static void ConvertOwnedFITRunnerToNative(ref IFITRunnerBase? managedObj, NativeBlock036* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_owner x)
+	internal static void ConvertOwnedFITRunnerToNative(ref IFITRunnerBase? managedObj, NativeFITRunnerOwner* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_owner x)
 	{
 		if (IsPassedAsNull(managedObj, convParam, "APIFITRunnerProxyTypeConverter::ManagedToNative"))
 		{
@@ -48,7 +48,7 @@ internal static unsafe partial class Module1
 		}
 	}
 
-	internal static void ConvertOwnedStructuralConnectionsProviderToNative(ref IStructuralConnectionsProviderBase? managedObj, NativeBlock042* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_owner x)
+	internal static void ConvertOwnedStructuralConnectionsProviderToNative(ref IStructuralConnectionsProviderBase? managedObj, NativeStructuralConnectionsProviderOwner* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_owner x)
 	{
 		if (IsPassedAsNull(managedObj, convParam, "APIIStructConnectionsProviderProxyTypeConverter::ManagedToNative"))
 		{

@@ -207,7 +207,7 @@ internal unsafe partial class Module1 {
         managedObj = new global::Autodesk.Revit.Proxy.DB.ElementIdProxy(*nativeObj);
     }
 
-    internal static void ConvertBeamSectionBaseToNative(ref global::Autodesk.Revit.Proxy.DB.Structure.IExtElemChangeBeamSectionBase? managedObj, NativeBlock035* nativeObj, ManagedProxyToNativeParameter? convParam)
+    internal static void ConvertBeamSectionBaseToNative(ref global::Autodesk.Revit.Proxy.DB.Structure.IExtElemChangeBeamSectionBase? managedObj, NativeExtElemChangeBeamSectionOwner* nativeObj, ManagedProxyToNativeParameter? convParam)
     {
         // The owner tag picks the overload that wraps a managed implementation in an owning native
         // handle.
@@ -232,7 +232,7 @@ internal unsafe partial class Module1 {
         APIFITRunnerProxyTypeConverter_NativeToManaged(nativeObj, ref managedObj);
     }
 
-    internal static void ConvertFITRunnerToNative(ref global::Autodesk.Revit.Proxy.DB.Steel.IFITRunnerBase? managedObj, NativeBlock036* nativeObj, ManagedProxyToNativeParameter? convParam)
+    internal static void ConvertFITRunnerToNative(ref global::Autodesk.Revit.Proxy.DB.Steel.IFITRunnerBase? managedObj, NativeFITRunnerOwner* nativeObj, ManagedProxyToNativeParameter? convParam)
     {
         // The owner tag picks the overload that wraps the managed runner in an owning native
         // handle.
@@ -267,7 +267,7 @@ internal unsafe partial class Module1 {
         *nativeObj = managedObj;
     }
 
-    internal static void ConvertCurveLoopListToNative(ref global::System.Collections.Generic.IList<global::Autodesk.Revit.Proxy.DB.CurveLoopProxy?>? managedObj, NativeHandleAuc* nativeObj, ManagedProxyToNativeParameter? convParam)
+    internal static void ConvertCurveLoopListToNative(ref global::System.Collections.Generic.IList<global::Autodesk.Revit.Proxy.DB.CurveLoopProxy?>? managedObj, NativeCurveLoopArray* nativeObj, ManagedProxyToNativeParameter? convParam)
     {
         // The owner-array-by-reference tag picks the overload for an array of owned curve loops.
         _api_proxytype_tag_ownerarrref x;
@@ -285,7 +285,7 @@ internal unsafe partial class Module1 {
     /// and it is released once. Whatever h held before is overwritten without being released, so h
     /// is expected to be empty on entry.
     /// </summary>
-    internal static NativeBlock068* MoveDoubleParameterValue(NativeBlock068* h, NativeDoubleParameterValueHandle* o, void* _)
+    internal static NativeParameterValueHandle* MoveDoubleParameterValue(NativeParameterValueHandle* h, NativeDoubleParameterValueHandle* o, void* _)
     {
         // The value is read before the source is cleared. Swapping these two steps would move a
         // null.
@@ -297,10 +297,11 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same move as above for a SpecialParameterValue held in a NativeBlock083. The source is left
-    /// null, and h must not already own a value, because the old one is overwritten.
+    /// Same move as above for a SpecialParameterValue held in a NativeSpecialParameterValueHandle.
+    /// The source is left null, and h must not already own a value, because the old one is
+    /// overwritten.
     /// </summary>
-    internal static NativeBlock068* MoveSpecialParameterValue(NativeBlock068* h, NativeBlock083* o, void* _)
+    internal static NativeParameterValueHandle* MoveSpecialParameterValue(NativeParameterValueHandle* h, NativeSpecialParameterValueHandle* o, void* _)
     {
         var v = *(SpecialParameterValue**) o;
         *(long*) o = 0;
@@ -500,7 +501,7 @@ internal unsafe partial class Module1 {
         ConvertStructuralSectionsServiceDataToNative(managedObj, nativeObj, convParam);
     }
 
-    internal static void ConvertCurveListToNative(ref global::System.Collections.Generic.IList<global::Autodesk.Revit.Proxy.DB.CurveProxy?>? managedObj, NativeHandleAvj* nativeObj, ManagedProxyToNativeParameter? convParam)
+    internal static void ConvertCurveListToNative(ref global::System.Collections.Generic.IList<global::Autodesk.Revit.Proxy.DB.CurveProxy?>? managedObj, NativeCurveArray* nativeObj, ManagedProxyToNativeParameter? convParam)
     {
         // The array tag picks the overload that fills a native curve array element by element.
         _api_proxytype_tag_arr x;
@@ -552,7 +553,7 @@ internal unsafe partial class Module1 {
     /// same test ConvertReferenceFromNative applies before converting.
     /// </summary>
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool IsNativeReferenceNull(NativeBlock072* x, void* _)
+    internal static bool IsNativeReferenceNull(NativeReferenceHandle* x, void* _)
     {
         return *(long*) x == 0;
     }
@@ -570,7 +571,7 @@ internal unsafe partial class Module1 {
         ConvertReferenceArrayFromNative(nativeObj, ref managedObj, x);
     }
 
-    internal static void ConvertReferenceListToNative(ref global::System.Collections.Generic.IList<global::Autodesk.Revit.Proxy.DB.ReferenceProxy?>? managedObj, NativeHandleAvo* nativeObj, ManagedProxyToNativeParameter? convParam)
+    internal static void ConvertReferenceListToNative(ref global::System.Collections.Generic.IList<global::Autodesk.Revit.Proxy.DB.ReferenceProxy?>? managedObj, NativePickArray* nativeObj, ManagedProxyToNativeParameter? convParam)
     {
         // The owner-array-by-reference tag picks the overload that builds owned native references.
         _api_proxytype_tag_ownerarrref x;
@@ -609,7 +610,7 @@ internal unsafe partial class Module1 {
     /// An empty native reference becomes a managed null here, so the converter is never called with
     /// a zero pointer.
     /// </summary>
-    internal static void ConvertReferenceFromNative(NativeBlock072* nativeObj, ref global::Autodesk.Revit.Proxy.DB.ReferenceProxy? managedObj)
+    internal static void ConvertReferenceFromNative(NativeReferenceHandle* nativeObj, ref global::Autodesk.Revit.Proxy.DB.ReferenceProxy? managedObj)
     {
         if (*(long*) nativeObj == 0)
             managedObj = null;
@@ -756,7 +757,7 @@ internal unsafe partial class Module1 {
         APIStructuralConnectionMatchTypeProxyTypeConverter_ManagedToNative(managedObj, nativeObj, convParam);
     }
 
-    internal static void ConvertStructuralConnectionsProviderToNative(ref global::Autodesk.Revit.Proxy.DB.Structure.IStructuralConnectionsProviderBase? managedObj, NativeBlock042* nativeObj, ManagedProxyToNativeParameter? convParam)
+    internal static void ConvertStructuralConnectionsProviderToNative(ref global::Autodesk.Revit.Proxy.DB.Structure.IStructuralConnectionsProviderBase? managedObj, NativeStructuralConnectionsProviderOwner* nativeObj, ManagedProxyToNativeParameter? convParam)
     {
         // The owner tag picks the overload that hands native code an owning handle to the managed
         // provider.

@@ -80,7 +80,7 @@ internal static unsafe partial class Module1
 		IsDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		InitializeDefaultAppDomain(h);
 
-		StoreErrorMessage((bps*)h, "The C++ module failed to load during native initialization.\n");
+		StoreErrorMessage((ErrorMessageHandle*)h, "The C++ module failed to load during native initialization.\n");
 		InitializedNative = Progress._Started;
 		if (!__scrt_is_safe_for_managed_code())
 		{
@@ -103,7 +103,7 @@ internal static unsafe partial class Module1
 		}
 		InitializedNative = Progress._Finished;
 
-		StoreErrorMessage((bps*)h, "The C++ module failed to load during process initialization.\n");
+		StoreErrorMessage((ErrorMessageHandle*)h, "The C++ module failed to load during process initialization.\n");
 		InitializedPerProcess = Progress._Started;
 		foreach (delegate*<int> initializer in s_perProcessInitializers)
 		{
@@ -112,7 +112,7 @@ internal static unsafe partial class Module1
 		DefaultDomainInitializedPerProcess = IsDefaultDomain;
 		InitializedPerProcess = Progress._Finished;
 
-		StoreErrorMessage((bps*)h, "The C++ module failed to load during appdomain initialization.\n");
+		StoreErrorMessage((ErrorMessageHandle*)h, "The C++ module failed to load during appdomain initialization.\n");
 		InitializedPerAppDomain = Progress._Started;
 		foreach (delegate*<int> initializer in s_perDomainInitializers)
 		{

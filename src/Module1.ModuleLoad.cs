@@ -214,7 +214,7 @@ internal partial class Module1
     internal unsafe static void CopyEightByteElements(void* toObj, void* fromObj, ulong count)
     {
         ulong num = count * 8;
-        kkf(toObj, num, fromObj, num);
+        memcpy_s(toObj, num, fromObj, num);
     }
 
     internal static unsafe void ReleaseEightByteBlock(ulong A_0, void* A_1)
@@ -227,7 +227,7 @@ internal partial class Module1
     internal unsafe static void CopyFourByteElements(void* toObj, void* fromObj, ulong count)
     {
         ulong num = count * 4;
-        kkf(toObj, num, fromObj, num);
+        memcpy_s(toObj, num, fromObj, num);
     }
 
     internal static unsafe void ReleaseFourByteBlock(ulong A_0, void* A_1)
@@ -237,7 +237,7 @@ internal partial class Module1
     internal unsafe static void CopyEightByteElementsAlt(void* toObj, void* fromObj, ulong count)
     {
         ulong num = count * 8;
-        kkf(toObj, num, fromObj, num);
+        memcpy_s(toObj, num, fromObj, num);
     }
 
     internal static unsafe void ReleaseEightByteBlockAlt(ulong A_0, void* A_1)
@@ -246,7 +246,7 @@ internal partial class Module1
 
     internal static unsafe ARuntimeClass* GetBaseClass(ARuntimeClass* pClass)
     {
-        return lfu(pClass);
+        return ARuntimeClass_getBaseClass(pClass);
     }
 
     internal static unsafe void DisposeInvalidOperation(InvalidOperationException* h)
@@ -379,7 +379,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal unsafe static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* h)
     {
-        StoreErrorMessage((bps*)h, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        StoreErrorMessage((ErrorMessageHandle*)h, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         EnterDefaultDomain();
     }
 
@@ -387,7 +387,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* h)
     {
-        StoreErrorMessage((bps*)h, "The C++ module failed to load during registration for the unload events.\n");
+        StoreErrorMessage((ErrorMessageHandle*)h, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUninitializeHandler(OnProcessUnloading);
     }
 
@@ -464,14 +464,14 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static CrtImplementationDetails.LanguageSupport* AcquireLanguageSupport(CrtImplementationDetails.LanguageSupport* h)
     {
-        AllocateErrorHandle((bps*)h);
+        AllocateErrorHandle((ErrorMessageHandle*)h);
         return h;
     }
 
     [SecurityCritical]
     internal unsafe static void ReleaseLanguageSupport(CrtImplementationDetails.LanguageSupport* h)
     {
-        FreeErrorHandle((bps*)h);
+        FreeErrorHandle((ErrorMessageHandle*)h);
     }
 
     [DebuggerStepThrough]
@@ -484,7 +484,7 @@ internal partial class Module1
         try
         {
             // The message is stored before any work, so a failure at any later step reports it.
-            StoreErrorMessage((bps*)h, "The C++ module failed to load.\n");
+            StoreErrorMessage((ErrorMessageHandle*)h, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             // The increment sits in a finally so it cannot be cut off by an asynchronous abort;
             // counted records that it happened.
@@ -509,7 +509,7 @@ internal partial class Module1
 
             // Reports whichever message the failing step stored last, wrapped in a
             // ModuleLoadException.
-            ThrowModuleLoadErrorWithInner(GetStoredErrorMessage((bps*)h), ex);
+            ThrowModuleLoadErrorWithInner(GetStoredErrorMessage((ErrorMessageHandle*)h), ex);
         }
         catch
         {
@@ -518,7 +518,7 @@ internal partial class Module1
                 HandleRegistrationFailure(h, null);
             }
 
-            ThrowModuleLoadErrorWithInner(GetStoredErrorMessage((bps*)h), null);
+            ThrowModuleLoadErrorWithInner(GetStoredErrorMessage((ErrorMessageHandle*)h), null);
         }
     }
 
@@ -526,7 +526,7 @@ internal partial class Module1
     /// h holds a GCHandle as a long; it must already be allocated by AllocateErrorHandle.
     /// </summary>
     [SecuritySafeCritical]
-    internal unsafe static string GetStoredErrorMessage(bps* h)
+    internal unsafe static string GetStoredErrorMessage(ErrorMessageHandle* h)
     {
         nint num = (nint)(*(long*)h);
         System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)num;
@@ -535,7 +535,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static bps* StoreErrorMessage(bps* h, string message)
+    internal unsafe static ErrorMessageHandle* StoreErrorMessage(ErrorMessageHandle* h, string message)
     {
         nint num = (nint)(*(long*)h);
         System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)num;
@@ -545,7 +545,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void FreeErrorHandle(bps* h)
+    internal unsafe static void FreeErrorHandle(ErrorMessageHandle* h)
     {
         nint num = (nint)(*(long*)h);
         System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)num;
@@ -556,7 +556,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal unsafe static bps* AllocateErrorHandle(bps* h)
+    internal unsafe static ErrorMessageHandle* AllocateErrorHandle(ErrorMessageHandle* h)
     {
         // The handle starts with a null target; StoreErrorMessage fills it in later.
         nint num = (nint)System.Runtime.InteropServices.GCHandle.Alloc(null);

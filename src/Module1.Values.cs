@@ -80,7 +80,7 @@ internal static unsafe partial class Module1
 		if (managedObj == null)
 		{
 			if (AcceptNull(convParam, "APIStringUtilProxyTypeConverter::ManagedToNative"))
-				koi(nativeObj);
+				DestructAString(nativeObj);
 			return;
 		}
 		fixed (char* text = managedObj)
@@ -103,7 +103,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// The proxy is made over the pick that the reference block holds; the block keeps it.
 	/// </summary>
-	internal static void APIReferenceProxyTypeConverter_NativeToManaged(NativeBlock072* nativeObj, ref ReferenceProxy? managedObj)
+	internal static void APIReferenceProxyTypeConverter_NativeToManaged(NativeReferenceHandle* nativeObj, ref ReferenceProxy? managedObj)
 	{
 		managedObj = new ReferenceProxy(*(Pick**)nativeObj);
 	}
@@ -266,7 +266,7 @@ internal static unsafe partial class Module1
 		managedObj = list;
 	}
 
-	internal static void ConvertReferenceArrayToNative(ref IList<ReferenceProxy?>? managedObj, NativeHandleAvo* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_ownerarrref x)
+	internal static void ConvertReferenceArrayToNative(ref IList<ReferenceProxy?>? managedObj, NativePickArray* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_ownerarrref x)
 	{
 		if (managedObj == null)
 		{
@@ -292,7 +292,7 @@ internal static unsafe partial class Module1
 			ConvertReferenceProxyToConstPick(managedObj[i], nativeObj->items + i, convParam);
 	}
 
-	internal static void ConvertCurveArrayToNative(ref IList<CurveProxy?>? managedObj, NativeHandleAvj* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_arr x)
+	internal static void ConvertCurveArrayToNative(ref IList<CurveProxy?>? managedObj, NativeCurveArray* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_arr x)
 	{
 		if (managedObj == null)
 		{
@@ -305,7 +305,7 @@ internal static unsafe partial class Module1
 			ConvertCurveProxyToGCurve(managedObj[i], nativeObj->items + i, convParam);
 	}
 
-	internal static void ConvertCurveLoopArrayToNative(ref IList<CurveLoopProxy?>? managedObj, NativeHandleAuc* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_ownerarrref x)
+	internal static void ConvertCurveLoopArrayToNative(ref IList<CurveLoopProxy?>? managedObj, NativeCurveLoopArray* nativeObj, ManagedProxyToNativeParameter? convParam, _api_proxytype_tag_ownerarrref x)
 	{
 		if (managedObj == null)
 		{

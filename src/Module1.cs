@@ -69,7 +69,7 @@ internal static partial class Module1
         }
         return h;
     }
-    internal static unsafe NativeBlock035* ClearAts(NativeBlock035* h)
+    internal static unsafe NativeExtElemChangeBeamSectionOwner* ClearExtElemChangeBeamSectionOwner(NativeExtElemChangeBeamSectionOwner* h)
     {
         *(long*)h = 0;
         return h;
@@ -119,7 +119,7 @@ internal static partial class Module1
         }
         return h;
     }
-    internal static unsafe NativeBlock036* ClearAtu(NativeBlock036* h)
+    internal static unsafe NativeFITRunnerOwner* ClearFITRunnerOwner(NativeFITRunnerOwner* h)
     {
         *(long*)h = 0;
         return h;
@@ -171,7 +171,7 @@ internal static partial class Module1
         }
         return h;
     }
-    internal static unsafe NativeHandleAuc* ClearAuc(NativeHandleAuc* h)
+    internal static unsafe NativeCurveLoopArray* ClearCurveLoopArray(NativeCurveLoopArray* h)
     {
         *(long*)h = 0;
         return h;
@@ -251,7 +251,7 @@ internal static partial class Module1
 
         *nativeObj = managedObj.getNativeObjectAsHoleDefinitionServiceData();
     }
-    internal static unsafe NativeBlock072* ClearSf(NativeBlock072* h)
+    internal static unsafe NativeReferenceHandle* ClearReferenceHandle(NativeReferenceHandle* h)
     {
         *(long*)h = 0;
         return h;
@@ -607,7 +607,7 @@ internal static partial class Module1
 
         *nativeObj = managedObj.getNativeObjectAsSketchPlane();
     }
-    internal static unsafe NativeHandleAvj* ClearAvj(NativeHandleAvj* h)
+    internal static unsafe NativeCurveArray* ClearCurveArray(NativeCurveArray* h)
     {
         *(long*)h = 0;
         return h;
@@ -695,7 +695,7 @@ internal static partial class Module1
 
         *nativeObj = managedObj.getNativeObjectAsStructuralConnectionHandler();
     }
-    internal static unsafe NativeHandleAvo* ClearAvo(NativeHandleAvo* h)
+    internal static unsafe NativePickArray* ClearPickArray(NativePickArray* h)
     {
         *(long*)h = 0;
         return h;

@@ -18,21 +18,21 @@ internal unsafe struct InterfaceBridge
 
 /// <summary>Owner slot of an IExtElemChangeBeamSection.</summary>
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct NativeBlock035
+internal unsafe struct NativeExtElemChangeBeamSectionOwner
 {
 	internal IExtElemChangeBeamSection* pObject;
 }
 
 /// <summary>Owner slot of an IFITRunner.</summary>
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct NativeBlock036
+internal unsafe struct NativeFITRunnerOwner
 {
 	internal IFITRunner* pObject;
 }
 
 /// <summary>Owner slot of an IStructuralConnectionsProvider.</summary>
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)]
-internal unsafe struct NativeBlock042
+internal unsafe struct NativeStructuralConnectionsProviderOwner
 {
 	internal IStructuralConnectionsProvider* pObject;
 }

@@ -70,24 +70,24 @@ internal static unsafe partial class Module1
 	//-------------------------------------------------------------------------
 	// ConnectionInputPoint
 
-	internal static ConnectionInputPoint* isk()
+	internal static ConnectionInputPoint* createConnectionInputPoint()
 	{
 		return (ConnectionInputPoint*)@new((ulong)sizeof(ConnectionInputPoint));
 	}
 
-	internal static ConnectionInputPoint* isk(XYZProxy pt)
+	internal static ConnectionInputPoint* createConnectionInputPoint(XYZProxy pt)
 	{
-		return isk(pt, Guid.Empty);
+		return createConnectionInputPoint(pt, Guid.Empty);
 	}
 
 	/// <summary>
 	/// The point goes through its converter as argument "pt", so a null point throws.
 	/// </summary>
-	internal static ConnectionInputPoint* isk(XYZProxy pt, Guid uid)
+	internal static ConnectionInputPoint* createConnectionInputPoint(XYZProxy pt, Guid uid)
 	{
 		XYZUtils.XYZ point;
 		APIXYZProxyTypeConverter_ManagedToNative(pt, &point, new ManagedProxyToNativeParameter(ManagedProxyToNativeOption.Default, "pt"));
-		ConnectionInputPoint* obj = isk();
+		ConnectionInputPoint* obj = createConnectionInputPoint();
 		obj->point = point;
 		obj->id = uid;
 		return obj;
@@ -96,7 +96,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// Destroys the point and frees it.
 	/// </summary>
-	internal static void kpp(void* obj)
+	internal static void ConnectionInputPoint_delete(void* obj)
 	{
 		DestroyReferenceable(obj);
 		operator_delete(obj);
@@ -105,14 +105,14 @@ internal static unsafe partial class Module1
 	//-------------------------------------------------------------------------
 	// ConnectionInputPointInfo
 
-	internal static ConnectionInputPointInfo* isr()
+	internal static ConnectionInputPointInfo* createConnectionInputPointInfo()
 	{
 		return (ConnectionInputPointInfo*)@new((ulong)sizeof(ConnectionInputPointInfo));
 	}
 
-	internal static ConnectionInputPointInfo* isr(string ptSelectionText, int inputMemberIndex, string restrictionType)
+	internal static ConnectionInputPointInfo* createConnectionInputPointInfo(string ptSelectionText, int inputMemberIndex, string restrictionType)
 	{
-		ConnectionInputPointInfo* obj = isr();
+		ConnectionInputPointInfo* obj = createConnectionInputPointInfo();
 		obj->ptSelectionText = CopyConnectionString(ptSelectionText);
 		obj->inputMemberIndex = inputMemberIndex;
 		obj->restrictionType = CopyConnectionString(restrictionType);
@@ -122,7 +122,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// Destroys the info and frees its strings; the caller frees the info itself.
 	/// </summary>
-	internal static void krs(ConnectionInputPointInfo* obj)
+	internal static void DestructConnectionInputPointInfo(ConnectionInputPointInfo* obj)
 	{
 		DestroyReferenceable(obj);
 		operator_delete(obj->ptSelectionText);
@@ -179,7 +179,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// Destroys the match type and frees its GUID and sort orders; the caller frees the match type.
 	/// </summary>
-	internal static void destructObject5(StructuralConnectionMatchType* obj)
+	internal static void DestructStructuralConnectionMatchType(StructuralConnectionMatchType* obj)
 	{
 		DestroyReferenceable(obj);
 		NativeIntArrayArray* orders = obj->sortOrders;

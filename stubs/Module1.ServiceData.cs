@@ -3,7 +3,7 @@
 // it then give null. The caller frees the object's own block.
 internal static unsafe partial class Module1
 {
-	internal static void kpc(CodeCheckingParameterServiceData* obj)
+	internal static void DestructCodeCheckingParameterServiceData(CodeCheckingParameterServiceData* obj)
 	{
 		DestroyReferenceable(obj);
 	}
@@ -18,7 +18,7 @@ internal static unsafe partial class Module1
 		DestroyReferenceable(obj);
 	}
 
-	internal static void krp(StructuralConnectionTypeInfoData* obj)
+	internal static void DestructStructuralConnectionTypeInfoData(StructuralConnectionTypeInfoData* obj)
 	{
 		DestroyReferenceable(obj);
 	}
@@ -48,7 +48,7 @@ internal static unsafe partial class Module1
 		DestroyReferenceable(obj);
 	}
 
-	internal static void destructObject2(StructuralConnectionsProviderData* obj)
+	internal static void DestructStructuralConnectionsProviderData(StructuralConnectionsProviderData* obj)
 	{
 		DestroyReferenceable(obj);
 	}

@@ -16,14 +16,14 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeGuidArray { internal GUIDvalue* items; internal long count; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeTransformArray { internal Transform* items; internal long count; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeFailureDefinitionIdArray { internal FailureDefinitionId* items; internal long count; }
-// Each element is a reference block (NativeBlock072): an owned Pick pointer, zero for none.
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeReferenceArray { internal NativeBlock072* items; internal long count; }
+// Each element is a reference block (NativeReferenceHandle): an owned Pick pointer, zero for none.
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeReferenceArray { internal NativeReferenceHandle* items; internal long count; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeReferenceCollection { internal Pick** items; internal long count; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeHandleAub { internal void** items; internal long count; }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeHandleAuc { internal CurveLoop** items; internal long count; }
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeCurveLoopArray { internal CurveLoop** items; internal long count; }
 [StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeHandleAud { internal void** items; internal long count; }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeHandleAvj { internal GCurve** items; internal long count; }
-[StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeHandleAvo { internal Pick** items; internal long count; }
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct NativeCurveArray { internal GCurve** items; internal long count; }
+[StructLayout(LayoutKind.Sequential)] internal unsafe struct NativePickArray { internal Pick** items; internal long count; }
 
 namespace crs
 {

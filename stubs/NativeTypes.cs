@@ -5,15 +5,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ADocument { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aqr { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aqs { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aqt { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aqx { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ard { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct asd { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bji { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bju { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bps { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CodeCheckingParameterServiceData { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CodeCheckingParameterServiceDataWeakRef { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ConnectionTypeChangedServiceData { private long data; }
@@ -25,16 +18,22 @@ using System.Runtime.InteropServices;
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DeletableNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Element { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ElementIterationOptions { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ErrorMessageHandle { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ExtElemChangeBeamSectionNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ExtElemChangeBeamSectionRegistry { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ExtElemChangeBeamSectionRegistryWeakRef { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ExternalApplicationException { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FamilyInstance { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FITManager { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FITManagerNativeWeakPointer { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FITRunnerNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FramingProfileServiceData { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FramingProfileServiceDataNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FriendOfDimInfoCollection { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct GCurve { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Geometry { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HoleDefinitionServiceData { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HoleDefinitionServiceDataNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Hub { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ICodeCheckingParameterServerBridgeCreatorConstructor { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct IConnectionTypeChangedServerBridgeCreatorConstructor { private long data; }
@@ -55,14 +54,15 @@ using System.Runtime.InteropServices;
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct JoistSystemBase { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct la { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Level { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyConnectionParametersNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyConnectionParametersServiceData { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyConnectionRangesNativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ModifyConnectionRangesServiceData { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock068 { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock072 { private long data; }
-[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock083 { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeDefinitionWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeDoubleParameterValueHandle { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeParameterValueHandle { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeReferenceHandle { private long data; }
+[NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeSpecialParameterValueHandle { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeWeakPointer { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct Pick { private long data; }
 [NativeCppClass, StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ProxyLinkBase { private long data; }

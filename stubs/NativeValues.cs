@@ -202,7 +202,7 @@ internal static unsafe partial class Module1
 	/// </summary>
 	internal static void AssignAString(AString* target, char* text, int length)
 	{
-		koi(target);
+		DestructAString(target);
 		char* copy = (char*)@new((ulong)(length + 1) * sizeof(char));
 		Buffer.MemoryCopy(text, copy, (long)length * sizeof(char), (long)length * sizeof(char));
 		*(char**)target = copy;
@@ -219,7 +219,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// AString's destructor: frees the copy and leaves the string empty.
 	/// </summary>
-	internal static void koi(AString* str)
+	internal static void DestructAString(AString* str)
 	{
 		FreeOwnedPointer((void**)str);
 	}
@@ -227,7 +227,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// ForgeTypeId's destructor: it holds its type id as an owned UTF-16 copy, like AString.
 	/// </summary>
-	internal static void kol(ForgeTypeId* id)
+	internal static void DestructForgeTypeId(ForgeTypeId* id)
 	{
 		FreeOwnedPointer((void**)id);
 	}
@@ -235,7 +235,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// FailureDefinitionId's destructor: the id is a GUID that owns nothing; it is left empty.
 	/// </summary>
-	internal static void koo(FailureDefinitionId* id)
+	internal static void DestructFailureDefinitionId(FailureDefinitionId* id)
 	{
 		*(Guid*)id = Guid.Empty;
 	}
@@ -243,11 +243,11 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// FailureMessage's destructor: the message dies, its description and element ids are freed.
 	/// </summary>
-	internal static void lfk(FailureMessage* message)
+	internal static void DestructFailureMessage(FailureMessage* message)
 	{
 		DestroyReferenceable(message);
 		FreeOwnedPointer((void**)&message->description);
-		koo(&message->failureDefinitionId);
+		DestructFailureDefinitionId(&message->failureDefinitionId);
 		NativeArray_resize((void**)&message->failingElementIds.items, &message->failingElementIds.count, 0, sizeof(ElementId));
 	}
 
@@ -283,7 +283,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// SharedBuffer assignment: the target lets go of its block and shares the source's.
 	/// </summary>
-	internal static void pxl(std.SharedBuffer* target, std.SharedBuffer* source)
+	internal static void SharedBuffer_assign(std.SharedBuffer* target, std.SharedBuffer* source)
 	{
 		NativeBufferStorage* to = (NativeBufferStorage*)target;
 		NativeBufferStorage* from = (NativeBufferStorage*)source;
@@ -306,7 +306,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// ValueBuffer assignment: the target frees its data and takes a copy of the source's.
 	/// </summary>
-	internal static void pxm(std.ValueBuffer* target, std.ValueBuffer* source)
+	internal static void ValueBuffer_assign(std.ValueBuffer* target, std.ValueBuffer* source)
 	{
 		NativeBufferStorage* to = (NativeBufferStorage*)target;
 		NativeBufferStorage* from = (NativeBufferStorage*)source;
@@ -356,7 +356,7 @@ internal static unsafe partial class Module1
 	/// <summary>
 	/// memcpy_s: copies count bytes; more than the destination holds is an error.
 	/// </summary>
-	internal static void kkf(void* destination, ulong destinationSize, void* source, ulong count)
+	internal static void memcpy_s(void* destination, ulong destinationSize, void* source, ulong count)
 	{
 		Buffer.MemoryCopy(source, destination, destinationSize, count);
 	}
@@ -388,7 +388,7 @@ internal static unsafe partial class Module1
 		return node;
 	}
 
-	internal static ARuntimeClass* lfu(ARuntimeClass* runtimeClass)
+	internal static ARuntimeClass* ARuntimeClass_getBaseClass(ARuntimeClass* runtimeClass)
 	{
 		return runtimeClass == null ? null : runtimeClass->baseClass;
 	}

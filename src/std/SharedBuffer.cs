@@ -10,13 +10,13 @@ internal struct SharedBuffer
 {
     private long data;
     /// <summary>
-    /// A null destination makes this a no-op; otherwise pxl does the assignment.
+    /// A null destination makes this a no-op; otherwise SharedBuffer_assign does the assignment.
     /// </summary>
     public static unsafe void AssignSharedBuffer(SharedBuffer* target, SharedBuffer* source)
     {
         if (target != null)
         {
-            Module1.pxl(target, source);
+            Module1.SharedBuffer_assign(target, source);
         }
     }
 }

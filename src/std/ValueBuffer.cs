@@ -10,13 +10,13 @@ internal struct ValueBuffer
 {
     private long data;
     /// <summary>
-    /// A null destination makes this a no-op; otherwise pxm does the assignment.
+    /// A null destination makes this a no-op; otherwise ValueBuffer_assign does the assignment.
     /// </summary>
     public static unsafe void AssignBuffer(ValueBuffer* target, ValueBuffer* source)
     {
         if (target != null)
         {
-            Module1.pxm(target, source);
+            Module1.ValueBuffer_assign(target, source);
         }
     }
 }

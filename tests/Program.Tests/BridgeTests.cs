@@ -48,7 +48,7 @@ namespace Program.Tests
 		public void ManagedRunner_ToNativeAndBack_IsSameObject()
 		{
 			IFITRunnerBase runner = new ManagedRunner();
-			NativeBlock036 slot = default;
+			NativeFITRunnerOwner slot = default;
 			Module1.ConvertFITRunnerToNative(ref runner, &slot, Required);
 			try
 			{
@@ -67,9 +67,9 @@ namespace Program.Tests
 		{
 			IFITRunner* nativeRunner = (IFITRunner*)Module1.@new(8);
 			IExtElemChangeBeamSection* nativeSection = (IExtElemChangeBeamSection*)Module1.@new(8);
-			NativeBlock036 runnerSlot = default;
-			NativeBlock035 sectionSlot = default;
-			NativeBlock042 providerSlot = default;
+			NativeFITRunnerOwner runnerSlot = default;
+			NativeExtElemChangeBeamSectionOwner sectionSlot = default;
+			NativeStructuralConnectionsProviderOwner providerSlot = default;
 			IFITRunnerBase wrapped = null;
 			IExtElemChangeBeamSectionBase sectionWrapper = new IExtElemChangeBeamSectionNativeWrapper(nativeSection, false);
 			IExtElemChangeBeamSectionBase managedSection = new ManagedBeamSection();
@@ -105,7 +105,7 @@ namespace Program.Tests
 		public void NullRunner_FollowsTheParameterOption()
 		{
 			IFITRunnerBase runner = null;
-			NativeBlock036* slot = (NativeBlock036*)Module1.@new(8);
+			NativeFITRunnerOwner* slot = (NativeFITRunnerOwner*)Module1.@new(8);
 			try
 			{
 				*(long*)slot = 1;

@@ -28,12 +28,12 @@ namespace Program.Tests
 		public void Moves_EmptyTheSource_AndANullTargetLeavesIt()
 		{
 			long source = 0x1000, target = 0;
-			NativeBlock068 block = default;
+			NativeParameterValueHandle block = default;
 			CurveHandle.MoveCurveHandle((CurveHandle*)&target, (CurveHandle*)&source);
 			Assert.Equal((0x1000L, 0L), (target, source));
 			Module1.MoveDoubleParameterValue(&block, (NativeDoubleParameterValueHandle*)&target, null);
 			Assert.Equal((0x1000L, 0L), (*(long*)&block, target));
-			Module1.MoveSpecialParameterValue((NativeBlock068*)&source, (NativeBlock083*)&block, null);
+			Module1.MoveSpecialParameterValue((NativeParameterValueHandle*)&source, (NativeSpecialParameterValueHandle*)&block, null);
 			Assert.Equal((0x1000L, 0L), (source, *(long*)&block));
 
 			long* buffer = stackalloc long[4] { 0x1000, 4, 0, 0 };

@@ -171,7 +171,7 @@ namespace Program.Tests
 			Assert.Null(steel);
 
 			proxy.Dispose();
-			Module1.kpc(p);
+			Module1.DestructCodeCheckingParameterServiceData(p);
 			Module1.SteelElementCell_destroy(cell);
 			Module1.operator_delete(p);
 			Module1.operator_delete(cell);
@@ -197,8 +197,8 @@ namespace Program.Tests
 			handle.Dispose();
 			Assert.Equal(1, Users(b));
 
-			Module1.kpc(a);
-			Module1.kpc(b);
+			Module1.DestructCodeCheckingParameterServiceData(a);
+			Module1.DestructCodeCheckingParameterServiceData(b);
 			Module1.operator_delete(a);
 			Module1.operator_delete(b);
 		}

@@ -117,7 +117,7 @@ namespace Program.Tests
 			NativeTransformArray transforms = new NativeTransformArray { items = Items(t), count = 1 };
 			NativeFailureDefinitionIdArray failures = new NativeFailureDefinitionIdArray { items = (FailureDefinitionId*)Items(g1), count = 1 };
 			Pick* pick = (Pick*)Module1.@new(8);
-			NativeReferenceArray references = new NativeReferenceArray { items = (NativeBlock072*)Items((nint)pick, 0), count = 2 };
+			NativeReferenceArray references = new NativeReferenceArray { items = (NativeReferenceHandle*)Items((nint)pick, 0), count = 2 };
 			IList<Guid> guidsBack = null;
 			ICollection<ElementIdProxy> setBack = null;
 			IList<TransformProxy> transformsBack = null;
@@ -141,10 +141,10 @@ namespace Program.Tests
 			IList<CurveProxy> curves = new List<CurveProxy> { new CurveProxy((GCurve*)pick) };
 			IList<CurveLoopProxy> loops = new List<CurveLoopProxy> { new CurveLoopProxy((CurveLoop*)pick) };
 			crs.NativeGuidMap nMap = default;
-			NativeHandleAvo nRefs = default;
+			NativePickArray nRefs = default;
 			NativeReferenceCollection nCollection = default;
-			NativeHandleAvj nCurves = default;
-			NativeHandleAuc nLoops = default;
+			NativeCurveArray nCurves = default;
+			NativeCurveLoopArray nLoops = default;
 			Module1.ConvertGuidMapToNative(ref map, &nMap, Required);
 			Module1.ConvertReferenceListToNative(ref refs, &nRefs, Required);
 			Module1.ConvertReferenceCollectionToNative(ref refs, &nCollection, Required);
@@ -169,7 +169,7 @@ namespace Program.Tests
 		static bool NullSolid(ManagedProxyToNativeParameter p) { SolidProxy m = null; Geometry* n = (Geometry*)8; Module1.ConvertSolidToNative(ref m, &n, p); return n == null; }
 		static bool NullString(ManagedProxyToNativeParameter p) { string m = null; AString n = default; Module1.APIStringUtilProxyTypeConverter_ManagedToNative("old", &n, null); try { Module1.ConvertStringToNative(ref m, &n, p); return Module1.GetContentAsPointer(&n) == null; } finally { AString.ReleaseAString(&n); } }
 		static bool NullIdList(ManagedProxyToNativeParameter p) { IList<ElementIdProxy> m = null; NativeElementIdArray n = new NativeElementIdArray { items = Items(new ElementId()), count = 1 }; try { Module1.ConvertElementIdListToNative(ref m, &n, p); return n.items == null && n.count == 0; } finally { Module1.operator_delete(n.items); } }
-		static bool NullCurveItem(ManagedProxyToNativeParameter p) { IList<CurveProxy> m = new List<CurveProxy> { null }; NativeHandleAvj n = default; try { Module1.ConvertCurveListToNative(ref m, &n, p); return n.count == 1 && n.items[0] == null; } finally { Module1.operator_delete(n.items); } }
+		static bool NullCurveItem(ManagedProxyToNativeParameter p) { IList<CurveProxy> m = new List<CurveProxy> { null }; NativeCurveArray n = default; try { Module1.ConvertCurveListToNative(ref m, &n, p); return n.count == 1 && n.items[0] == null; } finally { Module1.operator_delete(n.items); } }
 
 		static readonly Dictionary<string, Func<ManagedProxyToNativeParameter, bool>> NullConverters = new Dictionary<string, Func<ManagedProxyToNativeParameter, bool>>
 		{

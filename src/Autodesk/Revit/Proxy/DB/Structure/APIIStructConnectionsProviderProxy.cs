@@ -146,7 +146,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				if (disposing)
 				{
 					ptr2 = ptr1;
-					global::Module1.destructObject5(ptr2);
+					global::Module1.DestructStructuralConnectionMatchType(ptr2);
 					global::Module1.delete((void*)ptr2, 24);
 				}
 				else
@@ -166,7 +166,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 							ptr2 = this.m_pOwnedObject;
 							if (ptr2 != null)
 							{
-								global::Module1.destructObject5(ptr2);
+								global::Module1.DestructStructuralConnectionMatchType(ptr2);
 								global::Module1.delete((void*)ptr2, 24);
 							}
 						}

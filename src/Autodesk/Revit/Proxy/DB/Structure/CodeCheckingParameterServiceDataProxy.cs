@@ -57,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				if (disposing)
 				{
 					CodeCheckingParameterServiceData* native = ptr;
-					Module1.kpc(native);
+					Module1.DestructCodeCheckingParameterServiceData(native);
 					Module1.delete((void*)native, 40uL);
 				}
 				else
@@ -74,7 +74,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 						if (ptr != null)
 						{
 							CodeCheckingParameterServiceData* native = ptr;
-							Module1.kpc(native);
+							Module1.DestructCodeCheckingParameterServiceData(native);
 							Module1.delete((void*)native, 40uL);
 						}
 					}

@@ -32,13 +32,13 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		/// </summary>
 		internal unsafe ConnectionInputPointInfoProxy(string ptSelectionText, int inputMemberIndex, string restrictionType)
 		{
-			m_pOwnedObject = Module1.isr(ptSelectionText, inputMemberIndex, restrictionType);
+			m_pOwnedObject = Module1.createConnectionInputPointInfo(ptSelectionText, inputMemberIndex, restrictionType);
 			GC.KeepAlive(this);
 		}
 
 		internal unsafe ConnectionInputPointInfoProxy()
 		{
-			m_pOwnedObject = Module1.isr();
+			m_pOwnedObject = Module1.createConnectionInputPointInfo();
 			GC.KeepAlive(this);
 		}
 
@@ -71,7 +71,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				if (disposing)
 				{
 					ConnectionInputPointInfo* native = ptr;
-					Module1.krs(native);
+					Module1.DestructConnectionInputPointInfo(native);
 					Module1.operator_delete((void*)native);
 				}
 				else
@@ -88,7 +88,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 						if (ptr != null)
 						{
 							ConnectionInputPointInfo* native = ptr;
-							Module1.krs(native);
+							Module1.DestructConnectionInputPointInfo(native);
 							Module1.operator_delete((void*)native);
 						}
 					}

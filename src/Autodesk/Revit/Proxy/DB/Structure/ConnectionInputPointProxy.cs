@@ -29,19 +29,19 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
 		internal unsafe ConnectionInputPointProxy(XYZProxy pt)
 		{
-			m_pOwnedObject = Module1.isk(pt);
+			m_pOwnedObject = Module1.createConnectionInputPoint(pt);
 			GC.KeepAlive(this);
 		}
 
 		internal unsafe ConnectionInputPointProxy(XYZProxy pt, Guid uid)
 		{
-			m_pOwnedObject = Module1.isk(pt, uid);
+			m_pOwnedObject = Module1.createConnectionInputPoint(pt, uid);
 			GC.KeepAlive(this);
 		}
 
 		internal unsafe ConnectionInputPointProxy()
 		{
-			m_pOwnedObject = Module1.isk();
+			m_pOwnedObject = Module1.createConnectionInputPoint();
 			GC.KeepAlive(this);
 		}
 
@@ -62,8 +62,8 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		}
 
 		/// <summary>
-		/// The object is freed through kpp in a single call. The finalizer path uses the hospice
-		/// when present, or frees inline only when isDuringONLsStaticDestructorInProcessCallLocked() allows it, and otherwise leaves the object
+		/// The object is freed through ConnectionInputPoint_delete in a single call. The finalizer
+		/// path uses the hospice when present, or frees inline only when isDuringONLsStaticDestructorInProcessCallLocked() allows it, and otherwise leaves the object
 		/// unfreed.
 		/// </summary>
 		internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -73,7 +73,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 			{
 				if (disposing)
 				{
-					Module1.kpp((void*)ptr);
+					Module1.ConnectionInputPoint_delete((void*)ptr);
 				}
 				else
 				{
@@ -83,7 +83,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
-						Module1.kpp((void*)m_pOwnedObject);
+						Module1.ConnectionInputPoint_delete((void*)m_pOwnedObject);
 					}
 				}
 				// Cleared in every case, so a disposed proxy throws on access and never frees

@@ -28,7 +28,7 @@ namespace Autodesk.Revit
 {
   internal class BeamSectionWeakHandle : IDisposable
   {
-    private unsafe aqr* m_weakPtr;
+    private unsafe ExtElemChangeBeamSectionNativeWeakPointer* m_weakPtr;
 
     ~BeamSectionWeakHandle()
     {
@@ -51,7 +51,7 @@ namespace Autodesk.Revit
     {
       try
       {
-        aqr* pwp2 = this.m_weakPtr;
+        ExtElemChangeBeamSectionNativeWeakPointer* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
           void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
@@ -59,7 +59,7 @@ namespace Autodesk.Revit
       }
       finally
       {
-        this.m_weakPtr = (aqr*)0L;
+        this.m_weakPtr = (ExtElemChangeBeamSectionNativeWeakPointer*)0L;
       }
     }
 
@@ -70,7 +70,7 @@ namespace Autodesk.Revit
     internal unsafe void assign(global::IExtElemChangeBeamSection* pObject)
     {
       deleteWeakPointer();
-      aqr* pwp = (aqr*)global::Module1.@new(8uL);
+      ExtElemChangeBeamSectionNativeWeakPointer* pwp = (ExtElemChangeBeamSectionNativeWeakPointer*)global::Module1.@new(8uL);
       bool bLinked = false;
       try
       {
@@ -180,7 +180,7 @@ namespace Autodesk.Revit
 {
   internal class FitManagerWeakHandle : IDisposable
   {
-    private unsafe aqs* m_weakPtr;
+    private unsafe FITManagerNativeWeakPointer* m_weakPtr;
 
     ~FitManagerWeakHandle()
     {
@@ -203,7 +203,7 @@ namespace Autodesk.Revit
     {
       try
       {
-        aqs* pwp2 = this.m_weakPtr;
+        FITManagerNativeWeakPointer* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
           void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
@@ -211,7 +211,7 @@ namespace Autodesk.Revit
       }
       finally
       {
-        this.m_weakPtr = (aqs*)0L;
+        this.m_weakPtr = (FITManagerNativeWeakPointer*)0L;
       }
     }
 
@@ -227,7 +227,7 @@ namespace Autodesk.Revit
     internal unsafe void assign(global::FITManager* pObject)
     {
       this.deleteWeakPointer();
-      global::aqs* weakRef = (global::aqs*)global::Module1.@new(8uL);
+      global::FITManagerNativeWeakPointer* weakRef = (global::FITManagerNativeWeakPointer*)global::Module1.@new(8uL);
       bool constructed = false;
       try
       {
@@ -421,7 +421,7 @@ namespace Autodesk.Revit
 {
   internal class FitRunnerWeakHandle : IDisposable
   {
-    private unsafe aqt* m_weakPtr;
+    private unsafe FITRunnerNativeWeakPointer* m_weakPtr;
 
     ~FitRunnerWeakHandle()
     {
@@ -444,7 +444,7 @@ namespace Autodesk.Revit
     {
       try
       {
-        aqt* pwp2 = this.m_weakPtr;
+        FITRunnerNativeWeakPointer* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
           void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
@@ -452,7 +452,7 @@ namespace Autodesk.Revit
       }
       finally
       {
-        this.m_weakPtr = (aqt*)0L;
+        this.m_weakPtr = (FITRunnerNativeWeakPointer*)0L;
       }
     }
 
@@ -463,7 +463,7 @@ namespace Autodesk.Revit
     internal unsafe void assign(global::IFITRunner* pObject)
     {
       deleteWeakPointer();
-      aqt* pwp = (aqt*)global::Module1.@new(8uL);
+      FITRunnerNativeWeakPointer* pwp = (FITRunnerNativeWeakPointer*)global::Module1.@new(8uL);
       bool bLinked = false;
       try
       {
@@ -573,7 +573,7 @@ namespace Autodesk.Revit
 {
   internal class FramingProfileWeakHandle : IDisposable
   {
-    private unsafe aqx* m_weakPtr;
+    private unsafe FramingProfileServiceDataNativeWeakPointer* m_weakPtr;
 
     ~FramingProfileWeakHandle()
     {
@@ -596,7 +596,7 @@ namespace Autodesk.Revit
     {
       try
       {
-        aqx* pwp2 = this.m_weakPtr;
+        FramingProfileServiceDataNativeWeakPointer* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
           void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
@@ -604,7 +604,7 @@ namespace Autodesk.Revit
       }
       finally
       {
-        this.m_weakPtr = (aqx*)0L;
+        this.m_weakPtr = (FramingProfileServiceDataNativeWeakPointer*)0L;
       }
     }
 
@@ -620,7 +620,7 @@ namespace Autodesk.Revit
     internal unsafe void assign(global::FramingProfileServiceData* pObject)
     {
       this.deleteWeakPointer();
-      global::aqx* weakRef = (global::aqx*)global::Module1.@new(8uL);
+      global::FramingProfileServiceDataNativeWeakPointer* weakRef = (global::FramingProfileServiceDataNativeWeakPointer*)global::Module1.@new(8uL);
       bool constructed = false;
       try
       {
@@ -800,7 +800,7 @@ namespace Autodesk.Revit
 {
   internal class HoleDefinitionWeakHandle : IDisposable
   {
-    private unsafe ard* m_weakPtr;
+    private unsafe HoleDefinitionServiceDataNativeWeakPointer* m_weakPtr;
 
     ~HoleDefinitionWeakHandle()
     {
@@ -823,7 +823,7 @@ namespace Autodesk.Revit
     {
       try
       {
-        ard* pwp2 = this.m_weakPtr;
+        HoleDefinitionServiceDataNativeWeakPointer* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
           void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
@@ -831,7 +831,7 @@ namespace Autodesk.Revit
       }
       finally
       {
-        this.m_weakPtr = (ard*)0L;
+        this.m_weakPtr = (HoleDefinitionServiceDataNativeWeakPointer*)0L;
       }
     }
 
@@ -847,7 +847,7 @@ namespace Autodesk.Revit
     internal unsafe void assign(global::HoleDefinitionServiceData* pObject)
     {
       this.deleteWeakPointer();
-      global::ard* weakRef = (global::ard*)global::Module1.@new(8uL);
+      global::HoleDefinitionServiceDataNativeWeakPointer* weakRef = (global::HoleDefinitionServiceDataNativeWeakPointer*)global::Module1.@new(8uL);
       bool constructed = false;
       try
       {
@@ -1378,7 +1378,7 @@ namespace Autodesk.Revit
 {
   internal class ModifyConnectionWeakHandle : IDisposable
   {
-    private unsafe asd* m_weakPtr;
+    private unsafe ModifyConnectionParametersNativeWeakPointer* m_weakPtr;
 
     ~ModifyConnectionWeakHandle()
     {
@@ -1401,7 +1401,7 @@ namespace Autodesk.Revit
     {
       try
       {
-        asd* pwp2 = this.m_weakPtr;
+        ModifyConnectionParametersNativeWeakPointer* pwp2 = this.m_weakPtr;
         if ((((long)pwp2)) != 0)
         {
           void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
@@ -1409,7 +1409,7 @@ namespace Autodesk.Revit
       }
       finally
       {
-        this.m_weakPtr = (asd*)0L;
+        this.m_weakPtr = (ModifyConnectionParametersNativeWeakPointer*)0L;
       }
     }
 
@@ -1425,7 +1425,7 @@ namespace Autodesk.Revit
     internal unsafe void assign(global::ModifyConnectionParametersServiceData* pObject)
     {
       this.deleteWeakPointer();
-      global::asd* weakRef = (global::asd*)global::Module1.@new(8uL);
+      global::ModifyConnectionParametersNativeWeakPointer* weakRef = (global::ModifyConnectionParametersNativeWeakPointer*)global::Module1.@new(8uL);
       bool constructed = false;
       try
       {

@@ -57,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 				if (disposing)
 				{
 					StructuralConnectionTypeInfoData* native = ptr;
-					Module1.krp(native);
+					Module1.DestructStructuralConnectionTypeInfoData(native);
 					Module1.delete((void*)native, 104uL);
 				}
 				else
@@ -74,7 +74,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 						if (ptr != null)
 						{
 							StructuralConnectionTypeInfoData* native = ptr;
-							Module1.krp(native);
+							Module1.DestructStructuralConnectionTypeInfoData(native);
 							Module1.delete((void*)native, 104uL);
 						}
 					}

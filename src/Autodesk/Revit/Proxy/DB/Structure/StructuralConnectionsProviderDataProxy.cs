@@ -58,7 +58,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                 if (disposing)
                 {
                     ptr2 = ptr1;
-                    global::Module1.destructObject2(ptr2);
+                    global::Module1.DestructStructuralConnectionsProviderData(ptr2);
                     global::Module1.delete((void*)ptr2, 40);
                 }
                 else
@@ -78,7 +78,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                             ptr2 = this.m_pOwnedObject;
                             if (ptr2 != null)
                             {
-                                global::Module1.destructObject2(ptr2);
+                                global::Module1.DestructStructuralConnectionsProviderData(ptr2);
                                 global::Module1.delete((void*)ptr2, 40);
                             }
                         }
