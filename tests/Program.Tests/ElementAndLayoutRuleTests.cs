@@ -9,7 +9,7 @@ namespace Program.Tests
 {
 	public unsafe class ElementAndLayoutRuleTests
 	{
-		// ---- issue 3: beam-system layout rules ----
+		// ---- beam-system layout rules ----
 
 		[Fact]
 		public void LayoutRulesKeepAndChangeTheirValues()
@@ -89,7 +89,7 @@ namespace Program.Tests
 			}
 		}
 
-		// ---- issue 8: element proxies ----
+		// ---- element proxies ----
 
 		static readonly ManagedProxyToNativeParameter PassNull = new ManagedProxyToNativeParameter(ManagedProxyToNativeOption.PassNull, "level");
 

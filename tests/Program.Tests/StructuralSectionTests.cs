@@ -8,7 +8,7 @@ namespace Program.Tests
 {
 	public unsafe class StructuralSectionTests
 	{
-		// ---- issue 4: structural section shapes ----
+		// ---- structural section shapes ----
 
 		// A link to the native object tells whether its destructor ran; the caller destructs it.
 		private static ProxyLink Watch(void* native)
