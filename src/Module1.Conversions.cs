@@ -78,10 +78,10 @@ internal unsafe partial class Module1 {
         // members.
         DestructorHelper(h);
         if ((A_0 & 1) != 0)
-            delete((void*) h, 112ul);
+            delete(h, 112ul);
         // The same pointer is returned whether or not it was freed. After a freeing call the
         // caller must not dereference it.
-        return (void*) h;
+        return h;
     }
 
     /// <summary>
@@ -92,8 +92,8 @@ internal unsafe partial class Module1 {
     {
         DestructorHelper(h);
         if ((A_0 & 1) != 0)
-            delete((void*) h, 40ul);
-        return (void*) h;
+            delete(h, 40ul);
+        return h;
     }
 
     /// <summary>

@@ -202,7 +202,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static std.TrivialMoveHolder* PassThroughXf(std.TrivialMoveHolder* h, std._Exact_args_t A_0)
+    internal unsafe static std.TrivialMoveHolder* PassThroughTrivialMoveHolder(std.TrivialMoveHolder* h, std._Exact_args_t A_0)
     {
         return h;
     }

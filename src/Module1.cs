@@ -490,7 +490,7 @@ internal static partial class Module1
     internal static unsafe void ConvertCurveProxyToGCurve(CurveProxy managedObj, GCurve** nativeObj, ManagedProxyToNativeParameter convParam)
     {
 
-        if ((Autodesk.Revit.Proxy.DB.GeometryObjectProxy)managedObj == null)
+        if (managedObj == null)
         {
             if (convParam != null && convParam.Option == ManagedProxyToNativeOption.ConvertUsingNullReference)
             {

@@ -82,7 +82,7 @@ namespace Autodesk.Revit
 				ConnectionTypeChangedServiceDataWeakRef* weakRef = m_weakPtr;
 				if (weakRef != null)
 				{
-					void* ptr = Module1.NativeWeakPointer_delete(weakRef, 1u);
+					Module1.NativeWeakPointer_delete(weakRef, 1u);
 				}
 			}
 			finally

@@ -81,11 +81,10 @@ namespace Autodesk.Revit
 			try
 			{
 				// A null pointer is skipped, so repeated disposal is harmless.
-				DeletableNativeWeakPointer* ptr1 = this.m_weakPtr;
-				if (ptr1 != null)
+				DeletableNativeWeakPointer* weakRef = this.m_weakPtr;
+				if (weakRef != null)
 				{
-					void* ptr2;
-					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
+					global::Module1.NativeWeakPointer_delete(weakRef, 1);
 				}
 			}
 			finally

@@ -72,11 +72,11 @@ namespace Autodesk.Revit
 			// Checks the weak pointer before locking it and checks the result after, so a dead
 			// target is caught here rather than used.
 			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-			ModifyConnectionRangesServiceData* ptr1;
-			ptr1 = ((ModifyConnectionRangesServiceData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
-			global::Module1.validateNativeInstance((void*)ptr1);
+			ModifyConnectionRangesServiceData* ptr;
+			ptr = ((ModifyConnectionRangesServiceData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
+			global::Module1.validateNativeInstance(ptr);
 			GC.KeepAlive(this);
-			return ptr1;
+			return ptr;
 		}
 
 		//-------------------------------------------------------------------------
@@ -85,11 +85,10 @@ namespace Autodesk.Revit
 			try
 			{
 				// A null weak pointer is skipped, so deleting twice is harmless.
-				ModifyConnectionRangesNativeWeakPointer* ptr1 = this.m_weakPtr;
-				if (ptr1 != null)
+				ModifyConnectionRangesNativeWeakPointer* weakRef = this.m_weakPtr;
+				if (weakRef != null)
 				{
-					void* ptr2;
-					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
+					global::Module1.NativeWeakPointer_delete(weakRef, 1);
 				}
 			}
 			finally

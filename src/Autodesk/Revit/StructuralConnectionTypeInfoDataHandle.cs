@@ -109,7 +109,7 @@ namespace Autodesk.Revit
 				StructuralConnectionTypeInfoDataWeakRef* weakRef = m_weakPtr;
 				if (weakRef != null)
 				{
-					void* ptr = Module1.NativeWeakPointer_delete(weakRef, 1u);
+					Module1.NativeWeakPointer_delete(weakRef, 1u);
 				}
 			}
 			finally

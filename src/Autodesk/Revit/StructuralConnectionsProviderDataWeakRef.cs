@@ -50,57 +50,57 @@ namespace Autodesk.Revit
 		internal unsafe void assign(StructuralConnectionsProviderData* pObject)
 		{
 			this.deleteWeakPointer();
-			StructuralConnectionsProviderDataNativeWeakPointer* ptr1;
-			ptr1 = ((StructuralConnectionsProviderDataNativeWeakPointer*)global::Module1.@new(8));
-			System.Boolean flag0;
-			flag0 = false;
-			StructuralConnectionsProviderDataNativeWeakPointer* ptr2;
+			StructuralConnectionsProviderDataNativeWeakPointer* weakRef;
+			weakRef = ((StructuralConnectionsProviderDataNativeWeakPointer*)global::Module1.@new(8));
+			System.Boolean constructed;
+			constructed = false;
+			StructuralConnectionsProviderDataNativeWeakPointer* result;
 			try
 			{
-				if (ptr1 != null)
+				if (weakRef != null)
 				{
-					ReferenceableClass* ptr3;
+					ReferenceableClass* referenceable;
 					if (pObject != null)
 					{
 						// The weak link is built on the target's referenceable part.
-						ptr3 = global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject);
+						referenceable = global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject);
 					}
 					else
 					{
-						ptr3 = ((ReferenceableClass*)0);
+						referenceable = ((ReferenceableClass*)0);
 					}
-					global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)ptr1, ptr3);
-					ptr2 = ptr1;
+					global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+					result = weakRef;
 				}
 				else
 				{
-					ptr2 = ((StructuralConnectionsProviderDataNativeWeakPointer*)0);
+					result = ((StructuralConnectionsProviderDataNativeWeakPointer*)0);
 				}
-				flag0 = true;
+				constructed = true;
 			}
 			finally
 			{
-				// If linking throws, flag0 stays false and the new block is freed, so a failed
-				// assign leaks nothing and leaves m_weakPtr null.
-				if (!flag0)
+				// If linking throws, constructed stays false and the new block is freed, so a
+				// failed assign leaks nothing and leaves m_weakPtr null.
+				if (!constructed)
 				{
-					global::Module1.delete((void*)ptr1, 8);
+					global::Module1.delete(weakRef, 8);
 				}
 			}
 			// Written only after linking succeeds, so the field never holds a half-built weak
 			// pointer.
-			this.m_weakPtr = ptr2;
+			this.m_weakPtr = result;
 		}
 
 		//-------------------------------------------------------------------------
 		internal unsafe StructuralConnectionsProviderData* getValidPtr()
 		{
 			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-			StructuralConnectionsProviderData* ptr1;
-			ptr1 = ((StructuralConnectionsProviderData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
-			global::Module1.validateNativeInstance((void*)ptr1);
+			StructuralConnectionsProviderData* ptr;
+			ptr = ((StructuralConnectionsProviderData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
+			global::Module1.validateNativeInstance(ptr);
 			GC.KeepAlive(this);
-			return ptr1;
+			return ptr;
 		}
 
 		//-------------------------------------------------------------------------
@@ -108,11 +108,10 @@ namespace Autodesk.Revit
 		{
 			try
 			{
-				StructuralConnectionsProviderDataNativeWeakPointer* ptr1 = this.m_weakPtr;
-				if (ptr1 != null)
+				StructuralConnectionsProviderDataNativeWeakPointer* weakRef = this.m_weakPtr;
+				if (weakRef != null)
 				{
-					void* ptr2;
-					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
+					global::Module1.NativeWeakPointer_delete(weakRef, 1);
 				}
 			}
 			finally

@@ -39,22 +39,22 @@ namespace Autodesk.Revit
 		internal unsafe void assign(IStructuralConnectionsProvider* pObject)
 		{
 			this.deleteWeakPointer();
-			StructuralConnectionsProviderNativeWeakPointer* ptr1 = (StructuralConnectionsProviderNativeWeakPointer*)global::Module1.@new(8);
-			System.Boolean flag0 = false;
+			StructuralConnectionsProviderNativeWeakPointer* weakRef = (StructuralConnectionsProviderNativeWeakPointer*)global::Module1.@new(8);
+			System.Boolean constructed = false;
 			try
 			{
-				ReferenceableClass* ptr2 = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
-				global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)ptr1, ptr2);
-				flag0 = true;
+				ReferenceableClass* referenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
+				global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag0)
+				if (!constructed)
 				{
-					global::Module1.delete((void*)ptr1, 8);
+					global::Module1.delete(weakRef, 8);
 				}
 			}
-			this.m_weakPtr = ptr1;
+			this.m_weakPtr = weakRef;
 		}
 
 		//-------------------------------------------------------------------------
@@ -72,11 +72,11 @@ namespace Autodesk.Revit
 			// Validates the weak pointer, locks it, then validates the target before handing it
 			// out.
 			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-			IStructuralConnectionsProvider* ptr1;
-			ptr1 = ((IStructuralConnectionsProvider*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
-			global::Module1.validateNativeInstance((void*)ptr1);
+			IStructuralConnectionsProvider* ptr;
+			ptr = ((IStructuralConnectionsProvider*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
+			global::Module1.validateNativeInstance(ptr);
 			GC.KeepAlive(this);
-			return ptr1;
+			return ptr;
 		}
 
 		//-------------------------------------------------------------------------
@@ -84,11 +84,10 @@ namespace Autodesk.Revit
 		{
 			try
 			{
-				StructuralConnectionsProviderNativeWeakPointer* ptr1 = this.m_weakPtr;
-				if (ptr1 != null)
+				StructuralConnectionsProviderNativeWeakPointer* weakRef = this.m_weakPtr;
+				if (weakRef != null)
 				{
-					void* ptr2;
-					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
+					global::Module1.NativeWeakPointer_delete(weakRef, 1);
 				}
 			}
 			finally

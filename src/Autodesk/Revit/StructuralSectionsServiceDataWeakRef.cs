@@ -70,11 +70,11 @@ namespace Autodesk.Revit
 		{
 			// Validates the weak pointer and the locked target before handing it out.
 			global::Module1.validateManagedInstance((void*)this.m_weakPtr);
-			StructuralSectionsServiceData* ptr1;
-			ptr1 = ((StructuralSectionsServiceData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
-			global::Module1.validateNativeInstance((void*)ptr1);
+			StructuralSectionsServiceData* ptr;
+			ptr = ((StructuralSectionsServiceData*)global::Module1.ProxyLink_getReferencedSharedPtr((ProxyLink*)this.m_weakPtr));
+			global::Module1.validateNativeInstance(ptr);
 			GC.KeepAlive(this);
-			return ptr1;
+			return ptr;
 		}
 
 		//-------------------------------------------------------------------------
@@ -82,11 +82,10 @@ namespace Autodesk.Revit
 		{
 			try
 			{
-				StructuralSectionsServiceDataNativeWeakPointer* ptr1 = this.m_weakPtr;
-				if (ptr1 != null)
+				StructuralSectionsServiceDataNativeWeakPointer* weakRef = this.m_weakPtr;
+				if (weakRef != null)
 				{
-					void* ptr2;
-					ptr2 = global::Module1.NativeWeakPointer_delete(ptr1, 1);
+					global::Module1.NativeWeakPointer_delete(weakRef, 1);
 				}
 			}
 			finally

@@ -11,8 +11,8 @@ namespace Autodesk.Revit.Proxy.DB
         {
         }
 
-        private protected unsafe LayoutRuleProxy(void* pVoid)
-            : base(pVoid)
+        private protected unsafe LayoutRuleProxy(void* pNativeObject)
+            : base(pNativeObject)
         {
         }
 
@@ -57,7 +57,7 @@ namespace Autodesk.Revit.Proxy.DB
         {
             m_spacing = spacing;
             m_justifyType = justifyType;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Zero and values below 1e-9 are rejected, and so is 30000 itself. NaN fails both
@@ -70,13 +70,13 @@ namespace Autodesk.Revit.Proxy.DB
                     throw new ArgumentExceptionProxy(functionId, empty, empty);
                 }
 
-                // flag is set only after validation passes, so a throw disposes the base in the
-                // finally before the exception leaves.
-                flag = true;
+                // constructed is set only after validation passes, so a throw disposes the base in
+                // the finally before the exception leaves.
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -151,7 +151,7 @@ namespace Autodesk.Revit.Proxy.DB
             : base(null)
         {
             m_numberOfLines = numberOfLines;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Zero or negative counts throw; the base is disposed before the exception leaves.
@@ -163,11 +163,11 @@ namespace Autodesk.Revit.Proxy.DB
                     throw new ArgumentExceptionProxy(functionId, empty, empty);
                 }
 
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -230,7 +230,7 @@ namespace Autodesk.Revit.Proxy.DB
             : base(null)
         {
             m_spacing = spacing;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (spacing < 1E-09 || spacing >= 30000.0)
@@ -241,11 +241,11 @@ namespace Autodesk.Revit.Proxy.DB
                     throw new ArgumentExceptionProxy(functionId, empty, empty);
                 }
 
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -310,7 +310,7 @@ namespace Autodesk.Revit.Proxy.DB
         {
             m_spacing = spacing;
             m_justifyType = justifyType;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Negative values and values of 30000 or more throw; 0.0 is accepted. NaN passes
@@ -323,11 +323,11 @@ namespace Autodesk.Revit.Proxy.DB
                     throw new ArgumentExceptionProxy(functionId, empty, empty);
                 }
 
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -72,17 +72,14 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 		/// </summary>
 		internal virtual unsafe void ReleaseUnmanagedResources(bool disposing)
 		{
-			SteelElementCell* local_0;
-			SteelElementCell* local_1;
-			SteelElementCell* local_2;
-			local_0 = m_pOwnedObject;
-			if (local_0 != null)
+			SteelElementCell* ptr;
+			ptr = m_pOwnedObject;
+			if (ptr != null)
 			{
 				if (disposing)
 				{
-					local_1 = (SteelElementCell*)local_0;
-					Module1.SteelElementCell_destroy(local_1);
-					Module1.operator_delete((void*)local_1);
+					Module1.SteelElementCell_destroy(ptr);
+					Module1.operator_delete(ptr);
 				}
 				else
 				{
@@ -90,20 +87,17 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 					// the object is destroyed later rather than on the finalizer thread.
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						DiscardedObjectsHospice* local_3;
-						local_3 = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
-						local_2 = m_pOwnedObject;
-						Module1.DiscardedObjectsHospice_takeOwnership(local_3, local_2);
+						DiscardedObjectsHospice* hospice;
+						hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, m_pOwnedObject);
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
-						local_2 = m_pOwnedObject;
-						if (local_2 != null)
+						ptr = m_pOwnedObject;
+						if (ptr != null)
 						{
-							SteelElementCell* steelElementCell;
-							steelElementCell = (SteelElementCell*)local_2;
-							Module1.SteelElementCell_destroy(steelElementCell);
-							Module1.operator_delete((void*)steelElementCell);
+							Module1.SteelElementCell_destroy(ptr);
+							Module1.operator_delete(ptr);
 						}
 					}
 				}
@@ -154,9 +148,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 
 		internal unsafe SteelElementCell* getNativeObjectAsSteelElementCell()
 		{
-			SteelElementCell* ret;
-			ret = getValidObject();
-			return ret;
+			return getValidObject();
 		}
 
 	}
@@ -284,10 +276,10 @@ namespace Autodesk.Revit
 			try
 			{
 				{
-					NativeWeakPointer* local_0;
-					local_0 = m_weakPtr;
-					if (local_0 != null)
-						Module1.NativeWeakPointer_delete(local_0, 1u);
+					NativeWeakPointer* weakRef;
+					weakRef = m_weakPtr;
+					if (weakRef != null)
+						Module1.NativeWeakPointer_delete(weakRef, 1u);
 				}
 			}
 			finally

@@ -29,14 +29,11 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 
     internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      global::IFITRunner* pObj;
-
-      if ((((long)m_pOwnedObject)) != 0L)
+      if (m_pOwnedObject != null)
       {
         if (disposing)
         {
-          pObj = m_pOwnedObject;
-          global::Module1.NativeInterface_delete(pObj);
+          global::Module1.NativeInterface_delete(m_pOwnedObject);
         }
         else
         {

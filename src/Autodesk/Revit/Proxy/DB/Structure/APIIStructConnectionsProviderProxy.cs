@@ -32,24 +32,24 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		{
 			// The owned pointer wins; otherwise the weak reference is locked, and a null result
 			// throws.
-			global::IStructuralConnectionsProvider* ret0;
+			global::IStructuralConnectionsProvider* result;
 			{
-				global::IStructuralConnectionsProvider* pNativeT1;
-				pNativeT1 = this.m_pOwnedObject;
-				if (pNativeT1 != null)
-					ret0 = pNativeT1;
+				global::IStructuralConnectionsProvider* ptr;
+				ptr = this.m_pOwnedObject;
+				if (ptr != null)
+					result = ptr;
 				else
-					ret0 = this.m_wpRefObject.getValidPtr();
+					result = this.m_wpRefObject.getValidPtr();
 			}
 
-			if (ret0 == null)
+			if (result == null)
 			{
 				System.String s = "Cannot access disposed object of type IStructuralConnectionsProvider.";
 				throw new InvalidObjectExceptionProxy(new FunctionIdProxy(@"F:\Ship_0_1\2027_px64\Source\Structural\StructuralDBAPI\gensrc\APIIStructConnectionsProviderProxy.cpp", 383, "Autodesk::Revit::Proxy::DB::Structure::IStructuralConnectionsProviderNativeWrapper::getValidObject"), s);
 			}
 
 			GC.KeepAlive(this);
-			return ret0;
+			return result;
 		}
 		//-------------------------------------------------------------------------
 		internal unsafe global::IStructuralConnectionsProvider* getNativeObjectAsIStructuralConnectionsProvider()
@@ -138,36 +138,32 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		//-------------------------------------------------------------------------
 		internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
 		{
-			global::StructuralConnectionMatchType* ptr1;
-			global::StructuralConnectionMatchType* ptr2;
-			ptr1 = this.m_pOwnedObject;
-			if (ptr1 != null)
+			global::StructuralConnectionMatchType* ptr;
+			ptr = this.m_pOwnedObject;
+			if (ptr != null)
 			{
 				if (disposing)
 				{
-					ptr2 = ptr1;
-					global::Module1.DestructStructuralConnectionMatchType(ptr2);
-					global::Module1.delete((void*)ptr2, 24);
+					global::Module1.DestructStructuralConnectionMatchType(ptr);
+					global::Module1.delete(ptr, 24);
 				}
 				else
 				{
 					if (global::Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						global::DiscardedObjectsHospice* ptr3;
-						ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
-						global::StructuralConnectionMatchType* ptr4;
-						ptr4 = this.m_pOwnedObject;
-						global::Module1.DiscardedObjectsHospice_takeOwnership(ptr3, ptr4);
+						global::DiscardedObjectsHospice* hospice;
+						hospice = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
+						global::Module1.DiscardedObjectsHospice_takeOwnership(hospice, this.m_pOwnedObject);
 					}
 					else
 					{
 						if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 						{
-							ptr2 = this.m_pOwnedObject;
-							if (ptr2 != null)
+							ptr = this.m_pOwnedObject;
+							if (ptr != null)
 							{
-								global::Module1.DestructStructuralConnectionMatchType(ptr2);
-								global::Module1.delete((void*)ptr2, 24);
+								global::Module1.DestructStructuralConnectionMatchType(ptr);
+								global::Module1.delete(ptr, 24);
 							}
 						}
 					}
@@ -181,20 +177,18 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		{
 			// With no weak fallback, the object is reachable only until release; after that,
 			// access throws.
-			global::StructuralConnectionMatchType* ret0;
+			global::StructuralConnectionMatchType* result;
 			{
-				global::StructuralConnectionMatchType* pNativeT1;
-				pNativeT1 = this.m_pOwnedObject;
-				ret0 = pNativeT1;
+				result = this.m_pOwnedObject;
 			}
 
-			if (ret0 == null)
+			if (result == null)
 			{
 				System.String s = "Cannot access disposed object of type StructuralConnectionMatchType.";
 				throw new InvalidObjectExceptionProxy(new FunctionIdProxy(@"F:\Ship_0_1\2027_px64\Source\Structural\StructuralDBAPI\gensrc\APIStructConnectionsProviderDataProxy.cpp", 180, "Autodesk::Revit::Proxy::DB::Structure::StructuralConnectionMatchTypeProxy::getValidObject"), s);
 			}
 
-			return ret0;
+			return result;
 		}
 		//-------------------------------------------------------------------------
 		internal unsafe global::StructuralConnectionMatchType* getNativeObjectAsStructuralConnectionMatchType()

@@ -68,17 +68,14 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		/// </summary>
 		internal virtual unsafe void ReleaseUnmanagedResources(bool disposing)
 		{
-			StructuralConnectionsProviderRegistry* local_0;
-			StructuralConnectionsProviderRegistry* local_1;
-			StructuralConnectionsProviderRegistry* local_2;
-			local_0 = m_pOwnedObject;
-			if (local_0 != null)
+			StructuralConnectionsProviderRegistry* ptr;
+			ptr = m_pOwnedObject;
+			if (ptr != null)
 			{
 				if (disposing)
 				{
-					local_1 = (StructuralConnectionsProviderRegistry*)local_0;
-					Module1.StructuralConnectionsProviderRegistry_destroy(local_1);
-					Module1.delete((void*)local_1, 32);
+					Module1.StructuralConnectionsProviderRegistry_destroy(ptr);
+					Module1.delete(ptr, 32);
 				}
 				else
 				{
@@ -86,20 +83,17 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 					// there is one.
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						DiscardedObjectsHospice* local_3;
-						local_3 = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
-						local_2 = m_pOwnedObject;
-						Module1.DiscardedObjectsHospice_takeOwnership(local_3, local_2);
+						DiscardedObjectsHospice* hospice;
+						hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, m_pOwnedObject);
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
-						local_2 = m_pOwnedObject;
-						if (local_2 != null)
+						ptr = m_pOwnedObject;
+						if (ptr != null)
 						{
-							StructuralConnectionsProviderRegistry* structuralConnectionsProviderRegistry;
-							structuralConnectionsProviderRegistry = (StructuralConnectionsProviderRegistry*)local_2;
-							Module1.StructuralConnectionsProviderRegistry_destroy(structuralConnectionsProviderRegistry);
-							Module1.delete((void*)structuralConnectionsProviderRegistry, 32);
+							Module1.StructuralConnectionsProviderRegistry_destroy(ptr);
+							Module1.delete(ptr, 32);
 						}
 					}
 				}
@@ -146,9 +140,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
 		internal unsafe StructuralConnectionsProviderRegistry* getNativeObjectAsStructuralConnectionsProviderRegistry()
 		{
-			StructuralConnectionsProviderRegistry* ret;
-			ret = getValidObject();
-			return ret;
+			return getValidObject();
 		}
 
 	}

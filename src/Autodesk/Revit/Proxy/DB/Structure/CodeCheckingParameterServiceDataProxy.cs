@@ -56,26 +56,23 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 			{
 				if (disposing)
 				{
-					CodeCheckingParameterServiceData* native = ptr;
-					Module1.DestructCodeCheckingParameterServiceData(native);
-					Module1.delete((void*)native, 40uL);
+					Module1.DestructCodeCheckingParameterServiceData(ptr);
+					Module1.delete(ptr, 40uL);
 				}
 				else
 				{
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
 						DiscardedObjectsHospice* hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
-						CodeCheckingParameterServiceData* owned = m_pOwnedObject;
-						Module1.DiscardedObjectsHospice_takeOwnership(hospice, owned);
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, m_pOwnedObject);
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						ptr = m_pOwnedObject;
 						if (ptr != null)
 						{
-							CodeCheckingParameterServiceData* native = ptr;
-							Module1.DestructCodeCheckingParameterServiceData(native);
-							Module1.delete((void*)native, 40uL);
+							Module1.DestructCodeCheckingParameterServiceData(ptr);
+							Module1.delete(ptr, 40uL);
 						}
 					}
 				}

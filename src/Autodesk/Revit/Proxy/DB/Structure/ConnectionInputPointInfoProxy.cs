@@ -70,26 +70,23 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 			{
 				if (disposing)
 				{
-					ConnectionInputPointInfo* native = ptr;
-					Module1.DestructConnectionInputPointInfo(native);
-					Module1.operator_delete((void*)native);
+					Module1.DestructConnectionInputPointInfo(ptr);
+					Module1.operator_delete(ptr);
 				}
 				else
 				{
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
 						DiscardedObjectsHospice* hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
-						ConnectionInputPointInfo* owned = m_pOwnedObject;
-						Module1.DiscardedObjectsHospice_takeOwnership(hospice, owned);
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, m_pOwnedObject);
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						ptr = m_pOwnedObject;
 						if (ptr != null)
 						{
-							ConnectionInputPointInfo* native = ptr;
-							Module1.DestructConnectionInputPointInfo(native);
-							Module1.operator_delete((void*)native);
+							Module1.DestructConnectionInputPointInfo(ptr);
+							Module1.operator_delete(ptr);
 						}
 					}
 				}

@@ -56,26 +56,23 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 			{
 				if (disposing)
 				{
-					ExtElemChangeBeamSectionRegistry* native = ptr;
-					Module1.DestructExtElemChangeBeamSectionRegistry(native);
-					Module1.delete((void*)native, 32uL);
+					Module1.DestructExtElemChangeBeamSectionRegistry(ptr);
+					Module1.delete(ptr, 32uL);
 				}
 				else
 				{
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
 						DiscardedObjectsHospice* hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
-						ExtElemChangeBeamSectionRegistry* owned = m_pOwnedObject;
-						Module1.DiscardedObjectsHospice_takeOwnership(hospice, owned);
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, m_pOwnedObject);
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						ptr = m_pOwnedObject;
 						if (ptr != null)
 						{
-							ExtElemChangeBeamSectionRegistry* native = ptr;
-							Module1.DestructExtElemChangeBeamSectionRegistry(native);
-							Module1.delete((void*)native, 32uL);
+							Module1.DestructExtElemChangeBeamSectionRegistry(ptr);
+							Module1.delete(ptr, 32uL);
 						}
 					}
 				}

@@ -51,10 +51,10 @@ namespace Autodesk.Revit
     {
       try
       {
-        ExtElemChangeBeamSectionNativeWeakPointer* pwp2 = this.m_weakPtr;
-        if ((((long)pwp2)) != 0)
+        ExtElemChangeBeamSectionNativeWeakPointer* weakRef = this.m_weakPtr;
+        if (weakRef != null)
         {
-          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
+          global::Module1.NativeWeakPointer_delete(weakRef, 1);
         }
       }
       finally
@@ -70,23 +70,23 @@ namespace Autodesk.Revit
     internal unsafe void assign(global::IExtElemChangeBeamSection* pObject)
     {
       deleteWeakPointer();
-      ExtElemChangeBeamSectionNativeWeakPointer* pwp = (ExtElemChangeBeamSectionNativeWeakPointer*)global::Module1.@new(8uL);
+      ExtElemChangeBeamSectionNativeWeakPointer* weakRef = (ExtElemChangeBeamSectionNativeWeakPointer*)global::Module1.@new(8uL);
       bool bLinked = false;
       try
       {
         ReferenceableClass* pReferenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
-        global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)pwp, pReferenceable);
+        global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, pReferenceable);
         bLinked = true;
       }
       finally
       {
         if (!bLinked)
         {
-          global::Module1.delete((void*)pwp, 8uL);
+          global::Module1.delete(weakRef, 8uL);
         }
       }
 
-      this.m_weakPtr = pwp;
+      this.m_weakPtr = weakRef;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -150,7 +150,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
     protected unsafe global::IExtElemChangeBeamSection* getValidObject()
     {
       global::IExtElemChangeBeamSection* pObj;
-      if ((((long)m_pOwnedObject)) != 0L)
+      if (m_pOwnedObject != null)
       {
         pObj = m_pOwnedObject;
       }
@@ -159,7 +159,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         pObj = m_wpRefObject.getValidPtr();
       }
 
-      if ((((long)pObj)) == 0L)
+      if (pObj == null)
       {
         string sErrorMessage = "Cannot access disposed object of type IExtElemChangeBeamSection.";
         throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIIExtElemChangeBeamSectionProxy.cpp", 193, "Autodesk::Revit::Proxy::DB::Structure::IExtElemChangeBeamSectionNativeWrapper::getValidObject"), sErrorMessage);
@@ -203,10 +203,10 @@ namespace Autodesk.Revit
     {
       try
       {
-        FITManagerNativeWeakPointer* pwp2 = this.m_weakPtr;
-        if ((((long)pwp2)) != 0)
+        FITManagerNativeWeakPointer* weakRef = this.m_weakPtr;
+        if (weakRef != null)
         {
-          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
+          global::Module1.NativeWeakPointer_delete(weakRef, 1);
         }
       }
       finally
@@ -321,7 +321,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 
       global::FITManager* pObj;
 
-      if ((((long)m_pOwnedObject)) != 0L)
+      if (m_pOwnedObject != null)
       {
         if (disposing)
         {
@@ -333,16 +333,15 @@ namespace Autodesk.Revit.Proxy.DB.Steel
         {
           if (global::Module1.getThreadDiscardedObjectsHospice() != null)
           {
-            global::DiscardedObjectsHospice* p1010 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
-            global::FITManager* p1011 = m_pOwnedObject;
-            global::Module1.DiscardedObjectsHospice_takeOwnership(p1010, p1011);
+            global::DiscardedObjectsHospice* pHospice = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
+            global::Module1.DiscardedObjectsHospice_takeOwnership(pHospice, m_pOwnedObject);
           }
           else
           {
             if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
             {
               pObj = m_pOwnedObject;
-              if ((((long)pObj)) != 0L)
+              if (pObj != null)
               {
                 global::Module1.DestructFitManager(pObj);
                 global::Module1.operator_delete((void*)pObj);
@@ -360,7 +359,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
       get
       {
         bool bRetVal;
-        if ((((long)m_pOwnedObject)) != 0L)
+        if (m_pOwnedObject != null)
         {
           bRetVal = true;
         }
@@ -377,7 +376,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
     protected unsafe global::FITManager* getValidObject()
     {
       global::FITManager* pObj;
-      if ((((long)m_pOwnedObject)) != 0L)
+      if (m_pOwnedObject != null)
       {
         pObj = m_pOwnedObject;
       }
@@ -386,7 +385,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
         pObj = m_wpRefObject.getValidPtr();
       }
 
-      if ((((long)pObj)) == 0L)
+      if (pObj == null)
       {
         string sErrorMessage = "Cannot access disposed object of type FITManager.";
         throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIFITManagerProxy.cpp", 160, "Autodesk::Revit::Proxy::DB::Steel::FITManagerProxy::getValidObject"), sErrorMessage);
@@ -444,10 +443,10 @@ namespace Autodesk.Revit
     {
       try
       {
-        FITRunnerNativeWeakPointer* pwp2 = this.m_weakPtr;
-        if ((((long)pwp2)) != 0)
+        FITRunnerNativeWeakPointer* weakRef = this.m_weakPtr;
+        if (weakRef != null)
         {
-          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
+          global::Module1.NativeWeakPointer_delete(weakRef, 1);
         }
       }
       finally
@@ -463,23 +462,23 @@ namespace Autodesk.Revit
     internal unsafe void assign(global::IFITRunner* pObject)
     {
       deleteWeakPointer();
-      FITRunnerNativeWeakPointer* pwp = (FITRunnerNativeWeakPointer*)global::Module1.@new(8uL);
+      FITRunnerNativeWeakPointer* weakRef = (FITRunnerNativeWeakPointer*)global::Module1.@new(8uL);
       bool bLinked = false;
       try
       {
         ReferenceableClass* pReferenceable = pObject != null ? global::Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject) : null;
-        global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)pwp, pReferenceable);
+        global::Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, pReferenceable);
         bLinked = true;
       }
       finally
       {
         if (!bLinked)
         {
-          global::Module1.delete((void*)pwp, 8uL);
+          global::Module1.delete(weakRef, 8uL);
         }
       }
 
-      this.m_weakPtr = pwp;
+      this.m_weakPtr = weakRef;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -543,7 +542,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
     protected unsafe global::IFITRunner* getValidObject()
     {
       global::IFITRunner* pObj;
-      if ((((long)m_pOwnedObject)) != 0L)
+      if (m_pOwnedObject != null)
       {
         pObj = m_pOwnedObject;
       }
@@ -552,7 +551,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
         pObj = m_wpRefObject.getValidPtr();
       }
 
-      if ((((long)pObj)) == 0L)
+      if (pObj == null)
       {
         string sErrorMessage = "Cannot access disposed object of type IFITRunner.";
         throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIFITRunnerProxy.cpp", 189, "Autodesk::Revit::Proxy::DB::Steel::IFITRunnerNativeWrapper::getValidObject"), sErrorMessage);
@@ -596,10 +595,10 @@ namespace Autodesk.Revit
     {
       try
       {
-        FramingProfileServiceDataNativeWeakPointer* pwp2 = this.m_weakPtr;
-        if ((((long)pwp2)) != 0)
+        FramingProfileServiceDataNativeWeakPointer* weakRef = this.m_weakPtr;
+        if (weakRef != null)
         {
-          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
+          global::Module1.NativeWeakPointer_delete(weakRef, 1);
         }
       }
       finally
@@ -714,7 +713,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 
       global::FramingProfileServiceData* pObj;
 
-      if ((((long)m_pOwnedObject)) != 0L)
+      if (m_pOwnedObject != null)
       {
         if (disposing)
         {
@@ -726,16 +725,15 @@ namespace Autodesk.Revit.Proxy.DB.Steel
         {
           if (global::Module1.getThreadDiscardedObjectsHospice() != null)
           {
-            global::DiscardedObjectsHospice* p1012 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
-            global::FramingProfileServiceData* p1013 = m_pOwnedObject;
-            global::Module1.DiscardedObjectsHospice_takeOwnership(p1012, p1013);
+            global::DiscardedObjectsHospice* pHospice = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
+            global::Module1.DiscardedObjectsHospice_takeOwnership(pHospice, m_pOwnedObject);
           }
           else
           {
             if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
             {
               pObj = m_pOwnedObject;
-              if ((((long)pObj)) != 0L)
+              if (pObj != null)
               {
                 global::Module1.DestructFramingProfileServiceData(pObj);
                 global::Module1.delete((void*)pObj, 56L);
@@ -753,7 +751,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
       get
       {
         bool bRetVal;
-        if ((((long)m_pOwnedObject)) != 0L)
+        if (m_pOwnedObject != null)
         {
           bRetVal = true;
         }
@@ -770,7 +768,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
     protected unsafe global::FramingProfileServiceData* getValidObject()
     {
       global::FramingProfileServiceData* pObj;
-      if ((((long)m_pOwnedObject)) != 0L)
+      if (m_pOwnedObject != null)
       {
         pObj = m_pOwnedObject;
       }
@@ -779,7 +777,7 @@ namespace Autodesk.Revit.Proxy.DB.Steel
         pObj = m_wpRefObject.getValidPtr();
       }
 
-      if ((((long)pObj)) == 0L)
+      if (pObj == null)
       {
         string sErrorMessage = "Cannot access disposed object of type FramingProfileServiceData.";
         throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIFramingProfileServiceDataProxy.cpp", 165, "Autodesk::Revit::Proxy::DB::Steel::FramingProfileServiceDataProxy::getValidObject"), sErrorMessage);
@@ -823,10 +821,10 @@ namespace Autodesk.Revit
     {
       try
       {
-        HoleDefinitionServiceDataNativeWeakPointer* pwp2 = this.m_weakPtr;
-        if ((((long)pwp2)) != 0)
+        HoleDefinitionServiceDataNativeWeakPointer* weakRef = this.m_weakPtr;
+        if (weakRef != null)
         {
-          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
+          global::Module1.NativeWeakPointer_delete(weakRef, 1);
         }
       }
       finally
@@ -941,7 +939,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
       global::HoleDefinitionServiceData* pObj;
 
-      if ((((long)m_pOwnedObject)) != 0L)
+      if (m_pOwnedObject != null)
       {
         if (disposing)
         {
@@ -953,16 +951,15 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         {
           if (global::Module1.getThreadDiscardedObjectsHospice() != null)
           {
-            global::DiscardedObjectsHospice* p1014 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
-            global::HoleDefinitionServiceData* p1015 = m_pOwnedObject;
-            global::Module1.DiscardedObjectsHospice_takeOwnership(p1014, p1015);
+            global::DiscardedObjectsHospice* pHospice = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
+            global::Module1.DiscardedObjectsHospice_takeOwnership(pHospice, m_pOwnedObject);
           }
           else
           {
             if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
             {
               pObj = m_pOwnedObject;
-              if ((((long)pObj)) != 0L)
+              if (pObj != null)
               {
                 global::Module1.DestructHoleDefinitionServiceData(pObj);
                 global::Module1.delete((void*)pObj, 48L);
@@ -980,7 +977,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
       get
       {
         bool bRetVal;
-        if ((((long)m_pOwnedObject)) != 0L)
+        if (m_pOwnedObject != null)
         {
           bRetVal = true;
         }
@@ -997,7 +994,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
     protected unsafe global::HoleDefinitionServiceData* getValidObject()
     {
       global::HoleDefinitionServiceData* pObj;
-      if ((((long)m_pOwnedObject)) != 0L)
+      if (m_pOwnedObject != null)
       {
         pObj = m_pOwnedObject;
       }
@@ -1006,7 +1003,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         pObj = m_wpRefObject.getValidPtr();
       }
 
-      if ((((long)pObj)) == 0L)
+      if (pObj == null)
       {
         string sErrorMessage = "Cannot access disposed object of type HoleDefinitionServiceData.";
         throw new Autodesk.Revit.Proxy.Exceptions.InvalidObjectExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("F:\\Ship_0_1\\2027_px64\\Source\\Structural\\StructuralDBAPI\\gensrc\\APIHoleDefinitionServiceDataProxy.cpp", 112, "Autodesk::Revit::Proxy::DB::Structure::HoleDefinitionServiceDataProxy::getValidObject"), sErrorMessage);
@@ -1401,10 +1398,10 @@ namespace Autodesk.Revit
     {
       try
       {
-        ModifyConnectionParametersNativeWeakPointer* pwp2 = this.m_weakPtr;
-        if ((((long)pwp2)) != 0)
+        ModifyConnectionParametersNativeWeakPointer* weakRef = this.m_weakPtr;
+        if (weakRef != null)
         {
-          void* pRetVal = global::Module1.NativeWeakPointer_delete(pwp2, 1);
+          global::Module1.NativeWeakPointer_delete(weakRef, 1);
         }
       }
       finally

@@ -32,23 +32,23 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 		//-------------------------------------------------------------------------
 		internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
 		{
-			global::IStructuralConnectionsProvider* ptr1 = this.m_pOwnedObject;
-			if (ptr1 != null)
+			global::IStructuralConnectionsProvider* ptr = this.m_pOwnedObject;
+			if (ptr != null)
 			{
 				if (disposing)
 				{
-					global::Module1.NativeInterface_delete(ptr1);
+					global::Module1.NativeInterface_delete(ptr);
 				}
 				else
 				{
 					if (global::Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						global::DiscardedObjectsHospice* ptr2 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
-						global::Module1.DiscardedObjectsHospice_takeOwnership(ptr2, ptr1);
+						global::DiscardedObjectsHospice* hospice = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
+						global::Module1.DiscardedObjectsHospice_takeOwnership(hospice, ptr);
 					}
 					else if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
-						global::Module1.NativeInterface_delete(ptr1);
+						global::Module1.NativeInterface_delete(ptr);
 					}
 				}
 				this.m_pOwnedObject = null;

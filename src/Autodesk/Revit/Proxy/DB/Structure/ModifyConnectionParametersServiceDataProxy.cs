@@ -54,20 +54,18 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         //-------------------------------------------------------------------------
         internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
         {
-            ModifyConnectionParametersServiceData* ptr1;
-            ModifyConnectionParametersServiceData* ptr2;
+            ModifyConnectionParametersServiceData* ptr;
             // A null owned pointer means nothing is owned or it was already released, so a second
             // call does nothing.
-            ptr1 = this.m_pOwnedObject;
-            if (ptr1 != null)
+            ptr = this.m_pOwnedObject;
+            if (ptr != null)
             {
                 if (disposing)
                 {
-                    ptr2 = ptr1;
                     // Runs the destructor before giving back the 64-byte block, so members are
                     // torn down before their memory goes.
-                    global::Module1.DestructModifyConnectionParametersServiceData(ptr2);
-                    global::Module1.delete((void*)ptr2, 64);
+                    global::Module1.DestructModifyConnectionParametersServiceData(ptr);
+                    global::Module1.delete(ptr, 64);
                 }
                 else
                 {
@@ -75,11 +73,9 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                     // with the hospice.
                     if (global::Module1.getThreadDiscardedObjectsHospice() != null)
                     {
-                        global::DiscardedObjectsHospice* ptr3;
-                        ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
-                        global::ModifyConnectionParametersServiceData* ptr4;
-                        ptr4 = this.m_pOwnedObject;
-                        global::Module1.DiscardedObjectsHospice_takeOwnership(ptr3, ptr4);
+                        global::DiscardedObjectsHospice* hospice;
+                        hospice = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
+                        global::Module1.DiscardedObjectsHospice_takeOwnership(hospice, this.m_pOwnedObject);
                     }
                     else
                     {
@@ -88,11 +84,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                         // below.
                         if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
                         {
-                            ptr2 = this.m_pOwnedObject;
-                            if (ptr2 != null)
+                            ptr = this.m_pOwnedObject;
+                            if (ptr != null)
                             {
-                                global::Module1.DestructModifyConnectionParametersServiceData(ptr2);
-                                global::Module1.delete((void*)ptr2, 64);
+                                global::Module1.DestructModifyConnectionParametersServiceData(ptr);
+                                global::Module1.delete(ptr, 64);
                             }
                         }
                     }
@@ -109,38 +105,38 @@ namespace Autodesk.Revit.Proxy.DB.Structure
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                System.Boolean ret0;
+                System.Boolean result;
                 // An owned object counts as valid without asking the weak handle.
                 if (this.m_pOwnedObject != null)
                 {
-                    ret0 = true;
+                    result = true;
                 }
                 else
                 {
-                    ret0 = this.m_wpRefObject.isValid();
+                    result = this.m_wpRefObject.isValid();
                 }
 
 
                 // Keeps this proxy reachable until the check ends, so a finalizer cannot release
                 // the pointer during it.
                 GC.KeepAlive(this);
-                return ret0;
+                return result;
             }
         }
         //-------------------------------------------------------------------------
         protected unsafe ModifyConnectionParametersServiceData* getValidObject()
         {
-            ModifyConnectionParametersServiceData* ret0;
+            ModifyConnectionParametersServiceData* result;
             {
-                ModifyConnectionParametersServiceData* pNativeT1;
-                pNativeT1 = this.m_pOwnedObject;
-                if (pNativeT1 != null)
-                    ret0 = pNativeT1;
+                ModifyConnectionParametersServiceData* ptr;
+                ptr = this.m_pOwnedObject;
+                if (ptr != null)
+                    result = ptr;
                 else
-                    ret0 = this.m_wpRefObject.getValidPtr();
+                    result = this.m_wpRefObject.getValidPtr();
             }
 
-            if (ret0 == null)
+            if (result == null)
             {
                 System.String s = "Cannot access disposed object of type ModifyConnectionParametersServiceData.";
                 throw new InvalidObjectExceptionProxy(new FunctionIdProxy(@"F:\Ship_0_1\2027_px64\Source\Structural\StructuralDBAPI\gensrc\APIModifyConnectionParametersServiceDataProxy.cpp", 150, "Autodesk::Revit::Proxy::DB::Structure::ModifyConnectionParametersServiceDataProxy::getValidObject"), s);
@@ -149,7 +145,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
             // Keeps the proxy alive until the pointer has been read, so the finalizer cannot
             // release it mid-call.
             GC.KeepAlive(this);
-            return ret0;
+            return result;
         }
         //-------------------------------------------------------------------------
         internal unsafe ModifyConnectionParametersServiceData* getNativeObjectAsModifyConnectionParametersServiceData()

@@ -50,37 +50,33 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         //-------------------------------------------------------------------------
         internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
         {
-            ModifyConnectionRangesServiceData* ptr1;
-            ModifyConnectionRangesServiceData* ptr2;
-            ptr1 = this.m_pOwnedObject;
-            if (ptr1 != null)
+            ModifyConnectionRangesServiceData* ptr;
+            ptr = this.m_pOwnedObject;
+            if (ptr != null)
             {
                 if (disposing)
                 {
-                    ptr2 = ptr1;
                     // Destructor first, then the 56-byte block is freed.
-                    global::Module1.DestructModifyConnectionRangesServiceData(ptr2);
-                    global::Module1.delete((void*)ptr2, 56);
+                    global::Module1.DestructModifyConnectionRangesServiceData(ptr);
+                    global::Module1.delete(ptr, 56);
                 }
                 else
                 {
                     if (global::Module1.getThreadDiscardedObjectsHospice() != null)
                     {
-                        global::DiscardedObjectsHospice* ptr3;
-                        ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
-                        global::ModifyConnectionRangesServiceData* ptr4;
-                        ptr4 = this.m_pOwnedObject;
-                        global::Module1.DiscardedObjectsHospice_takeOwnership(ptr3, ptr4);
+                        global::DiscardedObjectsHospice* hospice;
+                        hospice = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
+                        global::Module1.DiscardedObjectsHospice_takeOwnership(hospice, this.m_pOwnedObject);
                     }
                     else
                     {
                         if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
                         {
-                            ptr2 = this.m_pOwnedObject;
-                            if (ptr2 != null)
+                            ptr = this.m_pOwnedObject;
+                            if (ptr != null)
                             {
-                                global::Module1.DestructModifyConnectionRangesServiceData(ptr2);
-                                global::Module1.delete((void*)ptr2, 56);
+                                global::Module1.DestructModifyConnectionRangesServiceData(ptr);
+                                global::Module1.delete(ptr, 56);
                             }
                         }
                     }
@@ -96,43 +92,43 @@ namespace Autodesk.Revit.Proxy.DB.Structure
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                System.Boolean ret0;
+                System.Boolean result;
                 // An owned object counts as valid without asking the weak reference.
                 if (this.m_pOwnedObject != null)
                 {
-                    ret0 = true;
+                    result = true;
                 }
                 else
                 {
-                    ret0 = this.m_wpRefObject.isValid();
+                    result = this.m_wpRefObject.isValid();
                 }
 
 
                 GC.KeepAlive(this);
-                return ret0;
+                return result;
             }
         }
         //-------------------------------------------------------------------------
         protected unsafe ModifyConnectionRangesServiceData* getValidObject()
         {
-            ModifyConnectionRangesServiceData* ret0;
+            ModifyConnectionRangesServiceData* result;
             {
-                ModifyConnectionRangesServiceData* pNativeT1;
-                pNativeT1 = this.m_pOwnedObject;
-                if (pNativeT1 != null)
-                    ret0 = pNativeT1;
+                ModifyConnectionRangesServiceData* ptr;
+                ptr = this.m_pOwnedObject;
+                if (ptr != null)
+                    result = ptr;
                 else
-                    ret0 = this.m_wpRefObject.getValidPtr();
+                    result = this.m_wpRefObject.getValidPtr();
             }
 
-            if (ret0 == null)
+            if (result == null)
             {
                 System.String s = "Cannot access disposed object of type ModifyConnectionRangesServiceData.";
                 throw new InvalidObjectExceptionProxy(new FunctionIdProxy(@"F:\Ship_0_1\2027_px64\Source\Structural\StructuralDBAPI\gensrc\APIModifyConnectionRangesServiceDataProxy.cpp", 130, "Autodesk::Revit::Proxy::DB::Structure::ModifyConnectionRangesServiceDataProxy::getValidObject"), s);
             }
 
             GC.KeepAlive(this);
-            return ret0;
+            return result;
         }
         //-------------------------------------------------------------------------
         internal unsafe ModifyConnectionRangesServiceData* getNativeObjectAsModifyConnectionRangesServiceData()

@@ -56,26 +56,23 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 			{
 				if (disposing)
 				{
-					StructuralConnectionTypeInfoData* native = ptr;
-					Module1.DestructStructuralConnectionTypeInfoData(native);
-					Module1.delete((void*)native, 104uL);
+					Module1.DestructStructuralConnectionTypeInfoData(ptr);
+					Module1.delete(ptr, 104uL);
 				}
 				else
 				{
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
 						DiscardedObjectsHospice* hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
-						StructuralConnectionTypeInfoData* owned = m_pOwnedObject;
-						Module1.DiscardedObjectsHospice_takeOwnership(hospice, owned);
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, m_pOwnedObject);
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
 						ptr = m_pOwnedObject;
 						if (ptr != null)
 						{
-							StructuralConnectionTypeInfoData* native = ptr;
-							Module1.DestructStructuralConnectionTypeInfoData(native);
-							Module1.delete((void*)native, 104uL);
+							Module1.DestructStructuralConnectionTypeInfoData(ptr);
+							Module1.delete(ptr, 104uL);
 						}
 					}
 				}

@@ -50,36 +50,32 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         //-------------------------------------------------------------------------
         internal virtual unsafe void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
         {
-            global::StructuralConnectionsProviderData* ptr1;
-            global::StructuralConnectionsProviderData* ptr2;
-            ptr1 = this.m_pOwnedObject;
-            if (ptr1 != null)
+            global::StructuralConnectionsProviderData* ptr;
+            ptr = this.m_pOwnedObject;
+            if (ptr != null)
             {
                 if (disposing)
                 {
-                    ptr2 = ptr1;
-                    global::Module1.DestructStructuralConnectionsProviderData(ptr2);
-                    global::Module1.delete((void*)ptr2, 40);
+                    global::Module1.DestructStructuralConnectionsProviderData(ptr);
+                    global::Module1.delete(ptr, 40);
                 }
                 else
                 {
                     if (global::Module1.getThreadDiscardedObjectsHospice() != null)
                     {
-                        global::DiscardedObjectsHospice* ptr3;
-                        ptr3 = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
-                        global::StructuralConnectionsProviderData* ptr4;
-                        ptr4 = this.m_pOwnedObject;
-                        global::Module1.DiscardedObjectsHospice_takeOwnership(ptr3, ptr4);
+                        global::DiscardedObjectsHospice* hospice;
+                        hospice = global::Module1.getOwnHospiceFromContext(global::Module1.getThreadDiscardedObjectsHospice());
+                        global::Module1.DiscardedObjectsHospice_takeOwnership(hospice, this.m_pOwnedObject);
                     }
                     else
                     {
                         if (global::Module1.isDuringONLsStaticDestructorInProcessCallLocked())
                         {
-                            ptr2 = this.m_pOwnedObject;
-                            if (ptr2 != null)
+                            ptr = this.m_pOwnedObject;
+                            if (ptr != null)
                             {
-                                global::Module1.DestructStructuralConnectionsProviderData(ptr2);
-                                global::Module1.delete((void*)ptr2, 40);
+                                global::Module1.DestructStructuralConnectionsProviderData(ptr);
+                                global::Module1.delete(ptr, 40);
                             }
                         }
                     }
@@ -95,42 +91,42 @@ namespace Autodesk.Revit.Proxy.DB.Structure
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                System.Boolean ret0;
+                System.Boolean result;
                 if (this.m_pOwnedObject != null)
                 {
-                    ret0 = true;
+                    result = true;
                 }
                 else
                 {
-                    ret0 = this.m_wpRefObject.isValid();
+                    result = this.m_wpRefObject.isValid();
                 }
 
 
                 GC.KeepAlive(this);
-                return ret0;
+                return result;
             }
         }
         //-------------------------------------------------------------------------
         protected unsafe global::StructuralConnectionsProviderData* getValidObject()
         {
-            global::StructuralConnectionsProviderData* ret0;
+            global::StructuralConnectionsProviderData* result;
             {
-                global::StructuralConnectionsProviderData* pNativeT1;
-                pNativeT1 = this.m_pOwnedObject;
-                if (pNativeT1 != null)
-                    ret0 = pNativeT1;
+                global::StructuralConnectionsProviderData* ptr;
+                ptr = this.m_pOwnedObject;
+                if (ptr != null)
+                    result = ptr;
                 else
-                    ret0 = this.m_wpRefObject.getValidPtr();
+                    result = this.m_wpRefObject.getValidPtr();
             }
 
-            if (ret0 == null)
+            if (result == null)
             {
                 System.String s = "Cannot access disposed object of type StructuralConnectionsProviderData.";
                 throw new InvalidObjectExceptionProxy(new FunctionIdProxy(@"F:\Ship_0_1\2027_px64\Source\Structural\StructuralDBAPI\gensrc\APIStructConnectionsProviderDataProxy.cpp", 390, "Autodesk::Revit::Proxy::DB::Structure::StructuralConnectionsProviderDataProxy::getValidObject"), s);
             }
 
             GC.KeepAlive(this);
-            return ret0;
+            return result;
         }
         //-------------------------------------------------------------------------
         internal unsafe global::StructuralConnectionsProviderData* getNativeObjectAsStructuralConnectionsProviderData()

@@ -1,7 +1,6 @@
 using System;
 using Autodesk.Revit;
 using Autodesk.Revit.Proxy.Exceptions;
-using IntPtr = System.IntPtr;
 
 using Autodesk.Revit.Proxy.DB;
 using Autodesk.Revit.Proxy.DB.Structure;
@@ -61,17 +60,14 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 		/// </summary>
 		internal virtual unsafe void ReleaseUnmanagedResources(bool disposing)
 		{
-			StructuralElementDefinitionData* local_0;
-			StructuralElementDefinitionData* local_1;
-			StructuralElementDefinitionData* local_2;
-			local_0 = m_pOwnedObject;
-			if (local_0 != null)
+			StructuralElementDefinitionData* ptr;
+			ptr = m_pOwnedObject;
+			if (ptr != null)
 			{
 				if (disposing)
 				{
-					local_1 = (StructuralElementDefinitionData*)local_0;
-					Module1.DestructorHelper(local_1);
-					Module1.delete((void*)local_1, 112);
+					Module1.DestructorHelper(ptr);
+					Module1.delete(ptr, 112);
 				}
 				else
 				{
@@ -79,20 +75,17 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 					// deferred and does not happen on the finalizer thread.
 					if (Module1.getThreadDiscardedObjectsHospice() != null)
 					{
-						DiscardedObjectsHospice* local_3;
-						local_3 = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
-						local_2 = m_pOwnedObject;
-						Module1.DiscardedObjectsHospice_takeOwnership(local_3, local_2);
+						DiscardedObjectsHospice* hospice;
+						hospice = Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice());
+						Module1.DiscardedObjectsHospice_takeOwnership(hospice, m_pOwnedObject);
 					}
 					else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 					{
-						local_2 = m_pOwnedObject;
-						if (local_2 != null)
+						ptr = m_pOwnedObject;
+						if (ptr != null)
 						{
-							StructuralElementDefinitionData* structuralElementDefinitionData;
-							structuralElementDefinitionData = (StructuralElementDefinitionData*)local_2;
-							Module1.DestructorHelper(structuralElementDefinitionData);
-							Module1.delete((void*)structuralElementDefinitionData, 112);
+							Module1.DestructorHelper(ptr);
+							Module1.delete(ptr, 112);
 						}
 					}
 				}
@@ -140,9 +133,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 
 		internal unsafe StructuralElementDefinitionData* getNativeObjectAsStructuralElementDefinitionData()
 		{
-			StructuralElementDefinitionData* ret;
-			ret = getValidObject();
-			return ret;
+			return getValidObject();
 		}
 
 	}
@@ -556,7 +547,7 @@ namespace Autodesk.Revit
 
 		unsafe internal StructuralDefinitionWeakHandle()
 		{
-			m_weakPtr = (NativeDefinitionWeakPointer*)(IntPtr)0;
+			m_weakPtr = (NativeDefinitionWeakPointer*)0;
 		}
 		~StructuralDefinitionWeakHandle()
 		{
@@ -571,40 +562,40 @@ namespace Autodesk.Revit
 		{
 			deleteWeakPointer();
 			// The allocation is 8 bytes and must match the 8 passed to delete below.
-			NativeDefinitionWeakPointer* new_m_weakPtr = (NativeDefinitionWeakPointer*)Module1.@new(8ul);
-			bool sawException = false;
+			NativeDefinitionWeakPointer* weakRef = (NativeDefinitionWeakPointer*)Module1.@new(8ul);
+			bool constructed = false;
 			try
 			{
-				if (new_m_weakPtr != null)
+				if (weakRef != null)
 				{
-					ReferenceableClass* local_pObject;
+					ReferenceableClass* referenceable;
 					if (pObject != null)
 					{
-						local_pObject = Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject);
+						referenceable = Module1.ReferenceableClass_getReferenceable((ReferenceableClass*)pObject);
 					}
 					else
 					{
-						local_pObject = null;
+						referenceable = null;
 					}
-					Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)new_m_weakPtr, local_pObject);
-					m_weakPtr = new_m_weakPtr;
-					// Despite its name, sawException is true on success; the finally frees
-					// new_m_weakPtr only when the constructor threw before that point.
-					sawException = true;
+					Module1.ProxyLink__ctor__ReferenceableClassPtr((ProxyLink*)weakRef, referenceable);
+					m_weakPtr = weakRef;
+					// constructed is true on success; the finally frees weakRef only when the
+					// constructor threw before that point.
+					constructed = true;
 				}
 				else
 				{
 					// A failed allocation leaves the handle null instead of leaving a stale
 					// pointer in place.
-					m_weakPtr = (NativeDefinitionWeakPointer*)(IntPtr)0;
-					sawException = true;
+					m_weakPtr = (NativeDefinitionWeakPointer*)0;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!sawException)
+				if (!constructed)
 				{
-					Module1.delete((void*)new_m_weakPtr, 8ul);
+					Module1.delete(weakRef, 8ul);
 				}
 			}
 		}
@@ -651,10 +642,10 @@ namespace Autodesk.Revit
 			try
 			{
 				{
-					NativeDefinitionWeakPointer* local_0;
-					local_0 = m_weakPtr;
-					if (local_0 != null)
-						Module1.NativeWeakPointer_delete(local_0, 1u);
+					NativeDefinitionWeakPointer* weakRef;
+					weakRef = m_weakPtr;
+					if (weakRef != null)
+						Module1.NativeWeakPointer_delete(weakRef, 1u);
 				}
 			}
 			finally

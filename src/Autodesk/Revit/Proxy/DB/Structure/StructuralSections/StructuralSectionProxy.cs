@@ -53,22 +53,22 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 		/// </summary>
 		internal virtual unsafe void ReleaseUnmanagedResources(bool disposing)
 		{
-			StructuralSection* local_0 = m_pOwnedObject;
-			if (local_0 != null)
+			StructuralSection* ptr = m_pOwnedObject;
+			if (ptr != null)
 			{
 				if (disposing)
 				{
-					Module1.StructuralSection_destroy(local_0);
-					Module1.delete((void*)local_0, 120ul);
+					Module1.StructuralSection_destroy(ptr);
+					Module1.delete(ptr, 120ul);
 				}
 				else if (Module1.getThreadDiscardedObjectsHospice() != null)
 				{
-					Module1.DiscardedObjectsHospice_takeOwnership(Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice()), local_0);
+					Module1.DiscardedObjectsHospice_takeOwnership(Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice()), ptr);
 				}
 				else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 				{
-					Module1.StructuralSection_destroy(local_0);
-					Module1.delete((void*)local_0, 120ul);
+					Module1.StructuralSection_destroy(ptr);
+					Module1.delete(ptr, 120ul);
 				}
 				m_pOwnedObject = null;
 			}
@@ -130,22 +130,22 @@ namespace Autodesk.Revit.Proxy.DB.Structure.StructuralSections
 		/// </summary>
 		internal virtual unsafe void ReleaseUnmanagedResources(bool disposing)
 		{
-			StructuralSectionAnalysisParams* local_0 = m_pOwnedObject;
-			if (local_0 != null)
+			StructuralSectionAnalysisParams* ptr = m_pOwnedObject;
+			if (ptr != null)
 			{
 				if (disposing)
 				{
-					Module1.DestructorHelper(local_0);
-					Module1.delete((void*)local_0, 8ul);
+					Module1.DestructorHelper(ptr);
+					Module1.delete(ptr, 8ul);
 				}
 				else if (Module1.getThreadDiscardedObjectsHospice() != null)
 				{
-					Module1.DiscardedObjectsHospice_takeOwnership(Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice()), local_0);
+					Module1.DiscardedObjectsHospice_takeOwnership(Module1.getOwnHospiceFromContext(Module1.getThreadDiscardedObjectsHospice()), ptr);
 				}
 				else if (Module1.isDuringONLsStaticDestructorInProcessCallLocked())
 				{
-					Module1.DestructorHelper(local_0);
-					Module1.delete((void*)local_0, 8ul);
+					Module1.DestructorHelper(ptr);
+					Module1.delete(ptr, 8ul);
 				}
 				m_pOwnedObject = null;
 			}
